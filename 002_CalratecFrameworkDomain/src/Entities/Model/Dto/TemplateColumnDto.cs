@@ -1,0 +1,9 @@
+namespace Calratec.Framework.Domain.Entities.Model.Dto
+{
+	/// <summary>
+	/// Adds nothing to TemplateColumn.
+	/// </summary>
+	public class TemplateColumnDto : TemplateColumn
+	{
+	}
+}

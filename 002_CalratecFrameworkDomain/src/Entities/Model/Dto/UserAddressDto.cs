@@ -1,0 +1,9 @@
+namespace Calratec.Framework.Domain.Entities.Model.Dto
+{
+	/// <summary>
+	/// Adds nothing to UserAddress.
+	/// </summary>
+	public class UserAddressDto : UserAddress
+	{
+	}
+}

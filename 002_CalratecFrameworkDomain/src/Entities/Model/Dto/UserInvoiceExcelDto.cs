@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace Calratec.Framework.Domain.Entities.Model.Dto
+{
+	/// <summary>
+	/// Spreadsheet export wrapper for user invoice rows.
+	/// </summary>
+	public class UserInvoiceExcelDto
+	{
+		public List<UserInvoiceDto> List { get; set; }
+		public string Props { get; set; }
+		public string ColumnName { get; set; }
+		public string ColumnSource { get; set; }
+	}
+}

@@ -1,0 +1,44 @@
+using System;
+
+#pragma warning disable 1591   
+
+namespace Calratec.Framework.Domain.Entities.Model
+{
+	/// <summary>
+	/// 数据操作配置列
+	/// </summary>
+	[Serializable]
+	public partial class Operate
+	{
+		/// <summary>
+		/// Controls whether an operation on a table is shown for a role, keyed by TableName and
+		/// OperateName.
+		/// </summary>
+		public Operate(){}
+  
+		/// <summary>
+		/// 主键
+		/// </summary>
+		public int Id{get;set;}
+		/// <summary>
+		/// 角色Id
+		/// </summary>
+		public int RoleId{get;set;}
+		/// <summary>
+		/// 表名称
+		/// </summary>
+		public string TableName{get;set;}
+		/// <summary>
+		/// 操作类型
+		/// </summary>
+		public string OperateName{get;set;}
+		/// <summary>
+		/// 别名
+		/// </summary>
+		public string OperateAsName{get;set;}
+		/// <summary>
+		/// 是否允许显示
+		/// </summary>
+		public bool IsShow{get;set;}
+	}
+}

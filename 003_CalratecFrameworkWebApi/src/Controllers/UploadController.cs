@@ -1,0 +1,207 @@
+using Calratec.Framework.WebApi.Models;
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Web;
+using System.Web.Http;
+using System.Web.Http.Cors;
+
+namespace Calratec.Framework.WebApi.Controllers
+{
+    public class UploadController : BaseController
+    {
+        /// <summary>
+        /// 上传文件
+        /// </summary>
+        /// <returns></returns>
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [HttpPost]
+        public HttpResponseMessage PostUpload()
+        {
+            if (HttpContext.Current.Request.Files.AllKeys.Any())
+            {
+                //项目下文件夹
+                var wwwPath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
+                //第一个文件
+                var httpPostedFile = HttpContext.Current.Request.Files;
+                if (httpPostedFile != null && httpPostedFile.Count > 0)
+                {
+                    var cur = httpPostedFile[0];
+                    //生成文件名
+                    var guid = Guid.NewGuid().ToString();
+                    int extensionIndex = cur.FileName.LastIndexOf(".");
+                    var date = DateTime.Now.ToString("yyyyMMdd");//日期
+                    var path = wwwPath + "/File/" + date;
+                    if (!Directory.Exists(path))//判断是否存在
+                    {
+                        Directory.CreateDirectory(path);//当路径不存时，创建路径                 
+                    }
+                    var index = extensionIndex >= 0 ? cur.FileName.Substring(extensionIndex).ToLower() : "";//文件格式
+
+                    if (string.IsNullOrEmpty(index) || index == ".")
+                    {
+                        index = ".png";
+                    }
+
+                    var path1 = path + "/" + guid + index;
+                    cur.SaveAs(path1);
+                    return SuccessResult(new { Path = "/File/" + date + "/" + guid + index, name = guid + index }, code: 200);
+                }
+            }
+            return SuccessResult("", code: 500);
+        }
+
+        /// <summary>
+        /// 上传文件
+        /// </summary>
+        /// <returns></returns>
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [HttpPost]
+        [AllowAnonymous]
+        public HttpResponseMessage PostUploadmini()
+        {
+            if (HttpContext.Current.Request.Files.AllKeys.Any())
+            {
+                //项目下文件夹
+                var wwwPath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
+                //第一个文件
+                var httpPostedFile = HttpContext.Current.Request.Files;
+                if (httpPostedFile != null && httpPostedFile.Count > 0)
+                {
+                    var cur = httpPostedFile[0];
+                    //生成文件名
+                    var guid = Guid.NewGuid().ToString();
+                    int extensionIndex = cur.FileName.LastIndexOf(".");
+                    var date = DateTime.Now.ToString("yyyyMMdd");//日期
+                    var path = wwwPath + "/File/" + date;
+                    if (!Directory.Exists(path))//判断是否存在
+                    {
+                        Directory.CreateDirectory(path);//当路径不存时，创建路径                 
+                    }
+                    var index = extensionIndex >= 0 ? cur.FileName.Substring(extensionIndex).ToLower() : "";//文件格式
+
+                    if (string.IsNullOrEmpty(index) || index == ".")
+                    {
+                        index = ".png";
+                    }
+
+                    var path1 = path + "/" + guid + index;
+                    cur.SaveAs(path1);
+                    return SuccessResult(new { Path = "/File/" + date + "/" + guid + index, name = guid + index }, code: 200);
+                }
+            }
+            return SuccessResult("", code: 500);
+        }
+
+        /// <summary>
+        /// 压缩上传文件
+        /// </summary>
+        /// <returns></returns>
+        [HttpPost]
+        public HttpResponseMessage PostUploadCompress()
+        {
+            if (HttpContext.Current.Request.Files.AllKeys.Any())
+            {
+                var httpPostedFile = HttpContext.Current.Request.Files;
+                if (httpPostedFile != null && httpPostedFile.Count > 0)
+                {
+                    var pic = httpPostedFile[0];
+
+                    byte[] phozip = new byte[pic.ContentLength];
+                    pic.InputStream.Read(phozip, 0, pic.ContentLength);
+                    MemoryStream ms = new MemoryStream(phozip);
+                    Bitmap bitmap = new Bitmap(ms);
+                    Image image = bitmap;
+
+                    //项目下文件夹
+                    var wwwPath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
+
+                    var guid = Guid.NewGuid().ToString();
+                    int extensionIndex = pic.FileName.LastIndexOf(".");
+                    var date = DateTime.Now.ToString("yyyyMMdd");//日期
+                    var path = wwwPath + "/File/" + date;
+                    if (!Directory.Exists(path))//判断是否存在
+                    {
+                        Directory.CreateDirectory(path);//当路径不存时，创建路径                 
+                    }
+                    var index = extensionIndex >= 0 ? pic.FileName.Substring(extensionIndex) : "";
+
+                    var path1 = path + "/" + guid + index;//c:\demo\gdsfds.jpg
+                    var result = Compress(image, path1, 90);
+                    return SuccessResult(new { Path = "/File/" + date + "/" + guid + index, name = guid + index, result = result }, code: 200);
+                }
+            }
+            return SuccessResult("", code: 500);
+        }
+
+        /// <summary>
+        ///  压缩保存图片
+        /// </summary>
+        /// <param name="SourceImage"></param>
+        /// <param name="outPath"></param>
+        /// <param name="flag"></param>
+        /// <returns></returns>
+        private bool Compress(System.Drawing.Image SourceImage, string outPath, int flag)
+        {
+
+            ImageFormat tFormat = SourceImage.RawFormat;
+            EncoderParameters ep = new EncoderParameters();
+            long[] qy = new long[1];
+            qy[0] = flag;//设置压缩的比例1-100
+            EncoderParameter eParam = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, qy);
+            ep.Param[0] = eParam;
+
+            #region 源码
+            ImageCodecInfo[] arrayIci = ImageCodecInfo.GetImageDecoders();//获得包含有关内置图像编码解码器的信息的ImageCodeInfo 对象。
+            ImageCodecInfo jpegIcIinfo = null;
+            for (int x = 0; x < arrayIci.Length; x++)
+            {
+                if (arrayIci[x].FormatDescription.Equals("JPEG"))
+                {
+                    jpegIcIinfo = arrayIci[x];
+                    break;
+                }
+            }
+            if (jpegIcIinfo != null)
+            {
+                SourceImage.Save(outPath, jpegIcIinfo, ep);//dFile是压缩后的新路径
+            }
+            else
+            {
+                SourceImage.Save(outPath, tFormat);
+            }
+
+            return true;
+            #endregion
+        }
+
+        /// <summary>
+        /// 按比例缩放图片
+        /// </summary>
+        /// <param name="SourceImage">原图</param>
+        /// <param name="TargetWidth">新图片宽度</param>
+        /// <param name="TargetHeight">新图片高度</param>
+        /// <returns></returns>
+        private Image ZoomPicture(Image SourceImage, int TargetWidth, int TargetHeight)
+        {
+            //等比计算图片宽度高度
+            int width = 100;
+            int height = 100;
+            width = TargetWidth;
+            height = Convert.ToInt32((Convert.ToDecimal(TargetWidth) / Convert.ToDecimal(SourceImage.Width)) * SourceImage.Height);
+
+            ImageFormat tFormat = SourceImage.RawFormat;
+            Bitmap KiResultImage = new Bitmap(width, height);
+            Graphics g = Graphics.FromImage(KiResultImage);
+            g.Clear(Color.White);
+
+            g.DrawImage(SourceImage, 0, 0, width, height);
+
+            SourceImage.Dispose();
+            return KiResultImage;
+        }
+    }
+}

@@ -1,0 +1,213 @@
+using AlipaySDKNet.Standard;
+using log4net;
+using Newtonsoft.Json;
+using Calratec.Framework.Application.Services;
+using Calratec.Framework.Domain.Entities.Model;
+using Calratec.Framework.Domain.Entities.Model.Dto;
+using Calratec.Framework.Infrastructure.Extension;
+using Calratec.Framework.Infrastructure.Helper;
+using Calratec.Framework.Infrastructure.Model;
+using Calratec.Framework.Infrastructure.Util;
+using RestSharp;
+using SS.WebApi.Models;
+using System;
+using System.Data;
+using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Security.Cryptography;
+using System.Text.RegularExpressions;
+using System.Web;
+using System.Web.Http;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Thinktecture.IdentityModel.Tokens;
+namespace Calratec.Framework.WebApi
+{
+    /// <summary>
+    /// 用户优惠券表   
+    /// 注意接口权限验证：
+    /// 1 基类权限验证
+    /// 2 每个接口自带验证 （is_super用于判断是否超级管理员不受限制）
+    /// </summary>
+    public class UserCouponController : BaseController
+    {
+
+        /// <summary>
+        /// 用户优惠券表
+        /// 范例 @"/UserCoupon/postUserCouponAppend
+        /// </summary>
+        /// <param name="model"></param>
+        /// <returns></returns>
+        public HttpResponseMessage PostUserCouponAppend(UserCouponDto model)
+        {
+
+            DateTime dt = DateTime.Now;
+            model.UserId = userId;
+            model.Id = Guid.NewGuid().ToString();
+            model.CreateTime = dt;
+            int result = UserCouponService.Insert(model);
+            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+        }
+
+
+        /// <summary>
+        /// 用户优惠券表     默认传字段是只做为条件，要改什么字段就传什么
+        /// /UserCoupon/postUserCouponUpdate
+        /// </summary>
+        /// <param name="model"></param>
+        /// <returns></returns>
+        public HttpResponseMessage PostUserCouponUpdate(UserCouponDto model)
+        {
+            var a = UserCouponService.Single(model.Id);
+            if (a == null)
+                return SuccessResult("", 500, "yyyy-MM-dd HH:mm");
+            a = model.ToDtoMapper<UserCouponDto, UserCoupon>();
+            int result = UserCouponService.Update(a);
+            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+        }
+
+        /// <summary>
+        /// 用户优惠券表   /UserCoupon/getUserCouponPage?pageIndex=0&pageSize=1&where=and xx=1&sid=xx(isFirst) 用于开始查询给一个唯一标识 如guid  ，也可手动看返回结果回传，若遇到问题可用该字段排查错误,用unix 36进制时间戳，数据库存储时间应为DateTime.Now
+        /// 输出格式为{"status":200,"totalCount":0,"totalPage":0,"message":"","customMessage":"","resultData":[],"aggregateData":null,"fiterSign":"","executeTime":"2018/11/05 20:29:15","executeTimes":0.1872,"executeSql":null}
+        /// 若遇到问题可用sql语句参考定位问题
+        /// </summary>
+        /// <returns></returns>
+        [HttpGet]
+        public HttpResponseMessage GetUserCouponPage()
+        {
+            PageViewModel<UserCouponDto> returnData = this.GetPageParam<UserCouponDto>("", "", " desc ");
+            int totalCount = 0;
+
+            //拼接查询条件
+            string stime = QueryString("stime");
+            string etime = QueryString("etime");
+            if (stime.ToDateTimes() != null && etime.ToDateTimes() != null)
+            {
+                returnData.where += " and CreateTime>=@stime and CreateTime<=@etime";
+            }
+            returnData.pageData = UserCouponService.QueryPage(returnData.where, string.Format(" OFFSET {0} ROWS FETCH NEXT {1} ROWS ONLY", returnData.pageIndex * returnData.pageSize, returnData.pageSize), returnData.orders, out totalCount, new { stime = stime, etime = etime }).ToDtoMapperList<UserCoupon, UserCouponDto>();
+            returnData.pageMax = totalCount % returnData.pageSize == 0 ? totalCount / returnData.pageSize : totalCount / returnData.pageSize + 1;
+            returnData.pageTotal = totalCount;
+            returnData.where = string.Empty;
+            returnData.orders = string.Empty;
+            return SuccessResult(returnData, 200, "yyyy-MM-dd HH:mm");
+        }
+
+        /// <summary>
+        /// 用户优惠券表匹配对象  /UserCoupon/getUserCoupon?id=1
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        [HttpGet]
+        public HttpResponseMessage GetUserCoupon(string id)
+        {
+            var result = UserCouponService.Single(id);
+
+            return SuccessResult(result, 200, "yyyy-MM-dd HH:mm");
+        }
+
+        /// <summary>
+        /// 用户优惠券表匹配所有对象  /UserCoupon/getUserCoupons
+        /// </summary>
+        /// <returns></returns>
+        [HttpGet]
+        public HttpResponseMessage GetUserCouponQuery()
+        {
+            var result = UserCouponService.Query("",null);
+
+            return SuccessResult(result, 200, "yyyy-MM-dd HH:mm");
+        }
+
+        /// <summary>
+        /// 用户优惠券表匹配所有对象  /UserCoupon/getUserCouponAll
+        /// </summary>
+        /// <returns></returns>
+        [HttpGet]
+        public HttpResponseMessage GetUserCouponAll()
+        {
+            var result = UserCouponService.Query("",null);
+
+            return SuccessResult(result, 200, "yyyy-MM-dd HH:mm");
+        }
+
+        /// <summary>
+        /// 用户优惠券表删除 数据传id如string
+        /// 范例 @"/UserCoupon/postUserCouponDelete
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        [HttpPost]
+        public HttpResponseMessage PostUserCouponDelete([FromBody]string id)
+        {
+            int result = UserCouponService.Delete(id);
+            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+        }
+
+        /// <summary>
+        /// 用户优惠券表展示 实现本着从简原则  需要多个字段直接添加同理
+        /// 范例 @"/UserCoupon/postUserCouponIsShow
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        [HttpPost]
+        public HttpResponseMessage PostUserCouponIsShow([FromBody]string id)
+        {
+            int result = UserCouponService.UpdateIsShow(id);
+            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+        }
+
+
+        /// <summary>
+        /// 用户优惠券表排序 范例 @"/UserCoupon/postUserCouponOrders
+        /// </summary>
+        /// <param name="models"></param>
+        /// <returns></returns>
+        [HttpPost]
+        public HttpResponseMessage PostUserCouponOrders([FromBody]PostOrdersViewModel models)
+        {
+            int result = UserCouponService.UpdateOrders(new { id = models.id, orders = models.orders });
+            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+        }
+
+        /// <summary>
+        /// 开启导出 /UserCoupon/getUserCouponExcel?pageSort=xx&pageOrder=desc 导出表，用于excel所有数据
+        /// 如果在此处要添加管理员验证
+        /// 输出格式为{"status":200,"message":"Calratec.Framework.WebApi_UserCoupon_20190508124428",代表文件名不带后缀，文件可以http+header-中文件名变量域名访问得到}
+        /// 使用excel2007版本导出
+        /// </summary>
+        [HttpGet]
+        public HttpResponseMessage GetUserCouponExcel()
+        {
+            string pageOrder = QueryString("pageOrder");  //使用前端的sortName
+            string pageSort = QueryString("pageSort");
+            string orders = " order by CreateTime desc";
+            if (!string.IsNullOrWhiteSpace(pageOrder) && !string.IsNullOrWhiteSpace(pageSort)
+                && Regex.IsMatch(pageSort, @"^\w+$") && Regex.IsMatch(pageOrder, @"^(?i:asc|desc)$"))
+            {
+                orders = " order by " + pageSort + " " + pageOrder;
+            }
+            string Header = GetQueryExcelTable();
+            string excelName = GetExcelName("");
+            DataTable dt = UserCouponService.QueryExcelTable("select " + Header + " from UserCoupon where 1=1  " + orders, null);
+            string filePath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
+            bool b = NPOIHelper.ExportCommon(excelName, "", dt, filePath);
+            return SuccessResult(excelName, (b ? 200 : 500), "yyyy-MM-dd HH:mm");
+        }
+
+        /// <summary>
+        /// 开启导出 /UserCoupon/postUserCouponExcelList?where= and xx=1 导出表 与分页同理 ，用于excel所有数据
+        /// 如果在此处要添加管理员验证
+        /// 指定表格名，指定时间格式，指定表头（表头需要指定2个表头，第一个是英文注解，可在控制器中自行设定过滤字段），导出前50列
+        /// 返回可访问路径
+        /// </summary>
+        [HttpPost]
+        public HttpResponseMessage PostUserCouponExcelList([FromBody]UserCouponExcelDto model)
+        {
+            string dt =UserCouponService.ExcelData(model, userId, "", null);
+            return SuccessResult(dt, 200, "yyyy-MM-dd HH:mm");
+        }
+
+
+    }
+}
