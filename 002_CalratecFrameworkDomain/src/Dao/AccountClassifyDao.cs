@@ -486,10 +486,44 @@ Id,							ClassifyId,AccountId,CreateTime,CreateId,Status,Imgurl,Title,Orders,Is
 
 		#endregion
 
+        public override int Delete(int id)
+        {
+            throw new NotImplementedException();
+        }
 
+        public override Task<int> DeleteAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
 
+        public override Task<IEnumerable<AccountClassify>> GetAllPagedAsync(Func<AccountClassify, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<AccountClassify, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
 
+        public override Task<IEnumerable<AccountClassify>> GetAllPagedAsync(Func<AccountClassify, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
 
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
 
-	}
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override AccountClassify Single(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<AccountClassify> SingleAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+    }
 }

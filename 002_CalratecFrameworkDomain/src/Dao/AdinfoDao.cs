@@ -561,5 +561,44 @@ Id,							Title,SubTitle,Urls,Orders,Imgurl,IsShow,Position,Linktype,StartTime,E
 			return msg;
 		}
 
-	}
+        public override int Delete(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<int> DeleteAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Adinfo>> GetAllPagedAsync(Func<Adinfo, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<Adinfo, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Adinfo>> GetAllPagedAsync(Func<Adinfo, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Adinfo Single(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<Adinfo> SingleAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+    }
 }

@@ -689,5 +689,45 @@ Id,							ArticleId,MediaUrl,MediaImage,ClassId,ClassIds,Types,Groups,Status,Ord
 
             return Msg;
         }
+
+        public override int Delete(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<int> DeleteAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<ArticleItem>> GetAllPagedAsync(Func<ArticleItem, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<ArticleItem, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<ArticleItem>> GetAllPagedAsync(Func<ArticleItem, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override ArticleItem Single(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<ArticleItem> SingleAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -474,5 +474,44 @@ Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,T
 
 		#endregion
 
+        public override int Delete(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<int> DeleteAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Balance>> GetAllPagedAsync(Func<Balance, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<Balance, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Balance>> GetAllPagedAsync(Func<Balance, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Balance Single(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<Balance> SingleAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

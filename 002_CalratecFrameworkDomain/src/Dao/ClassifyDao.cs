@@ -590,5 +590,45 @@ Id,							Title,SubTitle,Orders,Urls,Groups,Types,ParentId,ParentName,ParentIds,
             }
             return s;
         }
+
+        public override int Delete(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<int> DeleteAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Classify>> GetAllPagedAsync(Func<Classify, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<Classify, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Classify>> GetAllPagedAsync(Func<Classify, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Classify Single(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<Classify> SingleAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

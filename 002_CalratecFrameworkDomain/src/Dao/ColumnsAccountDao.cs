@@ -599,5 +599,25 @@ namespace Calratec.Framework.Domain.Dao {
             }
             return result;
         }
+
+        public override Task<IEnumerable<ColumnsAccount>> GetAllPagedAsync(Func<ColumnsAccount, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<ColumnsAccount, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<ColumnsAccount>> GetAllPagedAsync(Func<ColumnsAccount, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -859,5 +859,40 @@ and v.tablename=@tableName and v.RoleId=@roleId and v.MenuName=@menuName
         }
 
         #endregion
+
+        public override Task<int> DeleteAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Columns>> GetAllPagedAsync(Func<Columns, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<Columns, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Columns>> GetAllPagedAsync(Func<Columns, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Columns Single(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<Columns> SingleAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

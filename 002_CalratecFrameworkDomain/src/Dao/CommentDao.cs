@@ -519,5 +519,45 @@ Id,							UnionId,Groups,Types,Status,TableName,CommentType,ParentId,Title,Imgur
 
             return rel;
         }
+
+        public override int Delete(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<int> DeleteAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Comment>> GetAllPagedAsync(Func<Comment, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<Comment, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Comment>> GetAllPagedAsync(Func<Comment, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Comment Single(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<Comment> SingleAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

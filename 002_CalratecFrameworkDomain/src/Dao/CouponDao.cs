@@ -481,5 +481,44 @@ Id,							Title,SubTitle,Brief,Types,Groups,Status,PriceLimit,CouponVal,StartTim
             return returnStr;
         }
 
+        public override int Delete(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<int> DeleteAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Coupon>> GetAllPagedAsync(Func<Coupon, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<Coupon, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Coupon>> GetAllPagedAsync(Func<Coupon, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Coupon Single(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<Coupon> SingleAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -477,5 +477,25 @@ namespace Calratec.Framework.Domain.Dao
 
         }
 		#endregion
-	}
+
+        public override Task<IEnumerable<LoginLog>> GetAllPagedAsync(Func<LoginLog, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<LoginLog, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<LoginLog>> GetAllPagedAsync(Func<LoginLog, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+    }
 }

@@ -656,5 +656,25 @@ IsColumns = @IsColumns,
             return rel;
         }
         #endregion
+
+        public override Task<IEnumerable<Menu>> GetAllPagedAsync(Func<Menu, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<Menu, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Menu>> GetAllPagedAsync(Func<Menu, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -383,6 +383,25 @@ namespace Calratec.Framework.Domain.Dao
 			}
 			return rel;
 		}
-		
-	}
+
+        public override Task<IEnumerable<Operate>> GetAllPagedAsync(Func<Operate, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<Operate, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Operate>> GetAllPagedAsync(Func<Operate, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+    }
 }

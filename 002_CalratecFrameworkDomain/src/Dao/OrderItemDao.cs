@@ -474,5 +474,25 @@ AfterStatus=10
             }
             return rel;
         }
+
+        public override Task<IEnumerable<OrderItem>> GetAllPagedAsync(Func<OrderItem, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<OrderItem, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<OrderItem>> GetAllPagedAsync(Func<OrderItem, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -591,5 +591,45 @@ Id,							OrderId,ExtFlag,ExtMore,Ext,CreateId,CreateTime,Types,Groups,Status,Co
         }
 
         #endregion
+
+        public override int Delete(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<int> DeleteAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<OrderNode>> GetAllPagedAsync(Func<OrderNode, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<OrderNode, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<OrderNode>> GetAllPagedAsync(Func<OrderNode, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override OrderNode Single(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<OrderNode> SingleAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

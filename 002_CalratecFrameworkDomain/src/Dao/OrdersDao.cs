@@ -752,5 +752,45 @@ namespace Calratec.Framework.Domain.Dao
 		#endregion
 		#endregion
 		#endregion
-	}
+
+        public override int Delete(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<int> DeleteAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Orders>> GetAllPagedAsync(Func<Orders, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<Orders, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Orders>> GetAllPagedAsync(Func<Orders, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Orders Single(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<Orders> SingleAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+    }
 }

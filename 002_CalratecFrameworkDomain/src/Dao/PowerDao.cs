@@ -611,5 +611,45 @@ where b.RoleId=@RoleId order by a.orders desc
             return rel;
         }
         #endregion
+
+        public override int Delete(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<int> DeleteAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Power>> GetAllPagedAsync(Func<Power, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<Power, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Power>> GetAllPagedAsync(Func<Power, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Power Single(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<Power> SingleAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

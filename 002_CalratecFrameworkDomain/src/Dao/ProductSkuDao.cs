@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Dapper;
 using Calratec.Framework.Domain.Entities;
 using Calratec.Framework.Domain.Entities.Model;
-using Calratec.Framework.Infrastructure.Ultity;
 using Calratec.Framework.Domain.Entities.Model.Dto;
 using Calratec.Framework.Domain.Repositories;
 
@@ -700,6 +699,46 @@ public int Update(List<ProductSku> entity)
             }
 
             return rel;
+        }
+
+        public override int Delete(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<int> DeleteAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<ProductSku>> GetAllPagedAsync(Func<ProductSku, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<ProductSku, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<ProductSku>> GetAllPagedAsync(Func<ProductSku, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override ProductSku Single(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<ProductSku> SingleAsync(int id)
+        {
+            throw new NotImplementedException();
         }
     }
 }

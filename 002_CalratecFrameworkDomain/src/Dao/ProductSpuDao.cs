@@ -678,5 +678,45 @@ Id,							MediaUrl,MediaImage,ClassId,ClassIds,ClassMore,ClassExt,Types,Groups,O
             return rotString;
         }
         #endregion
+
+        public override int Delete(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<int> DeleteAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<ProductSpu>> GetAllPagedAsync(Func<ProductSpu, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<ProductSpu, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<ProductSpu>> GetAllPagedAsync(Func<ProductSpu, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override ProductSpu Single(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<ProductSpu> SingleAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

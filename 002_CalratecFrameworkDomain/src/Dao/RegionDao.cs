@@ -370,5 +370,25 @@ namespace Calratec.Framework.Domain.Dao
 			}
 			return rel;
 		}
-	}
+
+        public override Task<IEnumerable<Calratec.Framework.Domain.Entities.Model.Region>> GetAllPagedAsync(System.Func<Calratec.Framework.Domain.Entities.Model.Region, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params System.Func<Calratec.Framework.Domain.Entities.Model.Region, object>[] sortingExpression)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Calratec.Framework.Domain.Entities.Model.Region>> GetAllPagedAsync(System.Func<Calratec.Framework.Domain.Entities.Model.Region, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new System.NotImplementedException();
+        }
+    }
 }

@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Calratec.Framework.Domain.Entities.Entity;
 using System.Data;
 using System.Threading.Tasks;
 using Dapper;
-using Calratec.Framework.Infrastructure.Repositories;
 using Calratec.Framework.Domain.Repositories;
-using Calratec.Framework.Domain.Entities.Query;
-using Calratec.Framework.Infrastructure.Generic;
-using Calratec.Framework.Infrastructure.Dapper;
 using Calratec.Framework.Domain.Entities.Model.Dto;
 using Calratec.Framework.Domain.Entities.Model;
 
@@ -605,7 +600,44 @@ Id,							Name,NameEnglish,MenuName,TableName,CreateTime,CreateId,RoleId,State
             return result;
         }
 
+        public override int Delete(int id)
+        {
+            throw new NotImplementedException();
+        }
 
+        public override Task<int> DeleteAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
 
+        public override Task<IEnumerable<Template>> GetAllPagedAsync(Func<Template, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<Template, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<Template>> GetAllPagedAsync(Func<Template, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Template Single(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<Template> SingleAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -6,7 +6,6 @@ using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 using Calratec.Framework.Domain.Repositories;
-using Calratec.Framework.Infrastructure.Plugs.DBHelper;
 using Dapper;
 using Calratec.Framework.Domain.Entities.Model.Dto;
 

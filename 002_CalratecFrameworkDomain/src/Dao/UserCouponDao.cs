@@ -6,7 +6,6 @@ using Dapper;
 using Calratec.Framework.Domain.Repositories;
 using Calratec.Framework.Domain.Entities.Model;
 using System.Threading.Tasks;
-using Calratec.Framework.Infrastructure.Entity.Models;
 using Calratec.Framework.Domain.Entities.Model.Dto;
 
 namespace Calratec.Framework.Domain.Dao
@@ -521,5 +520,45 @@ Id,							UserId,CouponId,IsUse,OnDate,OffDate,UseDate,CreateTime,Status,Ext,Has
         }
 
         #endregion
+
+        public override int Delete(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<int> DeleteAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<UserCoupon>> GetAllPagedAsync(Func<UserCoupon, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<UserCoupon, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<UserCoupon>> GetAllPagedAsync(Func<UserCoupon, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override UserCoupon Single(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<UserCoupon> SingleAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -450,5 +450,44 @@ Id,							Types,CompanyName,CompanyCode,CompanyAddress,CompanyTel,Bank,Account,N
             return value;
         }
 
-	 }
+        public override int Delete(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<int> DeleteAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<UserInvoice>> GetAllPagedAsync(Func<UserInvoice, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<UserInvoice, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<UserInvoice>> GetAllPagedAsync(Func<UserInvoice, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override UserInvoice Single(int id)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<UserInvoice> SingleAsync(int id)
+        {
+            throw new NotImplementedException();
+        }
+    }
 }

@@ -576,5 +576,25 @@ namespace Calratec.Framework.Domain.Dao
             return notes;
         }
         #endregion
+
+        public override Task<IEnumerable<UserLike>> GetAllPagedAsync(Func<UserLike, bool> predicate, int pageNumber, int itemsPerPage, bool ascending = true, params Func<UserLike, object>[] sortingExpression)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<UserLike>> GetAllPagedAsync(Func<UserLike, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

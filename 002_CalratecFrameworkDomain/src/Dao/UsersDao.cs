@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Calratec.Framework.Domain.Repositories;
 using Calratec.Framework.Domain.Entities.Model.Dto;
-using Calratec.Framework.Domain.Entities.Model.Dto.Base;
 using Dapper;
 
 

@@ -2,7 +2,7 @@ using System;
 namespace Calratec.Framework.Domain.Entities.Model
 {
     [Serializable]
-    public class Columns {
+    public partial class Columns {
         public string Id { set; get; }
         public string Name { set; get; }
         public int Orders { set; get; }

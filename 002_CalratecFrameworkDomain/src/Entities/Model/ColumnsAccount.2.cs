@@ -4,10 +4,6 @@ using System;
 
 namespace Calratec.Framework.Domain.Entities.Model
 {
-	/// <summary>
-	/// 账户列表权限
-	/// </summary>
-	[Serializable]
 	public partial class ColumnsAccount
 	{
 		/// <summary>
@@ -18,10 +14,6 @@ namespace Calratec.Framework.Domain.Entities.Model
 		public ColumnsAccount(){}
   
 		/// <summary>
-		/// 主键
-		/// </summary>
-		public string Id{get;set;}
-		/// <summary>
 		/// 商户角色
 		/// </summary>
 		public int RoleId{get;set;}
@@ -29,13 +21,5 @@ namespace Calratec.Framework.Domain.Entities.Model
 		/// 模块Id
 		/// </summary>
 		public int MenuId{get;set;}
-		/// <summary>
-		/// 权限列Id
-		/// </summary>
-		public string ColumnsId{get;set;}
-		/// <summary>
-		/// 是否允许显示
-		/// </summary>
-		public bool IsShow{get;set;}
 	}
 }

@@ -2,7 +2,7 @@ using System;
 namespace Calratec.Framework.Domain.Entities.Model
 {
     [Serializable]
-    public class ColumnsAccount {
+    public partial class ColumnsAccount {
         public int Id { set; get; }
         public int Orders { set; get; }
         /// <summary>

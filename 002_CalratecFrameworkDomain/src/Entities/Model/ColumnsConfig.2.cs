@@ -4,10 +4,6 @@ using System;
 
 namespace Calratec.Framework.Domain.Entities.Model
 {
-	/// <summary>
-	/// ColumnsConfig
-	/// </summary>
-	[Serializable]
 	public partial class ColumnsConfig
 	{
 		/// <summary>
@@ -16,14 +12,6 @@ namespace Calratec.Framework.Domain.Entities.Model
 		/// </summary>
 		public ColumnsConfig(){}
   
-		/// <summary>
-		/// 主键
-		/// </summary>
-		public int Id{get;set;}
-		/// <summary>
-		/// 角色Id
-		/// </summary>
-		public int RoleId{get;set;}
 		/// <summary>
 		/// 模块Id
 		/// </summary>

@@ -2,7 +2,7 @@ using System;
 namespace Calratec.Framework.Domain.Entities.Model
 {
     [Serializable]
-    public class ColumnsConfig {
+    public partial class ColumnsConfig {
         public int Id { set; get; }
         public string ColumnsId { set; get; }
         public int Orders { set; get; }

@@ -4,10 +4,6 @@ using System;
 
 namespace Calratec.Framework.Domain.Entities.Model
 {
-	/// <summary>
-	/// 数据操作配置列
-	/// </summary>
-	[Serializable]
 	public partial class Operate
 	{
 		/// <summary>
@@ -16,14 +12,6 @@ namespace Calratec.Framework.Domain.Entities.Model
 		/// </summary>
 		public Operate(){}
   
-		/// <summary>
-		/// 主键
-		/// </summary>
-		public int Id{get;set;}
-		/// <summary>
-		/// 角色Id
-		/// </summary>
-		public int RoleId{get;set;}
 		/// <summary>
 		/// 表名称
 		/// </summary>

@@ -2,7 +2,7 @@ using System;
 namespace Calratec.Framework.Domain.Entities.Model
 {
     [Serializable]
-    public class Operate {
+    public partial class Operate {
         /// <summary>
         /// MenuId is an int matching Menu.Id, while PowerId is a string like Power.Id.
         /// </summary>

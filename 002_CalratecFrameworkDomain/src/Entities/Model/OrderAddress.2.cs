@@ -4,10 +4,6 @@ using System;
 
 namespace Calratec.Framework.Domain.Entities.Model
 {
-	/// <summary>
-	/// 订单扩展字段
-	/// </summary>
-	[Serializable]
 	public partial class OrderAddress
 	{
 		/// <summary>
@@ -19,45 +15,9 @@ namespace Calratec.Framework.Domain.Entities.Model
 		public OrderAddress(){}
   
 		/// <summary>
-		/// `NO`
-		/// </summary>
-		public string Id{get;set;}
-		/// <summary>
 		/// 备注字段
 		/// </summary>
 		public string Content{get;set;}
-		/// <summary>
-		/// 省
-		/// </summary>
-		public string Province{get;set;}
-		/// <summary>
-		/// 市
-		/// </summary>
-		public string City{get;set;}
-		/// <summary>
-		/// 国
-		/// </summary>
-		public string Country{get;set;}
-		/// <summary>
-		/// 区
-		/// </summary>
-		public string Area{get;set;}
-		/// <summary>
-		/// 街道
-		/// </summary>
-		public string Street{get;set;}
-		/// <summary>
-		/// 地址
-		/// </summary>
-		public string Address{get;set;}
-		/// <summary>
-		/// 详细地址
-		/// </summary>
-		public string AddressDetail{get;set;}
-		/// <summary>
-		/// 手机号
-		/// </summary>
-		public string Tel{get;set;}
 		/// <summary>
 		/// 收货人
 		/// </summary>

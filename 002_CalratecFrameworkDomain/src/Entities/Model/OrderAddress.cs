@@ -2,7 +2,7 @@ using System;
 namespace Calratec.Framework.Domain.Entities.Model
 {
     [Serializable]
-    public class OrderAddress {
+    public partial class OrderAddress {
         public string Id { set; get; }
         public string Country { set; get; }
         public string Province { set; get; }

@@ -4,10 +4,6 @@ using System;
 
 namespace Calratec.Framework.Domain.Entities.Model
 {
-	/// <summary>
-	/// 订单副表数据
-	/// </summary>
-	[Serializable]
 	public partial class OrderItem
 	{
 		/// <summary>
@@ -19,53 +15,13 @@ namespace Calratec.Framework.Domain.Entities.Model
 		public OrderItem(){}
 
 		/// <summary>
-		/// 主键
-		/// </summary>
-		public string Id{get;set;}
-		/// <summary>
-		/// 订单
-		/// </summary>
-		public string OrderId{get;set;}
-		/// <summary>
-		/// 明细的标题 或推荐人账号Id
-		/// </summary>
-		public string Title{get;set;}
-		/// <summary>
 		/// 标题副标题
 		/// </summary>
 		public string SubTitle{get;set;}
 		/// <summary>
-		/// 产品SPUId
-		/// </summary>
-		public string SpuId{get;set;}
-		/// <summary>
-		/// 产品SKUId
-		/// </summary>
-		public string SkuId{get;set;}
-		/// <summary>
 		/// 自定义属性组合
 		/// </summary>
 		public string Parameter{get;set;}
-		/// <summary>
-		/// 创建时间
-		/// </summary>
-		public DateTime? CreateTime{get;set;}
-		/// <summary>
-		/// 图片数量
-		/// </summary>
-		public string Imgurl{get;set;}
-		/// <summary>
-		/// 状态 20 :付款 10:未付款
-		/// </summary>
-		public int Status{get;set;}
-		/// <summary>
-		/// 数量
-		/// </summary>
-		public int Quantity{get;set;}
-		/// <summary>
-		/// 单价
-		/// </summary>
-		public decimal Price{get;set;}
 		/// <summary>
 		/// 进货价格
 		/// </summary>
@@ -90,17 +46,5 @@ namespace Calratec.Framework.Domain.Entities.Model
 		/// 平台佣金
 		/// </summary>
 		public decimal PriceCommission{get;set;}
-		/// <summary>
-		/// 其他标识
-		/// </summary>
-		public string ExtFlag{get;set;}
-		/// <summary>
-		/// 相关记录
-		/// </summary>
-		public string ExtMore{get;set;}
-		/// <summary>
-		/// 扩展
-		/// </summary>
-		public string Ext{get;set;}
 	}
 }

@@ -2,7 +2,7 @@ using System;
 namespace Calratec.Framework.Domain.Entities.Model
 {
     [Serializable]
-    public class OrderItem {
+    public partial class OrderItem {
         /// <summary>
         /// Id is an int, while OrderId is a string matching Orders.Id.
         /// </summary>

@@ -4,10 +4,6 @@ using System;
 
 namespace Calratec.Framework.Domain.Entities.Model
 {
-	/// <summary>
-	/// 订单扩展子项
-	/// </summary>
-	[Serializable]
 	public partial class OrderNode
 	{
 		/// <summary>
@@ -17,25 +13,9 @@ namespace Calratec.Framework.Domain.Entities.Model
 		public OrderNode(){}
   
 		/// <summary>
-		/// Primary key.
-		/// </summary>
-		public int Id{get;set;}
-		/// <summary>
-		/// 订单
-		/// </summary>
-		public string OrderId{get;set;}
-		/// <summary>
 		/// OrderItem
 		/// </summary>
 		public string OrderItemId{get;set;}
-		/// <summary>
-		/// 操作描述
-		/// </summary>
-		public string Title{get;set;}
-		/// <summary>
-		/// 副标题、摘要
-		/// </summary>
-		public string SubTitle{get;set;}
 		/// <summary>
 		/// 角色
 		/// </summary>
@@ -44,10 +24,6 @@ namespace Calratec.Framework.Domain.Entities.Model
 		/// 节点排序、优先级
 		/// </summary>
 		public int Orders{get;set;}
-		/// <summary>
-		/// 状态
-		/// </summary>
-		public int Status{get;set;}
 		/// <summary>
 		/// 状态
 		/// </summary>
@@ -73,18 +49,6 @@ namespace Calratec.Framework.Domain.Entities.Model
 		/// </summary>
 		public string CreateName{get;set;}
 		/// <summary>
-		/// 创建人账号ID
-		/// </summary>
-		public string CreateId{get;set;}
-		/// <summary>
-		/// 创建时间
-		/// </summary>
-		public DateTime CreateTime{get;set;}
-		/// <summary>
-		/// 附件
-		/// </summary>
-		public string Imgurls{get;set;}
-		/// <summary>
 		/// 链接地址
 		/// </summary>
 		public string Urls{get;set;}
@@ -97,16 +61,8 @@ namespace Calratec.Framework.Domain.Entities.Model
 		/// </summary>
 		public string FileUrl{get;set;}
 		/// <summary>
-		/// 其他扩展标识
-		/// </summary>
-		public string Ext{get;set;}
-		/// <summary>
 		/// hash密钥
 		/// </summary>
 		public string HashExt{get;set;}
-		/// <summary>
-		/// 线下支付编号交易号
-		/// </summary>
-		public string ExtMore{get;set;}
 	}
 }

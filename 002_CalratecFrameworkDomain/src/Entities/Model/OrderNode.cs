@@ -2,7 +2,7 @@ using System;
 namespace Calratec.Framework.Domain.Entities.Model
 {
     [Serializable]
-    public class OrderNode {
+    public partial class OrderNode {
         public string Id { set; get; }
         /// <summary>
         /// This is a string matching Orders.Id.

@@ -5,10 +5,6 @@ using System;
 
 namespace Calratec.Framework.Domain.Entities.Model
 {
-	/// <summary>
-	/// 订单
-	/// </summary>
-	[Serializable]
 	public partial class Orders
 	{
 		/// <summary>
@@ -19,18 +15,6 @@ namespace Calratec.Framework.Domain.Entities.Model
 		/// </summary>
 		public Orders(){}
 
-        /// <summary>
-        /// `NO`
-        /// </summary>
-        public string Id { get; set; }
-        /// <summary>
-        /// 订单编号
-        /// </summary>
-        public string Code { get; set; }
-        /// <summary>
-        /// 商户账号Id
-        /// </summary>
-        public string UserId { get; set; }
         /// <summary>
         /// 推荐者账户账号Id或所属平台账号Id
         /// </summary>
@@ -48,17 +32,9 @@ namespace Calratec.Framework.Domain.Entities.Model
         /// </summary>
         public string PosId { get; set; }
         /// <summary>
-        /// 状态
-        /// </summary>
-        public int Status { get; set; }
-        /// <summary>
         /// 菜单Id
         /// </summary>
         public int MenuId { get; set; }
-        /// <summary>
-        /// 订单名称
-        /// </summary>
-        public string Title { get; set; }
         /// <summary>
         /// 数量
         /// </summary>
@@ -80,10 +56,6 @@ namespace Calratec.Framework.Domain.Entities.Model
         /// </summary>
         public decimal Price4 { get; set; }
         /// <summary>
-        /// 创建时间
-        /// </summary>
-        public DateTime CreateTime { get; set; }
-        /// <summary>
         /// 创建人
         /// </summary>
         public string CreateName { get; set; }
@@ -92,36 +64,12 @@ namespace Calratec.Framework.Domain.Entities.Model
         /// </summary>
         public string CreateId { get; set; }
         /// <summary>
-        /// 付款方式
-        /// </summary>
-        public string ExtFlag { get; set; }
-        /// <summary>
-        /// 提货方式
-        /// </summary>
-        public string ExtMore { get; set; }
-        /// <summary>
-        /// 开始时间
-        /// </summary>
-        public DateTime? RecTimes { get; set; }
-        /// <summary>
-        /// 结束时间
-        /// </summary>
-        public DateTime? RecTimee { get; set; }
-        /// <summary>
         /// 备注
         /// </summary>
         public string Tag { get; set; }
         /// <summary>
-        /// 自定义数值
-        /// </summary>
-        public string Ext { get; set; }
-        /// <summary>
         /// 唯一验证HASH
         /// </summary>
         public string HashExt { get; set; }
-        /// <summary>
-        /// 账变标记
-        /// </summary>
-        public int AfterStatus { get; set; }
     }
 }

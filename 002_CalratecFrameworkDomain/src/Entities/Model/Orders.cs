@@ -6,7 +6,7 @@ namespace Calratec.Framework.Domain.Entities.Model
     /// fields.
     /// </summary>
     [Serializable]
-    public class Orders {
+    public partial class Orders {
         public string Id { set; get; }
         public string Code { set; get; }
         public string CodeExt { set; get; }

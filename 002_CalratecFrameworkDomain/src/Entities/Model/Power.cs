@@ -2,7 +2,7 @@ using System;
 namespace Calratec.Framework.Domain.Entities.Model
 {
     [Serializable]
-    public class Power {
+    public partial class Power {
         /// <summary>
         /// Id is a string while MenuId is an int, and CreateTime is non-nullable.
         /// </summary>
