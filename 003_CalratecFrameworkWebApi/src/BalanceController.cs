@@ -58,7 +58,7 @@ namespace Calratec.Framework.WebApi
             if (platform == "h5") pageModel.where += " and CreateId=@userId";
             if (platform == "mp") pageModel.where += " and CreateId=@userIds";
 
-            pageModel.pageData = BalanceService.QueryPage(pageModel.where, $" OFFSET {pageModel.pageIndex * pageModel.pageSize} ROWS FETCH NEXT {pageModel.pageSize} ROWS ONLY", pageModel.orders, ref pageTotal, new { stime, etime, userId, userid }).ToDtoMapperList<Balance, BalanceDto>();
+            pageModel.pageData = BalanceService.QueryPage(pageModel.where, $" OFFSET {pageModel.pageIndex * pageModel.pageSize} ROWS FETCH NEXT {pageModel.pageSize} ROWS ONLY", pageModel.orders, out pageTotal, new { stime, etime, userId, userid }).ToDtoMapperList<Balance, BalanceDto>();
             pageModel.pageMax = pageTotal % pageModel.pageSize == 0 ? pageTotal / pageModel.pageSize : (pageTotal / pageModel.pageSize) + 1;
             pageModel.pageTotal = pageTotal;
             pageModel.where = string.Empty;
@@ -76,14 +76,14 @@ namespace Calratec.Framework.WebApi
         [HttpGet]
         public HttpResponseMessage GetBalanceQuery()
         {
-            var tModel = BalanceService.Query();
+            var tModel = BalanceService.Query("");
             return SuccessResult(tModel, 200);
         }
 
         [HttpGet]
         public HttpResponseMessage GetBalanceAll()
         {
-            var tModel = BalanceService.Query();
+            var tModel = BalanceService.Query("");
             return SuccessResult(tModel, 200);
         }
 

@@ -2,7 +2,6 @@ using Calratec.Framework.Application.Services;
 using Calratec.Framework.Infrastructure.Extension;
 using Calratec.Framework.Infrastructure.Helper;
 using Calratec.Framework.WebApi.App_Class;
-using SS.WebApi.Controllers;
 using SS.WebApi.Models;
 using System;
 using System.Linq;
@@ -243,7 +242,7 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostCommentExcelList([FromBody] Domain.Entities.Model.Dto.CommentExcelDto model)
         {
-            var filename = CommentService.ExcelData(model, userId);
+            var filename = CommentService.ExcelData(model, userId, "");
 
 
             return SuccessResult(filename);

@@ -2,7 +2,6 @@ using Calratec.Framework.Application.Services;
 using Calratec.Framework.Infrastructure.Extension;
 using Calratec.Framework.Infrastructure.Helper;
 using Calratec.Framework.WebApi.App_Class;
-using SS.WebApi.Controllers;
 using SS.WebApi.Models;
 using System;
 using System.Linq;
@@ -145,7 +144,7 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostCouponExcelList([FromBody] Domain.Entities.Model.Dto.CouponExcelDto model)
         {
-            var filename = CouponService.ExcelData(model, userId);
+            var filename = CouponService.ExcelData(model, userId, "");
 
             return SuccessResult(filename);
         }

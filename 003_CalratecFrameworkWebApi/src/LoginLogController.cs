@@ -2,7 +2,6 @@ using Calratec.Framework.Application.Services;
 using Calratec.Framework.Infrastructure.Extension;
 using Calratec.Framework.Infrastructure.Helper;
 using Calratec.Framework.WebApi.App_Class;
-using SS.WebApi.Controllers;
 using SS.WebApi.Models;
 using System;
 using System.Collections.Generic;
@@ -159,7 +158,7 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostLoginLogExcelList([FromBody] List<Domain.Entities.Model.Dto.LoginLogDto> list)
         {
-            var filename = LoginLogService.ExcelData(list, userId);
+            var filename = LoginLogService.ExcelData(list, userId, "");
 
             return SuccessResult("", filename.Length > 0 ? 500 : 200);
         }

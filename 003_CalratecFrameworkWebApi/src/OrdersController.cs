@@ -4,7 +4,6 @@ using Calratec.Framework.Domain.Entities.Model;
 using Calratec.Framework.Domain.Entities.Model.Dto;
 using Calratec.Framework.Infrastructure.Extension;
 using Calratec.Framework.Infrastructure.Helper;
-using Senparc.NeuChar.Entities.Api;
 using Senparc.Weixin.TenPay;
 using Senparc.Weixin.TenPay.V3;
 using SS.WebApi.Models;
@@ -189,7 +188,7 @@ namespace Calratec.Framework.WebApi
                 page.where += "  and charindex(@recTel,recTel)>0";
             if (!stime.ToDateTimes() && !etime.ToDateTimes())
                 page.where += " and CreateTime>=@stime and CreateTime<=@etime";
-            page.pageData = OrdersService.QueryPage(page.where, string.Format(" OFFSET {0} ROWS FETCH NEXT {1} ROWS ONLY", page.pageIndex * page.pageSize, page.pageSize), page.orders, ref count, new { codeExt, types, stime, etime, code, status, recName, recTel, userId, unionId }).ToDtoMapperList<Orders, OrdersDto>();
+            page.pageData = OrdersService.QueryPage(page.where, string.Format(" OFFSET {0} ROWS FETCH NEXT {1} ROWS ONLY", page.pageIndex * page.pageSize, page.pageSize), page.orders, out count, new { codeExt, types, stime, etime, code, status, recName, recTel, userId, unionId }).ToDtoMapperList<Orders, OrdersDto>();
             page.pageMax = count / page.pageSize == 0 ? count / page.pageSize : count / page.pageSize + 1;
             page.pageTotal = count;
             page.where = string.Empty;
@@ -342,7 +341,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostOrdersExcelList([FromBody]OrdersExcelDto model)
         {
             //调用导出excel的方法
-            var msg = OrdersService.ExcelData(model, userId);
+            var msg = OrdersService.ExcelData(model, userId, "");
             return SuccessResult(msg, 200);
         }
         [HttpPost]

@@ -236,7 +236,7 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostProductSpuExcelList([FromBody]ProductSpuExcelDto model)
         {
-            string ids = ProductSpuService.ExcelData(model, userId);
+            string ids = ProductSpuService.ExcelData(model, userId, "");
             return SuccessResult(ids);
         }
 

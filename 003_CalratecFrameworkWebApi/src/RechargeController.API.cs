@@ -1,13 +1,11 @@
 using Calratec.Framework.Application.Services;
 using Calratec.Framework.Domain.Entities.Model;
 using Calratec.Framework.Domain.Entities.Model.Dto;
-using Calratec.Framework.Infrastructure.Exceptions;
 using Calratec.Framework.Infrastructure.Extension;
 using Calratec.Framework.Infrastructure.Helper;
 using Calratec.Framework.WebApi;
 using Senparc.Weixin.TenPay;
 using SS.WebApi.Models;
-using ss.WebApi.Models;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -106,7 +104,7 @@ namespace Calratec.Framework.WebApi
                 //用户信息
                 var user = GetUserInfo(" and id=@userId", new { userId = userId });
                 //检查余额
-                if (user.Balance <= 0 || user.Balance < dto.Price)
+                if (user.Balance.ToDecimal() <= 0 || user.Balance.ToDecimal() < dto.Price)
                 {
                     return SuccessResult("您的支付余额不足", 500, datetimeformat: "yyyy-MM-dd HH:mm");
                 }
@@ -322,7 +320,7 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostRechargeExcelList([FromBody]RechargeExcelDto model)
         {
-            var x = RechargeService.ExcelData(model, userId);
+            var x = RechargeService.ExcelData(model, userId, "");
             return SuccessResult(x, 200, datetimeformat: "yyyy-MM-dd HH:mm");
         }
         /// <summary>

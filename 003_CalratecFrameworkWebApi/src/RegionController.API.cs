@@ -1,12 +1,10 @@
 using Calratec.Framework.Application.Services;
 using Calratec.Framework.Domain.Entities.Model;
 using Calratec.Framework.Domain.Entities.Model.Dto;
-using Calratec.Framework.Infrastructure.Exceptions;
 using Calratec.Framework.Infrastructure.Extension;
 using Calratec.Framework.Infrastructure.Helper;
 using Calratec.Framework.WebApi;
 using SS.WebApi.Models;
-using ss.WebApi.Models;
 using System.Linq;
 using System.Net.Http;
 using System.Web.Http;

@@ -257,7 +257,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage gets()
         {
 
-            string urlLink = "https://cms-booklist.321mh.com/api/v1/bookList/getBookByType/?platform=6&productname=mht&platformname=weixin_applet&productId=2&platformId=6&client-type=weixin_applet&client-channel=weixin_applet&client-version=1.0.0&_t=1704162249541&page=1&pagesize=50&booktype=132&_=1704162249541";
+            string urlLink = StringExtension.ValueOfAppSetting("BookListUrl") + "?platform=6&productname=mht&platformname=weixin_applet&productId=2&platformId=6&client-type=weixin_applet&client-channel=weixin_applet&client-version=1.0.0&_t=1704162249541&page=1&pagesize=50&booktype=132&_=1704162249541";
             RestClient restClient = new RestClient(urlLink); //创建访问的url对象
             RestRequest restRequest = new RestRequest(Method.GET);//创建并设置访问的类型
 

@@ -6,8 +6,6 @@ using Calratec.Framework.Domain.Entities.Model;
 using Calratec.Framework.Domain.Entities.Model.Dto;
 using Calratec.Framework.Infrastructure.Extension;
 using Calratec.Framework.Infrastructure.Helper;
-using Calratec.Framework.Infrastructure.Model;
-using Calratec.Framework.Infrastructure.Util;
 using RestSharp;
 using SS.WebApi.Models;
 using System;

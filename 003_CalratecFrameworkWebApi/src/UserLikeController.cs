@@ -1,14 +1,9 @@
 using Newtonsoft.Json.Linq;
-using Calratec.Framework.Application.IServices;
 using Calratec.Framework.Application.Services;
 using Calratec.Framework.Domain.Entities.Model;
 using Calratec.Framework.Domain.Entities.Model.Dto;
-using Calratec.Framework.Domain.Entities.Model.Model;
-using Calratec.Framework.Domain.Entities.Model.Model.Payment;
-using Calratec.Framework.Domain.RalleriaEtSmartGateway.Request;
 using Calratec.Framework.Infrastructure.Extension;
 using Calratec.Framework.Infrastructure.Helper;
-using Calratec.Framework.RalleriaEtSmartGateway;
 using SS.WebApi.Models;
 using System;
 using System.Data;
@@ -123,7 +118,7 @@ namespace Calratec.Framework.WebApi
         [HttpGet]
         public HttpResponseMessage GetUserLikeAll()
         {        
-            var ls = UserLikeService.Query(); 
+            var ls = UserLikeService.Query(""); 
             return SuccessResult(ls, 200, "yyyy-MM-dd HH:mm");
 
         }
@@ -207,7 +202,7 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostUserLikeExcelList([FromBody] UserLikeExcelDto model)
         {
-            string address = UserLikeService.ExcelData(model,userId);
+            string address = UserLikeService.ExcelData(model, userId, "");
             return SuccessResult(address, 200, "yyyy-MM-dd HH:mm");
         }
 

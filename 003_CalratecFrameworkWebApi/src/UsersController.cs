@@ -9,7 +9,6 @@ using Calratec.Framework.Infrastructure.Helper;
 using Calratec.Framework.WebApi.App_Class;
 using Calratec.Framework.WebApi.Models;
 using SS.WebApi.Models;
-using SS.WebApi.Signin;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -20,7 +19,6 @@ using System.Net.Http;
 using System.Security.Cryptography;
 using System.Web;
 using System.Web.Http;
-using Thinktecture.IdentityModel.Authorization.WebApi.AttributeBasedAccess;
 
 namespace Calratec.Framework.WebApi
 {
@@ -102,7 +100,7 @@ namespace Calratec.Framework.WebApi
         [HttpGet]
         public async System.Threading.Tasks.Task<HttpResponseMessage> GetUsersChat(string text)
         {
-            var client = new RestSharp.RestClient("http://203.0.113.10:5000/api/Question/chat");
+            var client = new RestSharp.RestClient(StringExtension.ValueOfAppSetting("ChatUrl"));
             var requests = new RestSharp.RestRequest(RestSharp.Method.POST);
             Dictionary<string, string> dict = new Dictionary<string, string>();
             var data= new List<Dictionary<string, string>>();
@@ -197,7 +195,7 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostUsersExcelList([FromBody]UsersExcelDto model)
         {
-            var excelPath = UsersService.ExcelData(model, userId);
+            var excelPath = UsersService.ExcelData(model, userId, "");
             return SuccessResult(excelPath);
         }
         [HttpPost]
@@ -206,7 +204,7 @@ namespace Calratec.Framework.WebApi
         {
             var appid = StringExtension.ValueOfAppSetting("appid");
             var secret = StringExtension.ValueOfAppSetting("secret");
-            var client = new RestSharp.RestClient($"https://api.weixin.qq.com/sns/jscode2session?appid={appid}&secret={secret}&grant_type=authorization_code&js_code={models.Code}");
+            var client = new RestSharp.RestClient($"{StringExtension.ValueOfAppSetting("Jscode2SessionUrl")}?appid={appid}&secret={secret}&grant_type=authorization_code&js_code={models.Code}");
             var request = new RestSharp.RestRequest(RestSharp.Method.GET);
 
             RestSharp.IRestResponse response = client.Execute(request);
@@ -383,7 +381,7 @@ namespace Calratec.Framework.WebApi
                 return SuccessResult("手机号已经注册", 500);
             if (model.Password!= model.OkPassword)
                 return SuccessResult("新密码与确认密码不一致",500);
-            using (CSRedis.RedisClient redis = new CSRedis.RedisClient("localhost"))
+            using (CSRedis.RedisClient redis = new CSRedis.RedisClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 6379)))
             {
                 redis.Select(0);
                 var tel = redis.Get(model.Tel);
@@ -421,7 +419,7 @@ namespace Calratec.Framework.WebApi
         [AllowAnonymous]
         public async System.Threading.Tasks.Task<HttpResponseMessage> PostUsersCode(UsersDto model)
         {
-            using (CSRedis.RedisClient redis = new CSRedis.RedisClient("localhost"))
+            using (CSRedis.RedisClient redis = new CSRedis.RedisClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 6379)))
             {
                 redis.Select(0);
                 var tel = redis.Get(model.Tel);
@@ -483,7 +481,7 @@ namespace Calratec.Framework.WebApi
         [HttpGet]
         public HttpResponseMessage GetUsersConfigs()
         {
-            using (CSRedis.RedisClient redis = new CSRedis.RedisClient("localhost"))
+            using (CSRedis.RedisClient redis = new CSRedis.RedisClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 6379)))
             {
                 var appid = StringExtension.ValueOfAppSetting("appid");
                 redis.Select(0);
@@ -498,7 +496,7 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostUsersConfigs(UsersConfigsViewModel model)
         {
-            using (CSRedis.RedisClient redis = new CSRedis.RedisClient("localhost"))
+            using (CSRedis.RedisClient redis = new CSRedis.RedisClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 6379)))
             {
                 var appid = StringExtension.ValueOfAppSetting("appid");
                 redis.Select(0);

@@ -1,6 +1,6 @@
 using Microsoft.Owin.Security;
 using System;
-using System.IdentityModel.Tokens;
+using System.IdentityModel.Tokens.Jwt;
 using Thinktecture.IdentityModel.Tokens;
 using Calratec.Framework.Infrastructure.Helper;
 

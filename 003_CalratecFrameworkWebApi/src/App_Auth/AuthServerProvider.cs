@@ -48,7 +48,7 @@ namespace Calratec.Framework.WebApi.App_Auth
                 }
                 else if (parsedQueryString["openType"] == "pc" && parsedQueryString["platform"] == "pc验证码登录")
                 {
-                    using (var redisClient = new CSRedis.RedisClient("localhost"))
+                    using (var redisClient = new CSRedis.RedisClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 6379)))
                     {
 
                         redisClient.Select(0);
@@ -228,11 +228,11 @@ namespace Calratec.Framework.WebApi.App_Auth
             }
             return Task.FromResult<object>(null);
         }
-        private string GetAddress(string ip)
+        public static string GetAddress(string ip)
         {
             try
             {
-                var client = new RestClient("https://apis.map.qq.com/ws/location/v1/ip?ip=" + ip + "&key=YOUR_MAP_API_KEY");
+                var client = new RestClient(Calratec.Framework.Infrastructure.Extension.StringExtension.ValueOfAppSetting("MapIpUrl") + "?ip=" + ip + "&key=YOUR_MAP_API_KEY");
                 var request = new RestRequest(Method.GET);
                 var result = client.Execute(request);
                 JObject jObject = JsonConvert.DeserializeObject<JObject>(result.Content);

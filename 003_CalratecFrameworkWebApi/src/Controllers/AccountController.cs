@@ -87,7 +87,7 @@ namespace Calratec.Framework.WebApi.Controllers
                 var smss = AliYunSMSS.SendSMSS(tel);
                 if (smss.Code == "OK")
                 {
-                    using (var r = new CSRedis.RedisClient("localhost"))
+                    using (var r = new CSRedis.RedisClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 6379)))
                     {
                         r.Select(0);
                         r.Set(tel, smss.Info, 300);
@@ -115,7 +115,7 @@ namespace Calratec.Framework.WebApi.Controllers
                 var smss = AliYunSMSS.SendSMSS(tel);
                 if (smss.Code == "OK")
                 {
-                    using (var r = new CSRedis.RedisClient("localhost"))
+                    using (var r = new CSRedis.RedisClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 6379)))
                     {
                         r.Select(0);
                         r.Set(tel, smss.Info, 300);
@@ -323,7 +323,7 @@ namespace Calratec.Framework.WebApi.Controllers
         [HttpPost]
         public HttpResponseMessage PostAccountExcelList([FromBody]AccountExcelDto list)
         {
-            var strs = AccountService.ExcelData(list, userId);
+            var strs = AccountService.ExcelData(list, userId, "");
             return SuccessResult("", code: strs.Length > 0 ? ResultCode.Error : ResultCode.Success);
         }
 
