@@ -154,8 +154,8 @@ namespace Calratec.Framework.WebApi
             query["platform"] = open.Platform;
             query["openid"] = open.OpenId;
             query["ip"] = Common.GetIP();
-            query["browser"] = request?.Browser?.Browser;
-            query["userAgent"] = request?.UserAgent;
+            query["browser"] = request?.Browser?.Browser ?? "";
+            query["userAgent"] = request?.UserAgent ?? "";
             var url = Request.RequestUri.GetLeftPart(UriPartial.Authority) + "/token?" + query;
             using (var client = new HttpClient())
             {

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Text;
+using Dapper;
+using MySql.Data.MySqlClient;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace Calratec.Tests
+{
+    /// <summary>
+    /// The started site (start.sh) and its database, as the tests reach them.
+    /// </summary>
+    public static class Site
+    {
+        public const string Url = "http://127.0.0.1:8080";
+        public const string Db = "Server=127.0.0.1;Port=11433;Database=calratec;Uid=calratec;Pwd=calratec;SslMode=None;CharSet=utf8mb4;";
+        private static readonly HttpClient Client = new HttpClient { Timeout = TimeSpan.FromSeconds(100) };
+        private static readonly Lazy<string> Staff = new Lazy<string>(() => NewStaff().Token);
+        private static int _tel = new Random().Next(10000000);
+
+        /// <summary>A fresh 11-digit phone number.</summary>
+        public static string Tel() => "139" + System.Threading.Interlocked.Increment(ref _tel).ToString("D8");
+
+        public static int Execute(string sql, object param = null)
+        {
+            using (var conn = new MySqlConnection(Db)) return conn.Execute(sql, param);
+        }
+
+        public static T Scalar<T>(string sql, object param = null)
+        {
+            using (var conn = new MySqlConnection(Db)) return conn.ExecuteScalar<T>(sql, param);
+        }
+
+        public static (int Status, string Body) Send(HttpMethod method, string path, object body = null, string token = null, IDictionary<string, string> headers = null)
+        {
+            var request = new HttpRequestMessage(method, Url + path);
+            if (token != null) request.Headers.Add("Authorization", "Bearer " + token);
+            foreach (var h in headers ?? new Dictionary<string, string>()) request.Headers.Add(h.Key, h.Value);
+            if (body is HttpContent content) request.Content = content;
+            else if (body != null) request.Content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
+            var response = Client.SendAsync(request).Result;
+            return ((int)response.StatusCode, response.Content.ReadAsStringAsync().Result);
+        }
+
+        /// <summary>GET/POST through SuccessResult's envelope {code, data}.</summary>
+        public static JObject Get(string path, string token = null, IDictionary<string, string> headers = null) => Envelope(Send(HttpMethod.Get, path, null, token, headers));
+
+        public static JObject Post(string path, object body, string token = null, IDictionary<string, string> headers = null) => Envelope(Send(HttpMethod.Post, path, body, token, headers));
+
+        private static JObject Envelope((int Status, string Body) r)
+        {
+            if (r.Status != 200) throw new Exception($"HTTP {r.Status}: {r.Body}");
+            return JObject.Parse(r.Body);
+        }
+
+        /// <summary>A back-office token, shared (the login action is throttled).</summary>
+        public static string StaffToken => Staff.Value;
+
+        /// <summary>A bearer token from the site's own token endpoint (not throttled, unlike the login actions).</summary>
+        public static string Token(string username, string password, string openType, string platform)
+        {
+            var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["grant_type"] = "password", ["username"] = username, ["password"] = password });
+            var r = Send(HttpMethod.Post, "/token?openType=" + openType + "&ip=127.0.0.1&browser=tests&userAgent=tests&platform=" + Uri.EscapeDataString(platform), form);
+            return (string)JObject.Parse(r.Body)["access_token"];
+        }
+
+        /// <summary>A new staff account with a new role, and its token.</summary>
+        public static (string Id, string Tel, int RoleId, string Token) NewStaff(string password = "pw123456")
+        {
+            var tel = Tel();
+            var id = Guid.NewGuid().ToString();
+            var roleId = Scalar<int>("insert into Role (Name, NameEnglish, IsShow, Status, CreateTime) values (@name, 'staff', 1, 0, getdate()); select SCOPE_IDENTITY()", new { name = "role" + tel });
+            Execute("insert into Account (Id, Tel, Password, RealName, RoleId, RoleIds, IsShow, Status, CreateTime) values (@id, @tel, @password, 'Staff', @roleId, @roleIds, 1, 0, getdate())",
+                new { id, tel, password, roleId, roleIds = roleId.ToString() });
+            return (id, tel, roleId, Token(tel, password, "mp", "mp密码登录"));
+        }
+
+        /// <summary>A new customer and its token.</summary>
+        public static (string Id, string Tel, string Token) NewUser(string password = "pw123456")
+        {
+            var tel = Tel();
+            var id = Guid.NewGuid().ToString();
+            Execute("insert into Users (Id, Code, Tel, Password, IsShow, Status, Level, Groups, Types, CreateTime) values (@id, @code, @tel, @password, 1, 0, 0, 0, 0, getdate())",
+                new { id, code = tel.Substring(3), tel, password });
+            return (id, tel, Token(tel, password, "pc", "pc密码登录"));
+        }
+    }
+}
