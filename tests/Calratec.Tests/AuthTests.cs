@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Net.Http;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Calratec.Tests
@@ -33,6 +35,19 @@ namespace Calratec.Tests
         {
             Assert.Equal(401, Site.Send(HttpMethod.Get, "/api/Power/GetPowerRoleMenu").Status);
             Assert.Equal(401, Site.Send(HttpMethod.Get, "/api/Power/GetPowerRoleMenu", token: "not.a.token").Status);
+        }
+
+        [Fact]
+        public void ARefreshTokenGivesANewWorkingTokenOnce()
+        {
+            var staff = Site.NewStaff();
+            var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["grant_type"] = "password", ["username"] = staff.Tel, ["password"] = "pw123456" });
+            var first = JObject.Parse(Site.Send(HttpMethod.Post, "/token?openType=mp&ip=127.0.0.1&browser=b&userAgent=u&platform=x", form).Body);
+            var refresh = new Dictionary<string, string> { ["grant_type"] = "refresh_token", ["refresh_token"] = (string)first["refresh_token"] };
+            var second = Site.Send(HttpMethod.Post, "/token", new FormUrlEncodedContent(refresh));
+            Assert.Equal(200, second.Status);
+            Assert.Equal(200, (int)Site.Get("/api/Power/GetPowerRoleMenu", (string)JObject.Parse(second.Body)["access_token"])["code"]);
+            Assert.Equal(400, Site.Send(HttpMethod.Post, "/token", new FormUrlEncodedContent(refresh)).Status);
         }
 
         [Fact]
