@@ -47,7 +47,7 @@ namespace Calratec.Framework.WebApi
             string userid = QueryString("userId");
             string etime = QueryString("etime");
             int isPrice = QueryString("isPrice").ToInt(-1);
-            if (stime.ToDateTimes(DateTime.MinValue) && etime.ToDateTimes(DateTime.MinValue))
+            if (!stime.ToDateTimes(DateTime.MinValue) && !etime.ToDateTimes(DateTime.MinValue))
             {
                 pageModel.where += string.Format(" and CreateTime>=@stime and CreateTime<=@etime");
             }
@@ -58,7 +58,7 @@ namespace Calratec.Framework.WebApi
             if (platform == "h5") pageModel.where += " and CreateId=@userId";
             if (platform == "mp") pageModel.where += " and CreateId=@userIds";
 
-            pageModel.pageData = BalanceService.QueryPage(pageModel.where, $" OFFSET {pageModel.pageIndex * pageModel.pageSize} ROWS FETCH NEXT {pageModel.pageSize} ROWS ONLY", pageModel.orders, out pageTotal, new { stime, etime, userId, userid }).ToDtoMapperList<Balance, BalanceDto>();
+            pageModel.pageData = BalanceService.QueryPage(pageModel.where, $" OFFSET {pageModel.pageIndex * pageModel.pageSize} ROWS FETCH NEXT {pageModel.pageSize} ROWS ONLY", pageModel.orders, out pageTotal, new { stime, etime, userId, userIds = userId }).ToDtoMapperList<Balance, BalanceDto>();
             pageModel.pageMax = pageTotal % pageModel.pageSize == 0 ? pageTotal / pageModel.pageSize : (pageTotal / pageModel.pageSize) + 1;
             pageModel.pageTotal = pageTotal;
             pageModel.where = string.Empty;

@@ -138,7 +138,7 @@ namespace Calratec.Framework.WebApi
             // Strips any query string so the lookup can match on the bare page path; a null table
             // name is turned into an empty string first so Split cannot throw.
             var url = tableName.Split('?')[0];
-            var oldModel = ColumnsService.QueryRole("", new { tableName = tableName, roleId = roleId, accountId = userId, url = url });
+            var oldModel = ColumnsService.QueryRole("", new { tableName = tableName, roleId = roleId, userId = userId, menuName = url });
             return SuccessResult(oldModel);
         }
 
@@ -151,8 +151,7 @@ namespace Calratec.Framework.WebApi
             var tableName = QueryString("tableName");
             var menuName = QueryString("menuName");
             var roleId = QueryString("roleId").ToInt(0);
-            // The menu name is passed in as the url parameter for the account-level query.
-            var oldModel = ColumnsService.QueryAccount("", new { tableName = tableName, roleId = roleId, accountId = userId, url = menuName });
+            var oldModel = ColumnsService.QueryAccount("", new { tableName = tableName, roleId = roleId, userId = userId, menuName = menuName });
             return SuccessResult(oldModel);
         }
 
@@ -184,7 +183,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage GetColumnsAll()
         {
             var tableName = QueryString("tableName");
-            var oldModel = ColumnsService.Query(" and A.name = @tableName", new { tableName = tableName });
+            var oldModel = ColumnsService.Query(" and tableName = @tableName", new { tableName = tableName });
             // Columns whose names contain 扩展 or 专用 are left out of the result.
             oldModel = oldModel.Where(item => !item.Name.Contains("扩展") && !item.Name.Contains("专用"));
             return SuccessResult(oldModel);
@@ -235,10 +234,9 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostColumnsOrders([FromBody]PostOrdersViewModel models)
         {
-            // A non-numeric id becomes 0, which matches no row, so the call reports 500.
             var effectRow = ColumnsService.UpdateOrders(new
             {
-                id = models.id.ToInt(0), orders = models.orders
+                id = models.id, orders = models.orders
             });
             return SuccessResult("", effectRow > 0 ? 200 : 500);
         }

@@ -121,7 +121,7 @@ namespace Calratec.Framework.WebApi
                     d = PayWeChat(d, "/api/Recharge/Callback");
                 else
                     d = PayAlipay(d, "/api/Recharge/Callback");
-                x = RechargeService.Execute(" update top (1) orders set payNo=@payNo where Id=@id", new { payNo = payNo, id = id });
+                x = RechargeService.Execute(" update top (1) recharge set payNo=@payNo where Id=@id", new { payNo = payNo, id = id });
                 return SuccessResult(d, x > 0 ? 200 : 500, datetimeformat: "yyyy-MM-dd HH:mm");
             }
         }
@@ -133,7 +133,7 @@ namespace Calratec.Framework.WebApi
         [HttpGet]
         public HttpResponseMessage GetRechargeStatus(string id)
         {
-            var lstr = this.QueryList<string>(" select status FROM orders where id=@id", new { id = id });
+            var lstr = this.QueryList<string>(" select status FROM recharge where id=@id", new { id = id });
             string str = "";
             if (lstr.Count() > 0)
                 str = lstr[0];
@@ -173,7 +173,7 @@ namespace Calratec.Framework.WebApi
                 x.where += " and Price>0";
             if (price == 0)
                 x.where += " and Price<0";
-            if (stime.ToDateTimes() && etime.ToDateTimes())
+            if (!stime.ToDateTimes() && !etime.ToDateTimes())
                 x.where += " and CreateTime>=@stime and CreateTime<=@etime";
             if (platform == "h5")
             {

@@ -62,6 +62,7 @@ namespace Calratec.Framework.WebApi
                 return SuccessResult("填写的名称已存在", 500);
 
             model.CreateTime = DateTime.Now;
+            model.CreateId = userId;
             var data = RoleService.Insert(model);
             return SuccessResult("", data > 0 ? 200 : 500);
         }
@@ -118,7 +119,7 @@ namespace Calratec.Framework.WebApi
             string name = QueryString("name");
 
 
-            if ((stime.ToDateTimes() || etime.ToDateTimes()))
+            if (!stime.ToDateTimes() && !etime.ToDateTimes())
                 pageParam.where += " and createTime>=@stime and createTime<=@etime";
             if (!string.IsNullOrWhiteSpace(name))
                 pageParam.where += $@"  and  charindex(@name,name)>0";
@@ -159,7 +160,7 @@ namespace Calratec.Framework.WebApi
         /// <summary>
         /// 删除
         /// </summary>
-        [HttpPost]
+        [NonAction]
         public HttpResponseMessage PostRoleDelete([FromBody] string id)
         {
             string ids = GetStrs(id);

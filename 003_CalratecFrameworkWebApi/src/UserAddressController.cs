@@ -95,7 +95,7 @@ namespace Calratec.Framework.WebApi
             string userId = QueryString("userId");
             if (!string.IsNullOrWhiteSpace(userId))
                 returnData.where += "  and userId=@userId";
-            if (stime.ToDateTimes() != null && etime.ToDateTimes() != null)
+            if (!stime.ToDateTimes() && !etime.ToDateTimes())
             {
                 returnData.where += " and CreateTime>=@stime and CreateTime<=@etime";
             }
@@ -242,7 +242,7 @@ namespace Calratec.Framework.WebApi
             //拼接查询条件
             string stime = QueryString("stime");
             string etime = QueryString("etime");
-            if (stime.ToDateTimes() != null && etime.ToDateTimes() != null)
+            if (!stime.ToDateTimes() && !etime.ToDateTimes())
             {
                 where += " and CreateTime>=@stime and CreateTime<=@etime";
             }

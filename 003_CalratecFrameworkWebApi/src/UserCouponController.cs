@@ -80,7 +80,7 @@ namespace Calratec.Framework.WebApi
             //拼接查询条件
             string stime = QueryString("stime");
             string etime = QueryString("etime");
-            if (stime.ToDateTimes() != null && etime.ToDateTimes() != null)
+            if (!stime.ToDateTimes() && !etime.ToDateTimes())
             {
                 returnData.where += " and CreateTime>=@stime and CreateTime<=@etime";
             }

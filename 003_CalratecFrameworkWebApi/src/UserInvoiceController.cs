@@ -92,7 +92,7 @@ namespace Calratec.Framework.WebApi
             string stime = QueryString("stime");
             string etime = QueryString("etime");
             string userId = QueryString("userId");
-            if (stime.ToDateTimes() != null && etime.ToDateTimes() != null)
+            if (!stime.ToDateTimes() && !etime.ToDateTimes())
             {
                 returnData.where += " and CreateTime>=@stime and CreateTime<=@etime";
             }

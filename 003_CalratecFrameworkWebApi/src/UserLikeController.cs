@@ -65,9 +65,9 @@ namespace Calratec.Framework.WebApi
             string customerId = this.QueryString("userId");
 
           
-            if (!string.IsNullOrWhiteSpace(customerId)) pageParam.where += "  and userId=@userId";
+            if (!string.IsNullOrWhiteSpace(customerId)) pageParam.where += "  and userId=@customerId";
 
-            if (stime.ToDateTimes() != null && etime.ToDateTimes() != null) pageParam.where += " and CreateTime>=@stime and CreateTime<=@etime";
+            if (!stime.ToDateTimes() && !etime.ToDateTimes()) pageParam.where += " and CreateTime>=@stime and CreateTime<=@etime";
             var list = UserLikeService.QueryPage(pageParam.where, string.Format(" OFFSET {0} ROWS FETCH NEXT {1} ROWS ONLY", pageParam.pageIndex * pageParam.pageSize, pageParam.pageSize), pageParam.orders, out totalCount, new { stime = stime, etime = etime, customerId = customerId });
 
 
@@ -186,7 +186,7 @@ namespace Calratec.Framework.WebApi
 
             string stime = this.QueryString("stime");
             string etime = this.QueryString("etime"); 
-            if (stime.ToDateTimes() != null && etime.ToDateTimes() != null) pageParam.where += " and CreateTime>=@stime and CreateTime<=@etime"; 
+            if (!stime.ToDateTimes() && !etime.ToDateTimes()) pageParam.where += " and CreateTime>=@stime and CreateTime<=@etime"; 
 
             var columns = GetQueryExcelTable();
 

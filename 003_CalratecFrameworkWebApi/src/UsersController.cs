@@ -74,7 +74,7 @@ namespace Calratec.Framework.WebApi
                 pm.where += "  and charindex(@extFlag,extFlag)>0";
             pm.pageData = UsersService.QueryPage(pm.where, string.Format(" OFFSET {0} ROWS FETCH NEXT {1} ROWS ONLY", pm.pageIndex * pm.pageSize, pm.pageSize), pm.orders,
                  out tolal, new { status = status, code = code, userId= userId, stime= stime, etime= etime, tel= tel,realName= realName,nickName= nickName,extFlag= extFlag }).ToDtoMapperList<Users, UsersDto>();
-            pm.pageMax = tolal / pm.pageSize == 0 ? tolal / pm.pageSize : tolal / pm.pageSize + 1;
+            pm.pageMax = tolal % pm.pageSize == 0 ? tolal / pm.pageSize : tolal / pm.pageSize + 1;
             pm.pageTotal = tolal;
             pm.where = string.Empty;
             pm.orders = string.Empty;

@@ -460,12 +460,13 @@ Id,							ClassifyId,AccountId,CreateTime,CreateId,Status,Imgurl,Title,Orders,Is
 				{
 					try
 					{
+						conn.Execute($"insert into [AccountClassify] ({string.Join(",", columnSource)}) values (@{string.Join(",@", columnSource)})", list, trans);
 						trans.Commit();
 					}
 					catch (Exception ex)
 					{
 						trans.Rollback();
-						throw new Exception(ex.Message);
+						rel = ex.Message;
 					}
 				}
 				conn.Close();

@@ -680,12 +680,13 @@ Id,							Password,RealName,NameEnglish,Salt,Status,RoleId,RoleIds,Gender,Birthd
                 {
                     try
                     {
+                        conn.Execute($"insert into [Account] ({string.Join(",", listTo)}) values (@{string.Join(",@", listTo)})", RollCallAccountExcelList, trans);
                         trans.Commit();
                     }
                     catch (Exception ex)
                     {
                         trans.Rollback();
-                        throw new Exception(ex.Message);
+                        msg = ex.Message;
                     }
                 }
                 conn.Close();

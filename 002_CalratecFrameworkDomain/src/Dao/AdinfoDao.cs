@@ -547,12 +547,13 @@ Id,							Title,SubTitle,Urls,Orders,Imgurl,IsShow,Position,Linktype,StartTime,E
 					try
 					{
 						//全部正常执行
+						conn.Execute($"insert into [Adinfo] ({string.Join(",", nameSource)}) values (@{string.Join(",@", nameSource)})", list, transaction);
 						transaction.Commit();
 					}
 					catch (Exception ex)
 					{
 						transaction.Rollback();
-						throw new Exception(ex.Message);
+						msg = ex.Message;
 					}
 				}
 				conn.Close();

@@ -662,12 +662,13 @@ Id,							MediaUrl,MediaImage,ClassId,ClassIds,Types,Groups,Status,Orders,Title,
                 {
                     try
                     {
+                        conn.Execute($"insert into [Article] ({string.Join(",", ColumnSource)}) values (@{string.Join(",@", ColumnSource)})", list, trans);
                         trans.Commit();
                     }
                     catch (Exception ex)
                     {
                         trans.Rollback();
-                        throw new Exception(ex.Message);
+                        rel = ex.Message;
                     }
                 }
                 conn.Close();

@@ -675,13 +675,14 @@ Id,							ArticleId,MediaUrl,MediaImage,ClassId,ClassIds,Types,Groups,Status,Ord
                     try
                     {
                         //成功提交
+                        con.Execute($"insert into [ArticleItem] ({string.Join(",", columnSource)}) values (@{string.Join(",@", columnSource)})", list, trans);
                         trans.Commit();
                     }
                     catch (Exception ex)
                     {
                         //回滚
                         trans.Rollback();
-                        throw new Exception(ex.Message);
+                        Msg = ex.Message;
                     }
                 }
                 con.Close();

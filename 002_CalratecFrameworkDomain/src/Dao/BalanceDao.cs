@@ -459,12 +459,13 @@ Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,T
 				{
 					try
 					{
+						conn.Execute($"insert into [Balance] ({string.Join(",", ls)}) values (@{string.Join(",@", ls)})", list, dbt);
 						dbt.Commit();
 					}
 					catch (Exception e)
 					{
 						dbt.Rollback();
-						throw new Exception(e.Message);
+						code = e.Message;
 					}
 				}
 				conn.Close();

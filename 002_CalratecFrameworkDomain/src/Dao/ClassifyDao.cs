@@ -578,12 +578,13 @@ Id,							Title,SubTitle,Orders,Urls,Groups,Types,ParentId,ParentName,ParentIds,
                 {
                     try
                     {
+                        conn.Execute($"insert into [Classify] ({string.Join(",", columnSource)}) values (@{string.Join(",@", columnSource)})", list, ts);
                         ts.Commit();
                     }
                     catch (Exception ex)
                     {
                         ts.Rollback();
-                        throw new Exception(ex.Message);
+                        s = ex.Message;
                     }
                 }
                 conn.Close();

@@ -167,10 +167,10 @@ namespace Calratec.Framework.Domain.Dao
                 var csql = @"select count(1) from Comment where 1=1" + query;
                 count = conn.ExecuteScalar<int>(csql, parameters);
                 string sql = @"SELECT 
-sum( isnull(Ext,0))+sum(isnull(ExtFlag,0))+sum(isnull(ExtMore,0)) ext,
+sum( isnull(a.Ext,0))+sum(isnull(a.ExtFlag,0))+sum(isnull(a.ExtMore,0)) ext,
 					b.NickName,b.AvatarUrl
-						FROM Comment  a inner join users b on a.CreateId=b.id
-						WHERE 1=1 " + query + order + pages;
+						FROM (select * from Comment WHERE 1=1 " + query + @") a inner join users b on a.CreateId=b.id
+						group by b.Id,b.NickName,b.AvatarUrl " + order + pages;
                 list = conn.Query<Comment>(sql, parameters);
                 conn.Close();
             }
@@ -505,12 +505,13 @@ Id,							UnionId,Groups,Types,Status,TableName,CommentType,ParentId,Title,Imgur
                 {
                     try
                     {
+                        conn.Execute($"insert into [Comment] ({string.Join(",", fmt)}) values (@{string.Join(",@", fmt)})", list, trans);
                         trans.Commit();
                     }
                     catch (Exception ex)
                     {
                         trans.Rollback();
-                        throw new Exception(ex.Message);
+                        rel = ex.Message;
                     }
                 }
 

@@ -466,12 +466,13 @@ Id,							Title,SubTitle,Brief,Types,Groups,Status,PriceLimit,CouponVal,StartTim
                 {
                     try
                     {
+                        db.Execute($"insert into [Coupon] ({string.Join(",", sources)}) values (@{string.Join(",@", sources)})", data, tran);
                         tran.Commit();
                     }
                     catch (Exception ex)
                     {
                         tran.Rollback();
-                        throw new Exception(ex.Message);
+                        returnStr = ex.Message;
                     }
                 }
                 db.Close();

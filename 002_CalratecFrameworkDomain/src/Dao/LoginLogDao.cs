@@ -463,12 +463,13 @@ namespace Calratec.Framework.Domain.Dao
                 {
                     try
                     {
+                        conn.Execute("INSERT INTO [LoginLog] (CreateId,LoginIp,CreateTime,IpAddress,OsInfo,LoginType,Ext,Remarks,LoginGroup,Browser,Platform) VALUES(@CreateId,@LoginIp,@CreateTime,@IpAddress,@OsInfo,@LoginType,@Ext,@Remarks,@LoginGroup,@Browser,@Platform)", list, transaction);
                         transaction.Commit();
                     }
                     catch (Exception e)
                     {
                         transaction.Rollback();
-                        throw new Exception(e.Message);
+                        returnmessages = e.Message;
                     }
                 }
                 conn.Close();

@@ -643,12 +643,13 @@ IsColumns = @IsColumns,
                 {
                     try
                     {
+                        conn.Execute("INSERT INTO [Menu] (Name,NameEnglish,PinYin,ParentId,ParentName,Orders,IsShow,Urls,IsTemplate,Params,Icon,CreateTime,CreateId,Status,Button,IsColumns) VALUES(@Name,@NameEnglish,@PinYin,@ParentId,@ParentName,@Orders,@IsShow,@Urls,@IsTemplate,@Params,@Icon,@CreateTime,@CreateId,@Status,@Button,@IsColumns)", list, tran);
                         tran.Commit();
                     }
                     catch (Exception e)
                     {
                         tran.Rollback();
-                        throw new Exception(e.Message);
+                        rel = e.Message;
                     }
                 }
                 conn.Close();

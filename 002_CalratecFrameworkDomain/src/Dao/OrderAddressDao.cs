@@ -527,12 +527,13 @@ Id,							Country,Province,City,Area,Street,AddressExt,Address,AddressDetail,Nam
                 {
                     try
                     {
+                        conn.Execute($"insert into [OrderAddress] ({string.Join(",", column)}) values (@{string.Join(",@", column)})", list, tran);
                         tran.Commit();//完成事务提交
                     }
                     catch (Exception e)
                     {
                         tran.Rollback();//出现异常事务回滚
-                        throw new Exception(e.Message);
+                        meg = e.Message;
                     }
                 }
                 conn.Close();

@@ -461,12 +461,13 @@ AfterStatus=10
                 {
                     try
                     {
+                        conn.Execute($"insert into [OrderItem] ({string.Join(",", clkList)}) values (@{string.Join(",@", clkList)})", list, trans);
                         trans.Commit();
                     }
                     catch (Exception ex)
                     {
                         trans.Rollback();
-                        throw new Exception(ex.Message);
+                        rel = ex.Message;
                     }
                 }
 

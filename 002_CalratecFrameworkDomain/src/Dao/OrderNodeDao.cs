@@ -576,13 +576,14 @@ Id,							OrderId,ExtFlag,ExtMore,Ext,CreateId,CreateTime,Types,Groups,Status,Co
                     try
                     {
                         //提交事物            
+                        conn.Execute($"insert into [OrderNode] ({string.Join(",", ColumnSource)}) values (@{string.Join(",@", ColumnSource)})", List, trans);
                         trans.Commit();
                     }
                     catch (Exception e)
                     {
                         //回滚事物
                         trans.Rollback();
-                        throw new Exception(e.Message);
+                        str = e.Message;
                     }
                 }
                 conn.Close();

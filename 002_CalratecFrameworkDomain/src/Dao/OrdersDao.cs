@@ -737,12 +737,13 @@ namespace Calratec.Framework.Domain.Dao
 				{
 					try
 					{
+						conn.Execute($"insert into [Orders] ({string.Join(",", sourcelist)}) values (@{string.Join(",@", sourcelist)})", ds, trans);
 						trans.Commit();
 					}
 					catch (Exception e)
 					{
 						trans.Rollback();
-						throw new Exception(e.Message);
+						url = e.Message;
 					}
 				}
 				conn.Close();

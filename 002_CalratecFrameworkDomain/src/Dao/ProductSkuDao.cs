@@ -686,13 +686,14 @@ public int Update(List<ProductSku> entity)
                 {
                     try
                     {
+                        conn.Execute($"insert into [ProductSku] ({string.Join(",", list)}) values (@{string.Join(",@", list)})", data, trans);
                         trans.Commit();
                     }
                     catch (Exception E)
                     {
                         trans.Rollback();
 
-                        throw new Exception(E.Message);
+                        rel = E.Message;
                     }
                 }
                 conn.Close();

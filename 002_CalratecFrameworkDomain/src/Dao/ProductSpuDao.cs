@@ -664,12 +664,13 @@ Id,							MediaUrl,MediaImage,ClassId,ClassIds,ClassMore,ClassExt,Types,Groups,O
                 {
                     try
                     {
+                        conn.Execute($"insert into [ProductSpu] ({string.Join(",", ColumnSource)}) values (@{string.Join(",@", ColumnSource)})", List, idbTransaction);
                         idbTransaction.Commit();
                     }
                     catch (Exception ex)
                     {
                         idbTransaction.Rollback();
-                        throw new Exception(ex.Message);
+                        rotString = ex.Message;
                     }
                 }
 

@@ -26,7 +26,7 @@ namespace Calratec.Framework.Domain.Dao
             {
                 conn.Open();
                 string sql = @"SELECT 
-						Id,PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices
+						Id,PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices,UserId,ArticleId
 						FROM Recharge 
 						WHERE Id=@Id ";
                 model = conn.QuerySingleOrDefault<Recharge>(sql,new { Id=Id});
@@ -41,7 +41,7 @@ namespace Calratec.Framework.Domain.Dao
             {
                 conn.Open();
                 string sql = @"SELECT  top 1
-						Id,PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices
+						Id,PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices,UserId,ArticleId
 						FROM Recharge 
 						WHERE 1=1 " + query;
                 model = conn.QuerySingleOrDefault<Recharge>(sql, parameters);
@@ -140,7 +140,7 @@ namespace Calratec.Framework.Domain.Dao
             {
                 conn.Open();
                 string sql = @"SELECT 
-						Id,PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices
+						Id,PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices,UserId,ArticleId
 						FROM Recharge 
 						WHERE 1=1 " + query;
                 list = conn.Query<Recharge>(sql,parameters,buffered: true);
@@ -166,7 +166,7 @@ namespace Calratec.Framework.Domain.Dao
                 var cdsql = "select count(1) from Recharge where 1=1" + query;
                 count = conn.ExecuteScalar<int>(cdsql, parameters);
                 var sql = @"SELECT 
-						Id,PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices
+						Id,PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices,UserId,ArticleId
 						FROM Recharge 
 						WHERE 1=1 " + query + order+pages;
                 list = conn.Query<Recharge>(sql, parameters, buffered: true);
@@ -183,7 +183,7 @@ namespace Calratec.Framework.Domain.Dao
             {
                 conn.Open();
                 string sql = @"SELECT 
-						Id,PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices
+						Id,PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices,UserId,ArticleId
 						FROM Recharge 
 						WHERE 1=1 " + query;
                 list = await conn.QueryAsync<Recharge>(sql, parameters);
@@ -238,9 +238,9 @@ namespace Calratec.Framework.Domain.Dao
             {
                 conn.Open();
                 string sql = @"INSERT INTO [Recharge] (
-Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices
+Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices,UserId,ArticleId
 						) VALUES(
-@Id,							@PayName,@PayNo,@PayCode,@PayTime,@CreateTime,@CreateName,@CreateId,@UnionId,@Title,@SubTitle,@Status,@Types,@Groups,@Tag,@Ext,@Price,@Prices
+@Id,							@PayName,@PayNo,@PayCode,@PayTime,@CreateTime,@CreateName,@CreateId,@UnionId,@Title,@SubTitle,@Status,@Types,@Groups,@Tag,@Ext,@Price,@Prices,@UserId,@ArticleId
 						)";
                 rel = conn.Execute(sql, entity);
                 conn.Close();
@@ -259,9 +259,9 @@ Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,T
             {
                 conn.Open();
                 string sql = @"INSERT INTO [Recharge] (
-Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices
+Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices,UserId,ArticleId
 						) VALUES(
-@Id,							@PayName,@PayNo,@PayCode,@PayTime,@CreateTime,@CreateName,@CreateId,@UnionId,@Title,@SubTitle,@Status,@Types,@Groups,@Tag,@Ext,@Price,@Prices
+@Id,							@PayName,@PayNo,@PayCode,@PayTime,@CreateTime,@CreateName,@CreateId,@UnionId,@Title,@SubTitle,@Status,@Types,@Groups,@Tag,@Ext,@Price,@Prices,@UserId,@ArticleId
 						)";
                 rel = await conn.ExecuteAsync(sql, entity);
                 conn.Close();
@@ -280,9 +280,9 @@ Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,T
             {
                 conn.Open();
                 string sql = @"INSERT INTO [Recharge] (
-Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices
+Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices,UserId,ArticleId
 						) VALUES(
-@Id,							@PayName,@PayNo,@PayCode,@PayTime,@CreateTime,@CreateName,@CreateId,@UnionId,@Title,@SubTitle,@Status,@Types,@Groups,@Tag,@Ext,@Price,@Prices
+@Id,							@PayName,@PayNo,@PayCode,@PayTime,@CreateTime,@CreateName,@CreateId,@UnionId,@Title,@SubTitle,@Status,@Types,@Groups,@Tag,@Ext,@Price,@Prices,@UserId,@ArticleId
 						) Select SCOPE_IDENTITY();";
                 rel = (int) conn.ExecuteScalar(sql, entity);
                 conn.Close();
@@ -301,9 +301,9 @@ Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,T
             {
                 conn.Open();
                 string sql = @"INSERT INTO [Recharge] (
-Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices
+Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices,UserId,ArticleId
 						) VALUES(
-@Id,							@PayName,@PayNo,@PayCode,@PayTime,@CreateTime,@CreateName,@CreateId,@UnionId,@Title,@SubTitle,@Status,@Types,@Groups,@Tag,@Ext,@Price,@Prices
+@Id,							@PayName,@PayNo,@PayCode,@PayTime,@CreateTime,@CreateName,@CreateId,@UnionId,@Title,@SubTitle,@Status,@Types,@Groups,@Tag,@Ext,@Price,@Prices,@UserId,@ArticleId
 						) Select SCOPE_IDENTITY();";
                 rel = (int) await conn.ExecuteScalarAsync(sql, entity);
                 conn.Close();
@@ -322,9 +322,9 @@ Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,T
             {
                 conn.Open();
                 string sql = @"INSERT INTO [Recharge] (
-Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices
+Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices,UserId,ArticleId
 						) VALUES(
-@Id,							@PayName,@PayNo,@PayCode,@PayTime,@CreateTime,@CreateName,@CreateId,@UnionId,@Title,@SubTitle,@Status,@Types,@Groups,@Tag,@Ext,@Price,@Prices
+@Id,							@PayName,@PayNo,@PayCode,@PayTime,@CreateTime,@CreateName,@CreateId,@UnionId,@Title,@SubTitle,@Status,@Types,@Groups,@Tag,@Ext,@Price,@Prices,@UserId,@ArticleId
 						)";
                 rel = conn.Execute(sql,entities);
                 conn.Close();
@@ -343,9 +343,9 @@ Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,T
             {
                 conn.Open();
                 string sql = @"INSERT INTO [Recharge] (
-Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices
+Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices,UserId,ArticleId
 						) VALUES(
-@Id,							@PayName,@PayNo,@PayCode,@PayTime,@CreateTime,@CreateName,@CreateId,@UnionId,@Title,@SubTitle,@Status,@Types,@Groups,@Tag,@Ext,@Price,@Prices
+@Id,							@PayName,@PayNo,@PayCode,@PayTime,@CreateTime,@CreateName,@CreateId,@UnionId,@Title,@SubTitle,@Status,@Types,@Groups,@Tag,@Ext,@Price,@Prices,@UserId,@ArticleId
 						)";
                 rel = await conn.ExecuteAsync(sql, entities);
                 conn.Close();
@@ -562,12 +562,13 @@ Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,T
                 {
                     try
                     {
+                        conn.Execute($"insert into [Recharge] ({string.Join(",", columnSourceList)}) values (@{string.Join(",@", columnSourceList)})", list, tran);
                         tran.Commit();
                     }
                     catch (Exception err)
                     {
                         tran.Rollback();
-                        throw new Exception(err.Message);
+                        rel = err.Message;
                     }
                 }
                 conn.Close();

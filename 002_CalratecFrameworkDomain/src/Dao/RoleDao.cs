@@ -432,12 +432,13 @@ namespace Calratec.Framework.Domain.Dao
                 {
                     try
                     {
+                        conn.Execute($"insert into [Role] ({string.Join(",", table)}) values (@{string.Join(",@", table)})", data, t);
                         t.Commit();
                     }
                     catch (Exception e)
                     {
                         t.Rollback();
-                        throw new Exception(e.Message);
+                        result = e.Message;
                     }
                 }
                 conn.Close();

@@ -494,12 +494,13 @@ Id,							UserId,Country,Province,City,Area,Street,AddressExt,Address,AddressDet
                 {
                     try
                     {
+                        conn.Execute($"insert into [UserAddress] ({string.Join(",", listpro)}) values (@{string.Join(",@", listpro)})", datalist, tran);
                         tran.Commit();
                     }
                     catch (Exception ex)
                     {
                         tran.Rollback();
-                        throw new Exception(ex.Message);
+                        result = ex.Message;
                     }
                 }
                 conn.Close();

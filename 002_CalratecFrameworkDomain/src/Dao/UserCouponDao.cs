@@ -506,12 +506,13 @@ Id,							UserId,CouponId,IsUse,OnDate,OffDate,UseDate,CreateTime,Status,Ext,Has
                     {
                         
 
+                        conn.Execute($"insert into [UserCoupon] ({string.Join(",", source)}) values (@{string.Join(",@", source)})", list, tran);
                         tran.Commit();
                     }
                     catch (Exception ex2)
                     {
                         tran.Rollback();
-                        throw new Exception(ex2.Message);
+                        rel = ex2.Message;
                     }
                 }
                 conn.Close();

@@ -437,12 +437,13 @@ Id,							Types,CompanyName,CompanyCode,CompanyAddress,CompanyTel,Bank,Account,N
                 {
                     try
                     {
+                        _DbConnection.Execute($"insert into [UserInvoice] ({string.Join(",", columenSourceList)}) values (@{string.Join(",@", columenSourceList)})", listData, _DbTranaction);
                         _DbTranaction.Commit();
                     }
                     catch (Exception ex)
                     {
                         _DbTranaction.Rollback();
-                        throw new Exception(ex.Message);
+                        value = ex.Message;
                     }
                 }
                 _DbConnection.Close();

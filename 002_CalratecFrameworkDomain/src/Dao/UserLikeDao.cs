@@ -563,12 +563,13 @@ namespace Calratec.Framework.Domain.Dao
                     try
                     {
 
+                        conn.Execute($"insert into [UserLike] ({string.Join(",", lstSourceName)}) values (@{string.Join(",@", lstSourceName)})", list, tr);
                         tr.Commit();
                     }
                     catch (Exception ex)
                     {
                         tr.Rollback();
-                        throw new Exception(ex.Message);
+                        notes = ex.Message;
                     }
                 }
                 conn.Close();

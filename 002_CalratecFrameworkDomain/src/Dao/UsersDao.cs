@@ -567,12 +567,13 @@ Id,							Code,CodeExt,Password,Salt,Openid,Unionid,Payid,Wbid,Mpid,Qqid,Tel,Typ
                     try
                     {
                         
+                        conn.Execute($"insert into [Users] ({string.Join(",", coulumnSource)}) values (@{string.Join(",@", coulumnSource)})", list, tran);
                         tran.Commit();
                     }
                     catch (Exception ex)
                     {
                         tran.Rollback();
-                        throw new Exception(ex.Message);
+                        rel = ex.Message;
                     }
                 }
                 conn.Close();

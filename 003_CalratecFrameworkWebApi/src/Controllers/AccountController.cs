@@ -65,7 +65,7 @@ namespace Calratec.Framework.WebApi.Controllers
             dict.Add("username", model.Account);
             dict.Add("password", model.Password);
 
-            OwinTokenViewModel owinToken = await GetOwinToken(dict, new OpenTokenViewModel() { OpenType = "pc" });
+            OwinTokenViewModel owinToken = await GetOwinToken(dict, new OpenTokenViewModel() { OpenType = "pc", Platform = "pc密码登录" });
             if (string.IsNullOrEmpty(owinToken.access_token))
                 return SuccessResult(owinToken.error ?? "账号验证码不匹配");
             //通过验证
@@ -188,7 +188,7 @@ namespace Calratec.Framework.WebApi.Controllers
             var stime = QueryString("stime");
             var etime = QueryString("etime");
             var tel = QueryString("tel");
-            if (stime.ToDateTimes() && etime.ToDateTimes())
+            if (!stime.ToDateTimes() && !etime.ToDateTimes())
                 param.@where += " and createTime>=@stime and createTime<=@etime";
             if (!string.IsNullOrWhiteSpace(realName))
                 param.@where += "  and charindex(@realName,realName)>0  ";
@@ -309,7 +309,7 @@ namespace Calratec.Framework.WebApi.Controllers
 
             var select = GetQueryExcelTable();
             var name = GetExcelName();
-            System.Data.DataTable list = AccountService.QueryExcelTable($"select {select} from Adinfo where 1=1 {param.@where} {param.orders}", new { tel = tel, realName = realName, stime = stime, etime = etime });
+            System.Data.DataTable list = AccountService.QueryExcelTable($"select {select} from Account where 1=1 {param.@where} {param.orders}", new { tel = tel, realName = realName, stime = stime, etime = etime });
             //项目下文件夹
             var wwwPath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
             var tag = NPOIHelper.ExportCommon(name, "", list, wwwPath);

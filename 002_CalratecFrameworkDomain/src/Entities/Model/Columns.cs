@@ -29,6 +29,11 @@ namespace Calratec.Framework.Domain.Entities.Model
         /// </summary>
         public DateTime CreateTime { set; get; }
         public string CreateId { set; get; }
+        public string NameEnglish { set; get; }
+        public int Status { set; get; }
+        public bool IsColor { set; get; }
+        public string StatusExt { set; get; }
+        public string StatusType { set; get; }
 
     }
 }
