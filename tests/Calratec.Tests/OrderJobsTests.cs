@@ -57,6 +57,14 @@ namespace Calratec.Tests
             Assert.Equal(new[] { b, a }, list.Select(x => (string)x["Id"]));
             Assert.Equal(3, (int)list[0]["Quantity"]);
             Assert.True((bool)list[1]["Checked"]);
+
+            var spuId = Site.Scalar<string>("select SpuId from ProductSku where Id=@a", new { a });
+            var item = new { SpuId = spuId, SkuId = a, Title = "灯", Quantity = 6 };
+            Assert.Equal("灯,商品库存只有5", (string)Site.Post("/api/ProductSpu/PostProductSpuChecks", new[] { item }, user.Token)["data"]);
+            Assert.Equal(200, (int)Site.Post("/api/ProductSpu/PostProductSpuChecks", new[] { new { SpuId = spuId, SkuId = a, Title = "灯", Quantity = 5 } }, user.Token)["code"]);
+            Assert.Equal("灯,商品没有座位", (string)Site.Post("/api/ProductSpu/PostProductSpuCheck", new[] { item }, user.Token)["data"]);
+            Site.Execute("insert into OrderAddress (Id, SkuId, IsLock, Status, CreateTime) values (@id, @a, 0, 0, getdate())", new { id = Guid.NewGuid().ToString(), a });
+            Assert.Equal(200, (int)Site.Post("/api/ProductSpu/PostProductSpuCheck", new[] { item }, user.Token)["code"]);
         }
 
         [Fact] // J54 (and the code's refusal of a second unpaid order)
