@@ -725,6 +725,14 @@ def recv_exact(sock, n):
     return buf
 
 
+def shutdown_both(client, server):
+    for s in (client, server):
+        try:
+            s.shutdown(socket.SHUT_RDWR)
+        except OSError:
+            pass
+
+
 def pump_server(server, client):
     try:
         while True:
@@ -735,11 +743,7 @@ def pump_server(server, client):
     except OSError:
         pass
     finally:
-        for s in (client, server):
-            try:
-                s.shutdown(socket.SHUT_RDWR)
-            except OSError:
-                pass
+        shutdown_both(client, server)
 
 
 class Handler(socketserver.BaseRequestHandler):
@@ -769,11 +773,7 @@ class Handler(socketserver.BaseRequestHandler):
         except (EOFError, OSError):
             pass
         finally:
-            for s in (client, server):
-                try:
-                    s.shutdown(socket.SHUT_RDWR)
-                except OSError:
-                    pass
+            shutdown_both(client, server)
             server.close()
 
 

@@ -11,16 +11,6 @@ namespace Calratec.Tests
 {
     public class ExcelJobsTests
     {
-        private static string SiteFolder()
-        {
-            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                var site = Path.Combine(dir.FullName, "003_CalratecFrameworkWebApi");
-                if (Directory.Exists(site)) return site;
-            }
-            throw new DirectoryNotFoundException("003_CalratecFrameworkWebApi");
-        }
-
         private static ISheet Sheet(string path)
         {
             using (var fs = File.OpenRead(path))
@@ -59,7 +49,7 @@ namespace Calratec.Tests
             var name = (string)answer["data"];
             Assert.StartsWith($"Calratec.Framework.WebApi_{table}_", name);
 
-            var sheet = Sheet(Path.Combine(SiteFolder(), "Excel", name + ".xlsx"));
+            var sheet = Sheet(Path.Combine(Site.Folder, "Excel", name + ".xlsx"));
             Assert.Equal(new[] { "编号", "创建时间" }, new[] { sheet.GetRow(0).GetCell(0).ToString(), sheet.GetRow(0).GetCell(1).ToString() });
             var ids = Column(sheet, 0, 1);
             if (filter == "") Assert.Contains(id, ids);
@@ -79,7 +69,7 @@ namespace Calratec.Tests
             Assert.Equal(200, (int)answer["code"]);
             Assert.Equal($"/Excel/{table}.xls", (string)answer["data"]);
 
-            var sheet = Sheet(SiteFolder() + $"/Excel/{table}.xls");
+            var sheet = Sheet(Site.Folder + $"/Excel/{table}.xls");
             Assert.Equal("Id", sheet.GetRow(0).GetCell(0).ToString());
             Assert.Equal("Name", sheet.GetRow(0).GetCell(1).ToString());
             var row = sheet.GetRow(Column(sheet, 0, 0).IndexOf(id));
@@ -93,14 +83,14 @@ namespace Calratec.Tests
             var id = Guid.NewGuid().ToString();
             var code = "E" + DateTime.Now.Ticks;
             var img = "/File/excel-" + id + ".png";
-            Directory.CreateDirectory(SiteFolder() + "/File");
-            using (var bmp = new System.Drawing.Bitmap(4, 4)) bmp.Save(SiteFolder() + img, System.Drawing.Imaging.ImageFormat.Png);
+            Directory.CreateDirectory(Site.Folder + "/File");
+            using (var bmp = new System.Drawing.Bitmap(4, 4)) bmp.Save(Site.Folder + img, System.Drawing.Imaging.ImageFormat.Png);
             Site.Execute("insert into Orders (Id, Code, RecName, RecAddress, RecAddressx, RecTel, CreateTime) values (@id, @code, '张三', '北京', '1号', '13900000000', '2024-05-06 07:08:09')", new { id, code });
             Site.Execute("insert into OrderItem (OrderId, Title, Ext, Quantity, Price, Imgurl) values (@id, '灯', '白', 2, 3.5, @img), (@id, '锁', '黑', 1, 10, null)", new { id, img });
 
             var answer = Site.Post("/api/Orders/PostOrdersExcel", id, Site.StaffToken);
             Assert.Equal(200, (int)answer["code"]);
-            var sheet = Sheet(Path.Combine(SiteFolder(), "Excel", (string)answer["data"] + ".xlsx"));
+            var sheet = Sheet(Path.Combine(Site.Folder, "Excel", (string)answer["data"] + ".xlsx"));
 
             Assert.Equal(new[] { "张三", "北京1号", "13900000000", "2024-05-06 07:08:09", code }, Column(sheet, 0, 0).Take(5));
             Assert.Equal("图片", sheet.GetRow(5).GetCell(2).ToString());

@@ -11,17 +11,6 @@ namespace Calratec.Tests
 {
     public class FileJobsTests
     {
-        /// <summary>The started site's folder (the checkout's 003_CalratecFrameworkWebApi), where File/ is written.</summary>
-        private static string SiteFolder()
-        {
-            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                var site = Path.Combine(dir.FullName, "003_CalratecFrameworkWebApi");
-                if (Directory.Exists(site)) return site;
-            }
-            throw new DirectoryNotFoundException("003_CalratecFrameworkWebApi");
-        }
-
         private static MultipartFormDataContent Form(byte[] bytes, string fileName)
         {
             return new MultipartFormDataContent { { new ByteArrayContent(bytes), "file", fileName } };
@@ -46,7 +35,7 @@ namespace Calratec.Tests
                 var name = (string)answer["data"]["name"];
                 Assert.Matches(@"^/File/\d{8}/[0-9a-f-]{36}\.txt$", path);
                 Assert.EndsWith("/" + name, path);
-                Assert.Equal(bytes, File.ReadAllBytes(SiteFolder() + path));
+                Assert.Equal(bytes, File.ReadAllBytes(Site.Folder + path));
             }
             // a file with no extension is saved as .png
             Assert.EndsWith(".png", (string)Upload("PostUploadmini", bytes, "noext", null)["data"]["name"]);
@@ -78,7 +67,7 @@ namespace Calratec.Tests
             Assert.True((bool)answer["data"]["result"]);
             var path = (string)answer["data"]["Path"];
             Assert.Matches(@"^/File/\d{8}/[0-9a-f-]{36}\.png$", path);
-            using (var saved = Image.FromFile(SiteFolder() + path))
+            using (var saved = Image.FromFile(Site.Folder + path))
             {
                 Assert.Equal(ImageFormat.Jpeg, saved.RawFormat);
                 Assert.Equal(new Size(40, 30), saved.Size);

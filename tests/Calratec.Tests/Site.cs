@@ -20,6 +20,20 @@ namespace Calratec.Tests
         private static readonly Lazy<string> Staff = new Lazy<string>(() => NewStaff().Token);
         private static int _tel = new Random().Next(10000000);
 
+        /// <summary>The started site's folder (the checkout's 003_CalratecFrameworkWebApi), where File/ and Excel/ are written.</summary>
+        public static string Folder
+        {
+            get
+            {
+                for (var dir = new System.IO.DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
+                {
+                    var site = System.IO.Path.Combine(dir.FullName, "003_CalratecFrameworkWebApi");
+                    if (System.IO.Directory.Exists(site)) return site;
+                }
+                throw new System.IO.DirectoryNotFoundException("003_CalratecFrameworkWebApi");
+            }
+        }
+
         /// <summary>A fresh 11-digit phone number.</summary>
         public static string Tel() => "139" + System.Threading.Interlocked.Increment(ref _tel).ToString("D8");
 
