@@ -260,13 +260,14 @@ namespace Calratec.Framework.WebApi
         }
 
         /// <summary>
-        /// 试探性方法，List产生的方式是框架解析还是小程序序列化？
+        /// Excel导入：写入提交的列表
         /// </summary>
         /// <returns></returns>
         [HttpPost]
-        public HttpResponseMessage PostColumnsExcelList(Columns list)
+        public HttpResponseMessage PostColumnsExcelList(List<Columns> list)
         {
-            return SuccessResult("", 500);
+            var x = ColumnsService.BatchAdd(list);
+            return SuccessResult("", x > 0 ? 200 : 500);
         }
         #endregion
     }

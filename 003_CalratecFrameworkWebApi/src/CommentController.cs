@@ -76,7 +76,7 @@ namespace Calratec.Framework.WebApi
             var status = ObjectExtension.ToInt(QueryString("status"), 0);
             if (status > 0)
             {
-                page.where = " and userId!=@userId";
+                page.where = " and CreateId!=@userId";
             }
             var from = HttpContext.Current.Request.Headers["platform"];
             string unionId = QueryString("unionId");

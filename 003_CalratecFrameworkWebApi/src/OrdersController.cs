@@ -189,7 +189,7 @@ namespace Calratec.Framework.WebApi
             if (!stime.ToDateTimes() && !etime.ToDateTimes())
                 page.where += " and CreateTime>=@stime and CreateTime<=@etime";
             page.pageData = OrdersService.QueryPage(page.where, string.Format(" OFFSET {0} ROWS FETCH NEXT {1} ROWS ONLY", page.pageIndex * page.pageSize, page.pageSize), page.orders, out count, new { codeExt, types, stime, etime, code, status, recName, recTel, userId, unionId }).ToDtoMapperList<Orders, OrdersDto>();
-            page.pageMax = count / page.pageSize == 0 ? count / page.pageSize : count / page.pageSize + 1;
+            page.pageMax = count % page.pageSize == 0 ? count / page.pageSize : count / page.pageSize + 1;
             page.pageTotal = count;
             page.where = string.Empty;
             page.orders = string.Empty;
@@ -205,7 +205,7 @@ namespace Calratec.Framework.WebApi
             model.ItemList = OrderItemService.Query(" and orderid=@Id", new { model.Id }).ToDtoMapperList<OrderItem, OrderItemDto>();
             if (platform == "h5")
             {
-                var spu = model.ItemList.SingleOrDefault(x => !string.IsNullOrEmpty(x.SpuId));
+                var spu = model.ItemList.FirstOrDefault(x => !string.IsNullOrEmpty(x.SpuId));
                 if (spu != null)
                 {
                     var single = ProductSpuService.Single(spu.SpuId);
@@ -641,7 +641,7 @@ namespace Calratec.Framework.WebApi
         }
         [HttpPost]
         [AllowAnonymous]
-        public async Task<string> Callback()
+        public async Task<HttpResponseMessage> Callback()
         {
             ResponseHandler resHandler = new ResponseHandler(null);
 
@@ -707,14 +707,14 @@ namespace Calratec.Framework.WebApi
                         Title = "待接单",
                         SubTitle = "平台已经接收正在通知商家，请您耐心等待"
                     });
-                    return "<xml><return_code><![CDATA[SUCCESS]]></return_code><return_msg><![CDATA[OK]]></return_msg></xml>";
+                    return TextResult("<xml><return_code><![CDATA[SUCCESS]]></return_code><return_msg><![CDATA[OK]]></return_msg></xml>", "text/xml");
                 }
             }
-            return "";
+            return TextResult("", "text/xml");
         }
         [HttpPost]
         [AllowAnonymous]
-        public async Task<string> Callbackitem()
+        public async Task<HttpResponseMessage> Callbackitem()
         {
             ResponseHandler resHandler = new ResponseHandler(null);
 
@@ -766,10 +766,10 @@ namespace Calratec.Framework.WebApi
                         recharge.Ext = orderInfo.UserId;
                         RechargeService.Insert(recharge);
                     }
-                    return "<xml><return_code><![CDATA[SUCCESS]]></return_code><return_msg><![CDATA[OK]]></return_msg></xml>";
+                    return TextResult("<xml><return_code><![CDATA[SUCCESS]]></return_code><return_msg><![CDATA[OK]]></return_msg></xml>", "text/xml");
                 }
             }
-            return "";
+            return TextResult("", "text/xml");
         }
 
         public HttpResponseMessage PostOrdersRefund(OrdersAddDto model)
@@ -843,7 +843,7 @@ namespace Calratec.Framework.WebApi
 
         [HttpPost]
         [AllowAnonymous]
-        public void PostOrdersAlipay()
+        public HttpResponseMessage PostOrdersAlipay()
         {
             var trade_no = HttpContext.Current.Request.Form["out_trade_no"];
             var alipayno= HttpContext.Current.Request.Form["trade_no"];
@@ -858,11 +858,10 @@ namespace Calratec.Framework.WebApi
                     orderInfo.PayName = "支付宝支付";
                     orderInfo.Status = 20;
                     OrdersService.Update(orderInfo);
-                    HttpContext.Current.Response.Write("success");
-                    return;
+                    return TextResult("success");
                 }
             }
-            HttpContext.Current.Response.Write("");
+            return TextResult("");
         }
 
         [HttpGet]

@@ -12,6 +12,7 @@ using System.Data;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
+using System.Web;
 using System.Web.Http;
 
 namespace Calratec.Framework.WebApi
@@ -110,7 +111,11 @@ namespace Calratec.Framework.WebApi
                 }
                 else
                 {
-                    BalanceService.Insert(new Balance() { Id = dto.Id, Price = decimal.Zero - dto.Price, CreateId = dto.UserId, Status = 20 });
+                    BalanceService.Insert(new Balance() { Id = dto.Id, Price = decimal.Zero - dto.Price, CreateId = userId, Status = 20 });
+                    dto.PayTime = DateTime.Now;
+                    dto.PayName = "余额支付";
+                    dto.Status = 20;
+                    RechargeService.Update(dto);//修改状态
                     d["status"] = "20";
                     return SuccessResult(d, 200, datetimeformat: "yyyy-MM-dd HH:mm");
                 }
@@ -120,7 +125,7 @@ namespace Calratec.Framework.WebApi
                 if (way == "wechat")
                     d = PayWeChat(d, "/api/Recharge/Callback");
                 else
-                    d = PayAlipay(d, "/api/Recharge/Callback");
+                    d = PayAlipay(d, "/api/Recharge/PostRechargeAlipay");
                 x = RechargeService.Execute(" update top (1) recharge set payNo=@payNo where Id=@id", new { payNo = payNo, id = id });
                 return SuccessResult(d, x > 0 ? 200 : 500, datetimeformat: "yyyy-MM-dd HH:mm");
             }
@@ -186,7 +191,7 @@ namespace Calratec.Framework.WebApi
             }
             x.pageData = RechargeService.QueryPage(x.where, $" OFFSET {x.pageIndex * x.pageSize} ROWS FETCH NEXT {x.pageSize} ROWS ONLY", x.orders, out count, new { stime, etime, userId = userId, userIds = this.userId }).ToDtoMapperList<Recharge, RechargeDto>();
             #region 公共统计
-            x.pageMax = count / x.pageSize == 0 ? count / x.pageSize : count / x.pageSize + 1;
+            x.pageMax = count % x.pageSize == 0 ? count / x.pageSize : count / x.pageSize + 1;
             x.pageTotal = count;
             x.where = string.Empty;
             x.orders = string.Empty;
@@ -329,7 +334,7 @@ namespace Calratec.Framework.WebApi
         /// <returns></returns>
         [HttpPost]
         [AllowAnonymous]
-        public async Task<string> Callback()
+        public async Task<HttpResponseMessage> Callback()
         {
             Senparc.Weixin.TenPay.V3.ResponseHandler resHandler = new Senparc.Weixin.TenPay.V3.ResponseHandler(null);
             string return_code = resHandler.GetParameter("result_code");
@@ -347,10 +352,38 @@ namespace Calratec.Framework.WebApi
                     dto.Status = 20;
                     RechargeService.Update(dto);//修改状态  
                     BalanceService.Insert(new Balance() { Id = dto.Id, Price = dto.Price, CreateId = dto.UserId, Status = 20 });
-                    return "<xml><return_code><![CDATA[SUCCESS]]></return_code><return_msg><![CDATA[OK]]></return_msg></xml>";
+                    return TextResult("<xml><return_code><![CDATA[SUCCESS]]></return_code><return_msg><![CDATA[OK]]></return_msg></xml>", "text/xml");
                 }
             }
-            return "";
+            return TextResult("", "text/xml");
+        }
+
+        /// <summary>
+        /// 支付宝回调
+        /// </summary>
+        /// <returns></returns>
+        [HttpPost]
+        [AllowAnonymous]
+        public HttpResponseMessage PostRechargeAlipay()
+        {
+            var trade_no = HttpContext.Current.Request.Form["out_trade_no"];
+            var alipayno = HttpContext.Current.Request.Form["trade_no"];
+            Log4NetHelper.WriteDebug(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType, trade_no);
+            if (HttpContext.Current.Request.Form["trade_status"] == "TRADE_SUCCESS" && !string.IsNullOrEmpty(trade_no))
+            {
+                var dto = RechargeService.Singles(" and payno=@out_trade_no", new { out_trade_no = trade_no });
+                if (dto != null && dto.Status == 10)
+                {
+                    dto.PayCode = alipayno;
+                    dto.PayTime = DateTime.Now;
+                    dto.PayName = "支付宝支付";
+                    dto.Status = 20;
+                    RechargeService.Update(dto);//修改状态
+                    BalanceService.Insert(new Balance() { Id = dto.Id, Price = dto.Price, CreateId = dto.UserId, Status = 20 });
+                    return TextResult("success");
+                }
+            }
+            return TextResult("");
         }
         #endregion
     }

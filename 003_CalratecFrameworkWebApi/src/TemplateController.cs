@@ -4,6 +4,7 @@ using Calratec.Framework.Domain.Entities.Model.Dto;
 using Calratec.Framework.Infrastructure;
 using Calratec.Framework.Infrastructure.Helper;
 using System;
+using System.Collections.Generic;
 using System.Net.Http;
 using System.Web;
 using System.Web.Hosting;
@@ -242,12 +243,13 @@ namespace Calratec.Framework.WebApi
 
 
         /// <summary>
-        /// 导出Excel
+        /// Excel导入：写入提交的列表
         /// </summary>
         [HttpPost]
-        public HttpResponseMessage PostTemplateExcelList(Template list)
+        public HttpResponseMessage PostTemplateExcelList(List<Template> list)
         {
-            return SuccessResult("", 500);
+            var x = TemplateService.BatchAdd(list);
+            return SuccessResult("", x > 0 ? 200 : 500);
         }
 
         /// <summary>

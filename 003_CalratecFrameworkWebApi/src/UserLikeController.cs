@@ -67,7 +67,7 @@ namespace Calratec.Framework.WebApi
           
             if (!string.IsNullOrWhiteSpace(customerId)) pageParam.where += "  and userId=@customerId";
 
-            if (!stime.ToDateTimes() && !etime.ToDateTimes()) pageParam.where += " and CreateTime>=@stime and CreateTime<=@etime";
+            if (!stime.ToDateTimes() && !etime.ToDateTimes()) pageParam.where += " and a.CreateTime>=@stime and a.CreateTime<=@etime";
             var list = UserLikeService.QueryPage(pageParam.where, string.Format(" OFFSET {0} ROWS FETCH NEXT {1} ROWS ONLY", pageParam.pageIndex * pageParam.pageSize, pageParam.pageSize), pageParam.orders, out totalCount, new { stime = stime, etime = etime, customerId = customerId });
 
 

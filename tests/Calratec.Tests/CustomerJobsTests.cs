@@ -43,7 +43,7 @@ namespace Calratec.Tests
             var other = Site.NewUser();
             var spu = Spu();
             string mine = NewId(), theirs = NewId();
-            Site.Execute("insert into Comment (Id, UnionId, UserId, CreateId, Content, CreateTime) values (@mine, @spu, @uid, @uid, 'mine', getdate()), (@theirs, @spu, @oid, @oid, 'theirs', dateadd(minute, -1, getdate()))",
+            Site.Execute("insert into Comment (Id, UnionId, CreateId, Content, CreateTime) values (@mine, @spu, @uid, 'mine', getdate()), (@theirs, @spu, @oid, 'theirs', dateadd(minute, -1, getdate()))",
                 new { mine, theirs, spu, uid = user.Id, oid = other.Id });
 
             var page = Site.Get($"/api/Comment/GetCommentPage?unionId={spu}&pageSort=CreateTime&pageOrder=desc", user.Token)["data"];
@@ -70,6 +70,8 @@ namespace Calratec.Tests
                 new { today, earlier, uid = tech.Id, threeDaysAgo });
             decimal Score(int day) => (decimal)Site.Get("/api/Comment/GetCommentPages?pageSize=200&day=" + day, staff)["data"]["pageData"].Single(r => (string)r["NickName"] == nick)["Ext"];
             Assert.Equal(120000m, Score(0));
+            var ranking = Site.Get("/api/Comment/GetCommentPages?pageSize=200&day=7", staff)["data"];
+            Assert.Equal(ranking["pageData"].Count(), (int)ranking["pageTotal"]);
             Assert.Equal(150000m, Score(7));
             Assert.Equal(threeDaysAgo.Month == DateTime.Now.Month ? 150000m : 120000m, Score(30));
 
@@ -255,7 +257,8 @@ namespace Calratec.Tests
             var first = Site.Scalar<int>("insert into UserLike (UserId, TagId, Title, CreateTime) values (@uid, @spu, 't1', getdate()); select SCOPE_IDENTITY()", new { uid = user.Id, spu });
             var second = Site.Scalar<int>("insert into UserLike (UserId, TagId, Title, CreateTime) values (@uid, @spu, 't2', getdate()); select SCOPE_IDENTITY()", new { uid = user.Id, spu });
 
-            var page = Site.Get("/api/UserLike/GetUserLikePage?pageSort=Id&pageOrder=asc&userId=" + user.Id, staff)["data"];
+            var range = "&stime=" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + "&etime=" + DateTime.Now.AddDays(1).ToString("yyyy-MM-dd");
+            var page = Site.Get("/api/UserLike/GetUserLikePage?pageSort=Id&pageOrder=asc&userId=" + user.Id + range, staff)["data"];
             Assert.Equal(2, (int)page["pageTotal"]);
             Assert.Equal(new[] { first, second }, page["pageData"].Select(x => (int)x["Id"]).ToArray());
             Site.Post("/api/UserLike/PostUserLikeUpdate", new { Id = first, UserId = user.Id, TagId = spu, Title = "t1*" }, staff);

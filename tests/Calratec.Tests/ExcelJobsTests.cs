@@ -131,6 +131,20 @@ namespace Calratec.Tests
                 : Site.Scalar<int>($"select count(1) from [{table}] where Id in @ids and CreateTime='2024-01-02 03:04:05'", new { ids }));
         }
 
+        /// <summary>PostColumnsExcelList / PostTemplateExcelList: a bare list of rows, written by the service's BatchAdd.</summary>
+        [Theory]
+        [InlineData("Columns")]
+        [InlineData("Template")]
+        public void ListImportWritesThePostedRows(string table)
+        {
+            var ids = new[] { Guid.NewGuid().ToString(), Guid.NewGuid().ToString() };
+            var answer = Site.Post($"/api/{table}/Post{table}ExcelList", ids.Select(x => new { Id = x, Name = "n" + x.Substring(0, 8), TableName = "Users" }), Site.StaffToken);
+            Assert.Equal(200, (int)answer["code"]);
+            foreach (var id in ids)
+                Assert.Equal("n" + id.Substring(0, 8), (string)Site.Get($"/api/{table}/Get{table}?id={id}", Site.StaffToken)["data"]["Name"]);
+            Assert.Equal(500, (int)Site.Post($"/api/{table}/Post{table}ExcelList", new object[0], Site.StaffToken)["code"]);
+        }
+
         [Fact]
         public void AFailingImportRowRollsBackTheWholeSheet()
         {

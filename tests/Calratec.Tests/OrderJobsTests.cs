@@ -106,7 +106,7 @@ namespace Calratec.Tests
             Assert.Equal("10", (string)Site.Get("/api/Orders/GetOrdersStatus?id=" + id, user.Token)["data"]);
 
             var reply = Notify("/api/Orders/Callback", WeChatNotify(payNo, "wx-tx-1"))["body"].ToString();
-            Assert.Contains("SUCCESS", reply);
+            Assert.StartsWith("<xml><return_code><![CDATA[SUCCESS]]>", reply);
             Assert.Equal("20", (string)Site.Get("/api/Orders/GetOrdersStatus?id=" + id, user.Token)["data"]);
             Assert.Equal("wx-tx-1", Site.Scalar<string>("select PayCode from Orders where Id=@id and PayName='微信支付'", new { id }));
             Assert.Equal(100m, Site.Scalar<decimal>("select Price from Recharge where UnionId=@id and CreateId=@u", new { id, u = user.Id }));
@@ -125,7 +125,7 @@ namespace Calratec.Tests
             var payNo = Site.Scalar<string>("select PayNo from Orders where Id=@id", new { id });
 
             var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["out_trade_no"] = payNo, ["trade_no"] = "ali-1", ["trade_status"] = "TRADE_SUCCESS" });
-            Site.Send(HttpMethod.Post, "/api/Orders/PostOrdersAlipay", form);
+            Assert.Equal("success", Site.Send(HttpMethod.Post, "/api/Orders/PostOrdersAlipay", form).Body);
             Assert.Equal(20, Site.Scalar<int>("select Status from Orders where Id=@id and PayName='支付宝支付' and PayCode='ali-1'", new { id }));
         }
 
@@ -138,9 +138,11 @@ namespace Calratec.Tests
             var mine = NewOrder(user.Id, 20, 10, sku);
             var other = NewOrder(user.Id, 60, 10, sku);
             Site.Execute("update Orders set ExtFlag=@t where Id=@other", new { t = tech.Id, other });
+            Site.Execute("insert into OrderItem (OrderId, SpuId, SkuId, Price, Quantity, Title, CreateTime) values (@other, 'spu2', @sku, 1, 1, 'item2', getdate())", new { other, sku });
 
             var my = Site.Get("/api/Orders/GetOrdersPage?pageIndex=0&pageSize=10&my=1", user.Token, H5)["data"];
             Assert.Equal(2, (int)my["pageTotal"]);
+            Assert.Equal(1, (int)my["pageMax"]);
             var assigned = (JArray)Site.Get("/api/Orders/GetOrdersPage?pageIndex=0&pageSize=10&my=0", tech.Token, H5)["data"]["pageData"];
             Assert.Equal(other, (string)assigned.Single()["Id"]);
             var code = Site.Scalar<string>("select Code from Orders where Id=@mine", new { mine });
@@ -148,7 +150,7 @@ namespace Calratec.Tests
             Assert.Equal(mine, (string)admin.Single()["Id"]);
 
             var detail = Site.Get("/api/Orders/GetOrders?id=" + other, user.Token, H5)["data"];
-            Assert.Equal(sku, (string)detail["ItemList"][0]["SkuId"]);
+            Assert.Equal(2, detail["ItemList"].Count(x => (string)x["SkuId"] == sku));
             Assert.Equal(tech.Tel, (string)detail["Mobile"]);
         }
 
@@ -266,7 +268,7 @@ namespace Calratec.Tests
             var payNo = Site.Scalar<string>("select PayNo from Balance where UnionId=@id and Title='订单服务' and Price=32 and UserId=@t", new { id, t = tech.Id });
             Assert.Equal(0, Site.Scalar<int>("select Status from Balance where PayNo=@payNo", new { payNo }));
 
-            Assert.Contains("SUCCESS", Notify("/api/Orders/Callbackitem", WeChatNotify(payNo, "wx-item"))["body"].ToString());
+            Assert.StartsWith("<xml><return_code><![CDATA[SUCCESS]]>", Notify("/api/Orders/Callbackitem", WeChatNotify(payNo, "wx-item"))["body"].ToString());
             Assert.Equal(20, Site.Scalar<int>("select Status from Balance where PayNo=@payNo", new { payNo }));
             Assert.Equal(140m, Site.Scalar<decimal>("select CostPrice from Orders where Id=@id and FinishTime is not null", new { id }));
             Assert.Equal(40m, Site.Scalar<decimal>("select Price from Recharge where UnionId=@id and Title='服务项目'", new { id }));

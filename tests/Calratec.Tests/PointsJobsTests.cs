@@ -44,6 +44,11 @@ namespace Calratec.Tests
 
             var again = Site.Post("/api/Recharge/PostRechargeAppend", new { UnionId = article, Groups = 20, Price = 30 }, buyer.Token)["data"];
             Assert.Equal(id, (string)again["id"]);
+
+            var item = Guid.NewGuid().ToString();
+            Site.Execute("insert into ArticleItem (Id, ArticleId, Title, Price, CreateId, CreateTime) values (@item, @article, 'lesson', 15, @authorId, getdate())", new { item, article, authorId = author.Id });
+            var bought = (string)Site.Post("/api/Recharge/PostRechargeAppend", new { UnionId = item, Groups = 10, Price = 15 }, buyer.Token)["data"]["id"];
+            Assert.Equal(15m, Site.Scalar<decimal>("select Price from Recharge where Id=@bought and ArticleId=@item and UserId=@a and Tag='社群支付'", new { bought, item, a = author.Id }));
         }
 
         [Fact] // J96
@@ -57,7 +62,8 @@ namespace Calratec.Tests
             Assert.Equal("您的支付余额不足", (string)refused["data"]);
             NewBalance(buyer.Id, 50);
             Assert.Equal("20", (string)Site.Get("/api/Recharge/GetRechargePay?id=" + byBalance + "&way=balance", buyer.Token)["data"]["status"]);
-            Assert.Equal(-30m, Site.Scalar<decimal>("select Price from Balance where Id=@byBalance and CreateId=@a and Status=20", new { byBalance, a = author.Id }));
+            Assert.Equal(-30m, Site.Scalar<decimal>("select Price from Balance where Id=@byBalance and CreateId=@b and Status=20", new { byBalance, b = buyer.Id }));
+            Assert.Equal("20", (string)Site.Get("/api/Recharge/GetRechargeStatus?id=" + byBalance, buyer.Token)["data"]);
 
             var byWeChat = NewRecharge(buyer.Id, author.Id, 12);
             Site.Get("/api/Recharge/GetRechargePay?id=" + byWeChat + "&way=wechat", buyer.Token);
@@ -66,14 +72,19 @@ namespace Calratec.Tests
             Assert.Equal("10", (string)Site.Get("/api/Recharge/GetRechargeStatus?id=" + byWeChat, buyer.Token)["data"]);
             var xml = "<xml><result_code><![CDATA[SUCCESS]]></result_code>" +
                       $"<out_trade_no><![CDATA[{payNo}]]></out_trade_no><transaction_id><![CDATA[wx-r]]></transaction_id></xml>";
-            Assert.Contains("SUCCESS", Site.Send(HttpMethod.Post, "/api/Recharge/Callback", new StringContent(xml, Encoding.UTF8, "text/xml")).Body);
+            Assert.StartsWith("<xml><return_code><![CDATA[SUCCESS]]>", Site.Send(HttpMethod.Post, "/api/Recharge/Callback", new StringContent(xml, Encoding.UTF8, "text/xml")).Body);
             Assert.Equal("20", (string)Site.Get("/api/Recharge/GetRechargeStatus?id=" + byWeChat, buyer.Token)["data"]);
             Assert.Equal(12m, Site.Scalar<decimal>("select Price from Balance where Id=@byWeChat and CreateId=@a", new { byWeChat, a = author.Id }));
 
             var byAlipay = NewRecharge(buyer.Id, author.Id, 8);
             var body = (string)Site.Get("/api/Recharge/GetRechargePay?id=" + byAlipay + "&way=alipay", buyer.Token)["data"]["body"];
-            Assert.Contains(Uri.EscapeDataString(Site.Url + "/api/Recharge/Callback"), body);
+            Assert.Contains(Uri.EscapeDataString(Site.Url + "/api/Recharge/PostRechargeAlipay"), body);
             Assert.Equal("10", (string)Site.Get("/api/Recharge/GetRechargeStatus?id=" + byAlipay, buyer.Token)["data"]);
+            payNo = Site.Scalar<string>("select PayNo from Recharge where Id=@byAlipay", new { byAlipay });
+            var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["out_trade_no"] = payNo, ["trade_no"] = "ali-r", ["trade_status"] = "TRADE_SUCCESS" });
+            Assert.Equal("success", Site.Send(HttpMethod.Post, "/api/Recharge/PostRechargeAlipay", form).Body);
+            Assert.Equal(20, Site.Scalar<int>("select Status from Recharge where Id=@byAlipay and PayName='支付宝支付' and PayCode='ali-r'", new { byAlipay }));
+            Assert.Equal(8m, Site.Scalar<decimal>("select Price from Balance where Id=@byAlipay and CreateId=@a", new { byAlipay, a = author.Id }));
         }
 
         [Fact] // J97
@@ -86,8 +97,9 @@ namespace Calratec.Tests
             var h5 = new Dictionary<string, string> { ["platform"] = "h5" };
             var page = Site.Get("/api/Recharge/GetRechargePage?pageIndex=0&pageSize=10&isPrice=1&userId=" + user.Id, user.Token, h5)["data"];
             Assert.Equal(earned, (string)((JArray)page["pageData"]).Single()["Id"]);
-            var all = Site.Get("/api/Recharge/GetRechargePage?pageIndex=0&pageSize=10&userId=" + user.Id, user.Token, h5)["data"];
+            var all = Site.Get("/api/Recharge/GetRechargePage?pageIndex=0&pageSize=2&userId=" + user.Id, user.Token, h5)["data"];
             Assert.Equal(2, (int)all["pageTotal"]);
+            Assert.Equal(1, (int)all["pageMax"]);
 
             var pending = NewRecharge(user.Id, null, 5, 10, "待付课程");
             var mine = (JArray)Site.Get("/api/Recharge/GetRechargeQuery?isCreate=1&text=待付", user.Token)["data"];

@@ -41,10 +41,11 @@ namespace Calratec.Framework.Infrastructure.Extension
         }
 
         /// <summary>
-        /// 按同名属性复制到新的目标对象
+        /// 按同名属性复制到新的目标对象（源为null时返回null）
         /// </summary>
         public static TDst ToDtoMapper<TSrc, TDst>(this TSrc source) where TDst : new()
         {
+            if (source == null) return default(TDst);
             var target = new TDst();
             foreach (var to in typeof(TDst).GetProperties().Where(p => p.CanWrite))
             {

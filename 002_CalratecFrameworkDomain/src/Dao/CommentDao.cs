@@ -164,7 +164,7 @@ namespace Calratec.Framework.Domain.Dao
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                var csql = @"select count(1) from Comment where 1=1" + query;
+                var csql = @"select count(distinct b.Id) from (select * from Comment WHERE 1=1 " + query + @") a inner join users b on a.CreateId=b.id";
                 count = conn.ExecuteScalar<int>(csql, parameters);
                 string sql = @"SELECT 
 sum( isnull(a.Ext,0))+sum(isnull(a.ExtFlag,0))+sum(isnull(a.ExtMore,0)) ext,

@@ -181,7 +181,7 @@ namespace Calratec.Framework.Domain.Dao
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                string countSql = "select count(1) from UserLike where 1=1" + query;
+                string countSql = "select count(1) from UserLike a where 1=1" + query;
                 count = conn.ExecuteScalar<int>(countSql, parameters);
 
                 string sql = @"SELECT 

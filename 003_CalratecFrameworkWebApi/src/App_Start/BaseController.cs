@@ -60,6 +60,14 @@ namespace Calratec.Framework.WebApi
             return new HttpResponseMessage { Content = new StringContent(json, Encoding.UTF8, "application/json") };
         }
 
+        /// <summary>
+        /// 原样返回文本（支付回调的应答）
+        /// </summary>
+        protected HttpResponseMessage TextResult(string text, string mediaType = "text/plain")
+        {
+            return new HttpResponseMessage { Content = new StringContent(text, Encoding.UTF8, mediaType) };
+        }
+
         protected string QueryString(string name)
         {
             return Request.GetQueryNameValuePairs().Where(x => string.Equals(x.Key, name, StringComparison.OrdinalIgnoreCase)).Select(x => x.Value).FirstOrDefault();

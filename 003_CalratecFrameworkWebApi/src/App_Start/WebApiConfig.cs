@@ -1,3 +1,4 @@
+using Newtonsoft.Json.Serialization;
 using System.Net.Http.Formatting;
 using System.Web.Http;
 
@@ -13,7 +14,8 @@ namespace Calratec.Framework.WebApi
                 defaults: new { id = RouteParameter.Optional }
             );
             config.Formatters.Clear();
-            config.Formatters.Add(new JsonMediaTypeFormatter());
+            // 实体带[Serializable]，按属性名而不是字段名读取请求体
+            config.Formatters.Add(new JsonMediaTypeFormatter { SerializerSettings = { ContractResolver = new DefaultContractResolver() } });
         }
     }
 }
