@@ -341,20 +341,8 @@ namespace Calratec.Framework.WebApi
             string transaction_id = resHandler.GetParameter("transaction_id");
             string out_trade_no = resHandler.GetParameter("out_trade_no");
             Log4NetHelper.WriteDebug(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType, out_trade_no);
-            if (return_code == "SUCCESS")
-            {
-                var dto = RechargeService.Singles(" and payno=@out_trade_no", new { out_trade_no = out_trade_no });
-                if (dto != null && dto.Status == 10)
-                {
-                    dto.PayCode = transaction_id;
-                    dto.PayTime = DateTime.Now;
-                    dto.PayName = "微信支付";
-                    dto.Status = 20;
-                    RechargeService.Update(dto);//修改状态  
-                    BalanceService.Insert(new Balance() { Id = dto.Id, Price = dto.Price, CreateId = dto.UserId, Status = 20 });
-                    return TextResult("<xml><return_code><![CDATA[SUCCESS]]></return_code><return_msg><![CDATA[OK]]></return_msg></xml>", "text/xml");
-                }
-            }
+            if (return_code == "SUCCESS" && PaidRecharge(out_trade_no, transaction_id, "微信支付"))
+                return TextResult("<xml><return_code><![CDATA[SUCCESS]]></return_code><return_msg><![CDATA[OK]]></return_msg></xml>", "text/xml");
             return TextResult("", "text/xml");
         }
 
@@ -369,21 +357,25 @@ namespace Calratec.Framework.WebApi
             var trade_no = HttpContext.Current.Request.Form["out_trade_no"];
             var alipayno = HttpContext.Current.Request.Form["trade_no"];
             Log4NetHelper.WriteDebug(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType, trade_no);
-            if (HttpContext.Current.Request.Form["trade_status"] == "TRADE_SUCCESS" && !string.IsNullOrEmpty(trade_no))
-            {
-                var dto = RechargeService.Singles(" and payno=@out_trade_no", new { out_trade_no = trade_no });
-                if (dto != null && dto.Status == 10)
-                {
-                    dto.PayCode = alipayno;
-                    dto.PayTime = DateTime.Now;
-                    dto.PayName = "支付宝支付";
-                    dto.Status = 20;
-                    RechargeService.Update(dto);//修改状态
-                    BalanceService.Insert(new Balance() { Id = dto.Id, Price = dto.Price, CreateId = dto.UserId, Status = 20 });
-                    return TextResult("success");
-                }
-            }
+            if (HttpContext.Current.Request.Form["trade_status"] == "TRADE_SUCCESS" && !string.IsNullOrEmpty(trade_no) && PaidRecharge(trade_no, alipayno, "支付宝支付"))
+                return TextResult("success");
             return TextResult("");
+        }
+
+        /// <summary>
+        /// 支付回调：按支付单号把待支付的预订单标记为已支付，并给作者入账
+        /// </summary>
+        private bool PaidRecharge(string payNo, string payCode, string payName)
+        {
+            var dto = RechargeService.Singles(" and payno=@out_trade_no", new { out_trade_no = payNo });
+            if (dto == null || dto.Status != 10) return false;
+            dto.PayCode = payCode;
+            dto.PayTime = DateTime.Now;
+            dto.PayName = payName;
+            dto.Status = 20;
+            RechargeService.Update(dto);//修改状态
+            BalanceService.Insert(new Balance() { Id = dto.Id, Price = dto.Price, CreateId = dto.UserId, Status = 20 });
+            return true;
         }
         #endregion
     }
