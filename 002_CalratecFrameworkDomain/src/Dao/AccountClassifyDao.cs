@@ -248,7 +248,7 @@ Id,							ClassifyId,AccountId,CreateTime,CreateId,Status,Imgurl,Title,Orders,Is
 						) VALUES(
 @Id,							@ClassifyId,@AccountId,@CreateTime,@CreateId,@Status,@Imgurl,@Title,@Orders,@IsShow,@ParentId
 						) Select SCOPE_IDENTITY();";
-				rel =(int) conn.ExecuteScalar (sql, entity);
+				rel = conn.ExecuteScalar<int> (sql, entity);
 				conn.Close ();
 			}
 			return rel;
@@ -264,7 +264,7 @@ Id,							ClassifyId,AccountId,CreateTime,CreateId,Status,Imgurl,Title,Orders,Is
 						) VALUES(
 @Id,							@ClassifyId,@AccountId,@CreateTime,@CreateId,@Status,@Imgurl,@Title,@Orders,@IsShow,@ParentId
 						) Select SCOPE_IDENTITY();";
-				rel =(int) await conn.ExecuteScalarAsync (sql, entity);
+				rel = await conn.ExecuteScalarAsync<int> (sql, entity);
 				conn.Close ();
 			}
 			return rel;
@@ -402,7 +402,7 @@ Id,							ClassifyId,AccountId,CreateTime,CreateId,Status,Imgurl,Title,Orders,Is
 			using (var conn = CalratecDbConnection)
 			{
 				conn.Open();
-				string sql = @"update AccountClassify set isshow=!isshow where Id=@Id" ;
+				string sql = @"update AccountClassify set isshow=case when isshow=1 then 0 else 1 end where Id=@Id" ;
 				rel = conn.Execute(sql, new { Id = Id });
 				conn.Close();
 			}
