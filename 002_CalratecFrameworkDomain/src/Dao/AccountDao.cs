@@ -611,7 +611,7 @@ Id,							Password,RealName,NameEnglish,Salt,Status,RoleId,RoleIds,Gender,Birthd
 			using (IDbConnection conn = CalratecDbConnection)
 			{
 				conn.Open();
-				string sql = @"update Account set isshow=!isshow where Id=@Id";
+				string sql = @"update Account set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
 				count = conn.Execute(sql,new {Id = Id});
 				conn.Close();
 			}
