@@ -491,7 +491,7 @@ Id,							Title,SubTitle,Urls,Orders,Imgurl,IsShow,Position,Linktype,StartTime,E
 			using (IDbConnection con = CalratecDbConnection)
 			{
 				con.Open();
-				string sql = @"update Adinfo set isshow=!isshow where Id=@Id";
+				string sql = @"update Adinfo set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
 				rel = con.Execute(sql,new {Id});
 				con.Close();
 			}
