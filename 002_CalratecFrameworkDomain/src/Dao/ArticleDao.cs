@@ -332,7 +332,7 @@ Id,							MediaUrl,MediaImage,ClassId,ClassIds,Types,Groups,Status,Orders,Title,
 						) VALUES(
 @Id,							@MediaUrl,@MediaImage,@ClassId,@ClassIds,@Types,@Groups,@Status,@Orders,@Title,@SubTitle,@Urls,@Tag,@Code,@Recommend,@IsShow,@PostTime,@StartTime,@EndTime,@PostName,@Dict,@Params,@Price,@Source,@Brief,@Imgurl,@Imgurls,@ImgurlArray,@FileName,@Tel,@FileUrl,@Content,@Hits,@HitsTrue,@ExtFlag,@ExtMore,@CreateName,@Ext,@CreateId,@CreateTime,@Addressx,@Address,@Province,@City,@Area,@Street,@Longitude,@Latitude
 						) Select SCOPE_IDENTITY();";
-                rel = (int)conn.ExecuteScalar(sql, entity);
+                rel = conn.ExecuteScalar<int>(sql, entity);
                 conn.Close();
             }
             return rel;
@@ -353,7 +353,7 @@ Id,							MediaUrl,MediaImage,ClassId,ClassIds,Types,Groups,Status,Orders,Title,
 						) VALUES(
 @Id,							@MediaUrl,@MediaImage,@ClassId,@ClassIds,@Types,@Groups,@Status,@Orders,@Title,@SubTitle,@Urls,@Tag,@Code,@Recommend,@IsShow,@PostTime,@StartTime,@EndTime,@PostName,@Dict,@Params,@Price,@Source,@Brief,@Imgurl,@Imgurls,@ImgurlArray,@FileName,@Tel,@FileUrl,@Content,@Hits,@HitsTrue,@ExtFlag,@ExtMore,@CreateName,@Ext,@CreateId,@CreateTime,@Addressx,@Address,@Province,@City,@Area,@Street,@Longitude,@Latitude
 						) Select SCOPE_IDENTITY();";
-                rel = (int)await conn.ExecuteScalarAsync(sql, entity);
+                rel = await conn.ExecuteScalarAsync<int>(sql, entity);
                 conn.Close();
             }
             return rel;
@@ -614,7 +614,7 @@ Id,							MediaUrl,MediaImage,ClassId,ClassIds,Types,Groups,Status,Orders,Title,
             using (var conn = CalratecDbConnection)
             {
                 conn.Open();
-                var sql = @"update Article set isshow=!isshow where Id=@Id";
+                var sql = @"update Article set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
                 rel = conn.Execute(sql, new { Id = Id });
                 conn.Close();
             }
