@@ -293,7 +293,7 @@ Id,							ArticleId,MediaUrl,MediaImage,ClassId,ClassIds,Types,Groups,Status,Ord
 @Id,							@ArticleId,@MediaUrl,@MediaImage,@ClassId,@ClassIds,@Types,@Groups,@Status,@Orders,@Title,@SubTitle,@Urls,@Tag,@Code,@Recommend,@IsShow,@PostTime,@StartTime,@EndTime,@PostName,@Dict,@Params,@Price,@Source,@Brief,@Imgurl,@Imgurls,@ImgurlArray,@FileName,@Tel,@FileUrl,@Content,@Hits,@HitsTrue,@ExtFlag,@ExtMore,@CreateName,@Ext,@CreateId,@CreateTime,@Addressx,@Address,@Province,@City,@Area,@Street,@Longitude,@Latitude
 						) Select SCOPE_IDENTITY();";
 
-                rel = (int)conn.ExecuteScalar(sql, entity);
+                rel = conn.ExecuteScalar<int>(sql, entity);
                 conn.Close();
             }
             return rel;
@@ -314,7 +314,7 @@ Id,							ArticleId,MediaUrl,MediaImage,ClassId,ClassIds,Types,Groups,Status,Ord
 @Id,							@ArticleId,@MediaUrl,@MediaImage,@ClassId,@ClassIds,@Types,@Groups,@Status,@Orders,@Title,@SubTitle,@Urls,@Tag,@Code,@Recommend,@IsShow,@PostTime,@StartTime,@EndTime,@PostName,@Dict,@Params,@Price,@Source,@Brief,@Imgurl,@Imgurls,@ImgurlArray,@FileName,@Tel,@FileUrl,@Content,@Hits,@HitsTrue,@ExtFlag,@ExtMore,@CreateName,@Ext,@CreateId,@CreateTime,@Addressx,@Address,@Province,@City,@Area,@Street,@Longitude,@Latitude
 						) Select SCOPE_IDENTITY();";
 
-                rel = (int)await conn.ExecuteScalarAsync(sql, entity);
+                rel = await conn.ExecuteScalarAsync<int>(sql, entity);
                 conn.Close();
             }
             return rel;
@@ -617,7 +617,7 @@ Id,							ArticleId,MediaUrl,MediaImage,ClassId,ClassIds,Types,Groups,Status,Ord
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                string sql = @"update ArticleItem set isshow=!isshow where Id=@Id";
+                string sql = @"update ArticleItem set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
                 rel = conn.Execute(sql, new { Id = Id });
                 conn.Close();
             }
