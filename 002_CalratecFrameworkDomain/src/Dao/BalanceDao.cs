@@ -407,7 +407,7 @@ Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,T
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                string sql = @"update Balance set isshow=!isshow where Id=@Id";
+                string sql = @"update Balance set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
                 rel = conn.Execute(sql, new { Id = Id });
                 conn.Close();
             }
