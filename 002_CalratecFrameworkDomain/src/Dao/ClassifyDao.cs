@@ -310,7 +310,7 @@ Id,							Title,SubTitle,Orders,Urls,Groups,Types,ParentId,ParentName,ParentIds,
 						) VALUES(
 @Id,							@Title,@SubTitle,@Orders,@Urls,@Groups,@Types,@ParentId,@ParentName,@ParentIds,@IsShow,@Status,@Tag,@Brief,@Imgurl,@CreateName,@CreateId,@CreateTime,@ExtFlag,@ExtMore,@Ext
 						) Select SCOPE_IDENTITY();";
-                rel = (int)conn.ExecuteScalar(sql,entity);
+                rel = conn.ExecuteScalar<int>(sql,entity);
                 conn.Close();
             }
             return rel;
@@ -332,7 +332,7 @@ Id,							Title,SubTitle,Orders,Urls,Groups,Types,ParentId,ParentName,ParentIds,
 						) VALUES(
 @Id,							@Title,@SubTitle,@Orders,@Urls,@Groups,@Types,@ParentId,@ParentName,@ParentIds,@IsShow,@Status,@Tag,@Brief,@Imgurl,@CreateName,@CreateId,@CreateTime,@ExtFlag,@ExtMore,@Ext
 						) Select SCOPE_IDENTITY();";
-                rel =(int)await conn.ExecuteScalarAsync(sql, entity);
+                rel = await conn.ExecuteScalarAsync<int>(sql, entity);
                 conn.Close();
             }
             return rel;
@@ -526,7 +526,7 @@ Id,							Title,SubTitle,Orders,Urls,Groups,Types,ParentId,ParentName,ParentIds,
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                const string sql = @"update Classify set isshow=!isshow where Id=@Id";
+                const string sql = @"update Classify set isshow=CASE WHEN isshow=1 THEN 0 ELSE 1 END where Id=@Id";
                 rel = conn.Execute(sql,new{Id});
                 conn.Close();
             }
