@@ -577,7 +577,7 @@ namespace Calratec.Framework.Domain.Dao {
                 conn.Open();
                 // This flips the stored flag rather than setting it, so running it twice restores
                 // the first state. It returns 1 when the row exists and 0 when no row has that Id.
-                var sql = @"update ColumnsAccount set isshow=!isshow where Id=@Id";
+                var sql = @"update ColumnsAccount set isshow=CASE WHEN isshow=1 THEN 0 ELSE 1 END where Id=@Id";
                 result = conn.Execute(sql, new { Id = Id });
                 conn.Close();
             }
