@@ -447,7 +447,7 @@ namespace Calratec.Framework.Domain.Dao
                 using (IDbConnection conn = CalratecDbConnection)
                 {
                     conn.Open();
-                    sql = @"update ColumnsConfig set isshow=!isshow where Id=@Id";
+                    sql = @"update ColumnsConfig set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
                     rel = conn.Execute(sql, new { Id = Id });
                     conn.Close();
                 }
