@@ -564,7 +564,7 @@ Id,							Name,NameEnglish,Orders,Status,IsShow,MenuName,TableName,IsFixed,Width
             using (var conn = CalratecDbConnection)
             {
                 conn.Open();
-                string sql = @"update Columns set isshow=!isshow where Id=@Id";
+                string sql = @"update Columns set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
                 var parameters = new { Id = Id };
                 rel = conn.Execute(sql, parameters);
                 conn.Close();
