@@ -458,7 +458,7 @@ Id,							UnionId,Groups,Types,Status,TableName,CommentType,ParentId,Title,Imgur
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                var sql = @"update Comment set isshow=!isshow where Id=@Id";
+                var sql = @"update Comment set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
                 rel = conn.Execute(sql, new { Id = Id });
                 conn.Close();
             }
