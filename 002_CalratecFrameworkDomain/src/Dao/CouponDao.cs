@@ -237,7 +237,7 @@ Id,							Title,SubTitle,Brief,Types,Groups,Status,PriceLimit,CouponVal,StartTim
 						) VALUES(
 @Id,							@Title,@SubTitle,@Brief,@Types,@Groups,@Status,@PriceLimit,@CouponVal,@StartTime,@EndTime,@IsShow,@DeductionWay,@UpperLimit,@Percentage,@UseWay,@CouponNum,@UseTime,@CloseTime,@ProductClass,@ProductType,@ProductIds,@Ext,@HashExt,@CreateId,@CreateTime,@TimeLimit
 						) Select SCOPE_IDENTITY();";
-                rel = (int)conn.ExecuteScalar(sql, entity);
+                rel = conn.ExecuteScalar<int>(sql, entity);
                 conn.Close();
             }
             return rel;
@@ -255,7 +255,7 @@ Id,							Title,SubTitle,Brief,Types,Groups,Status,PriceLimit,CouponVal,StartTim
 						) VALUES(
 @Id,							@Title,@SubTitle,@Brief,@Types,@Groups,@Status,@PriceLimit,@CouponVal,@StartTime,@EndTime,@IsShow,@DeductionWay,@UpperLimit,@Percentage,@UseWay,@CouponNum,@UseTime,@CloseTime,@ProductClass,@ProductType,@ProductIds,@Ext,@HashExt,@CreateId,@CreateTime,@TimeLimit
 						) Select SCOPE_IDENTITY();";
-                rel =(int)await conn.ExecuteScalarAsync(sql, entity);
+                rel = await conn.ExecuteScalarAsync<int>(sql, entity);
                 conn.Close();
             }
             return rel;
@@ -419,7 +419,7 @@ Id,							Title,SubTitle,Brief,Types,Groups,Status,PriceLimit,CouponVal,StartTim
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                var sql = @"update Coupon set isshow=!isshow where Id=@Id";
+                var sql = @"update Coupon set isshow=CASE WHEN isshow=1 THEN 0 ELSE 1 END where Id=@Id";
                 rel = conn.Execute(sql, new { Id = Id });
                 conn.Close();
             }
