@@ -420,7 +420,7 @@ namespace Calratec.Framework.Domain.Dao
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                string sql = @"update LoginLog set isshow=!isshow where Id=@Id";
+                string sql = @"update LoginLog set isshow=CASE WHEN isshow=1 THEN 0 ELSE 1 END where Id=@Id";
                 rel = conn.Execute(sql, new {Id});
                 conn.Close();
             }
