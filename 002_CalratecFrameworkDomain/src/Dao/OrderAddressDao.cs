@@ -256,7 +256,7 @@ Id,							Country,Province,City,Area,Street,AddressExt,Address,AddressDetail,Nam
 						) VALUES(
 @Id,							@Country,@Province,@City,@Area,@Street,@AddressExt,@Address,@AddressDetail,@Name,@Status,@Tel,@CreateTime,@SkuId,@No,@OrderId,@Birthday,@UserId,@StartTime,@EndTime,@Title,@IsLock,@Remarks,@Nos,@Length,@SpuId,@ExtFlag,@ExtMore,@Titles
 						) Select SCOPE_IDENTITY();";
-                o = (int)conn.ExecuteScalar(sql, entity);
+                o = Convert.ToInt32(conn.ExecuteScalar(sql, entity));
                 conn.Close();
             }
             return o;
@@ -272,7 +272,7 @@ Id,							Country,Province,City,Area,Street,AddressExt,Address,AddressDetail,Nam
 						) VALUES(
 @Id,							@Country,@Province,@City,@Area,@Street,@AddressExt,@Address,@AddressDetail,@Name,@Status,@Tel,@CreateTime,@SkuId,@No,@OrderId,@Birthday,@UserId,@StartTime,@EndTime,@Title,@IsLock,@Remarks,@Nos,@Length,@SpuId,@ExtFlag,@ExtMore,@Titles
 						) Select SCOPE_IDENTITY();";
-                rel = (int)await conn.ExecuteScalarAsync(sql, entity);
+                rel = Convert.ToInt32(await conn.ExecuteScalarAsync(sql, entity));
                 conn.Close();
             }
             return rel;
@@ -459,7 +459,7 @@ Id,							Country,Province,City,Area,Street,AddressExt,Address,AddressDetail,Nam
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                string sql = @"update OrderAddress set isshow=!isshow where Id=@Id";
+                string sql = @"update OrderAddress set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
                 o = conn.Execute(sql, new { Id });
                 conn.Close();
             }
