@@ -325,7 +325,7 @@ Id,							OrderId,ExtFlag,ExtMore,Ext,CreateId,CreateTime,Types,Groups,Status,Co
 @Id,							@OrderId,@ExtFlag,@ExtMore,@Ext,@CreateId,@CreateTime,@Types,@Groups,@Status,@Content,@Imgurls,@Title,@SubTitle
 						) Select SCOPE_IDENTITY();";
 
-				rel = (int)conn.ExecuteScalar(sql, entity); 
+				rel = conn.ExecuteScalar<int>(sql, entity); 
 				conn.Close();
 			}
 			return rel;
@@ -348,7 +348,7 @@ Id,							OrderId,ExtFlag,ExtMore,Ext,CreateId,CreateTime,Types,Groups,Status,Co
 @Id,							@OrderId,@ExtFlag,@ExtMore,@Ext,@CreateId,@CreateTime,@Types,@Groups,@Status,@Content,@Imgurls,@Title,@SubTitle
 						) Select SCOPE_IDENTITY();";
 
-				rel = (int)await conn.ExecuteScalarAsync(sql, entity); 
+				rel = await conn.ExecuteScalarAsync<int>(sql, entity); 
 				conn.Close();
 			}
 			return rel;
@@ -520,7 +520,7 @@ Id,							OrderId,ExtFlag,ExtMore,Ext,CreateId,CreateTime,Types,Groups,Status,Co
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                string sql = "update OrderNode set isshow=!isshow where Id=@Id";
+                string sql = "update OrderNode set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
                 rel = conn.Execute(sql, new { Id = Id });
                 conn.Close();
             }
