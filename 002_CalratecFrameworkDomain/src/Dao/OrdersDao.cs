@@ -366,7 +366,7 @@ namespace Calratec.Framework.Domain.Dao
 							") VALUES(" +
 							"@Id,				@Code,@CodeExt,@Groups,@Types,@Status,@CreateTime,@RecName,@RecTel,@RecZip,@RecProvince,@RecCity,@RecArea,@RecStreet,@RecAddress,@RecAddressx,@RecTimes,@RecNum,@RecTimee,@RecExt,@WayTime,@WayName,@WayCode,@WayCost,@PayTime,@PayCode,@PayName,@PayNo,@CostPrice,@TolCost,@CouponId,@CouponCost,@CouponTitle,@Score,@ScoreCost,@Discount,@Brief,@Title,@FinishTime,@CancelTime,@InvoiceId,@Invoice,@AfterStatus,@AfterTime,@AfterDate,@AfterMessage,@AfterRemarks,@AfterRefund,@Remarks,@Platform,@ImgurlArray,@ExtFlag,@ExtMore,@Ext,@NickName,@AvatarUrl,@UserId,@Counts,@UnionId" +
 							") Select SCOPE_IDENTITY();";
-				rel = (int)conn.ExecuteScalar(sql, entity);
+				rel = conn.ExecuteScalar<int>(sql, entity);
 				conn.Close();
 			}
 			return rel;
@@ -388,7 +388,7 @@ namespace Calratec.Framework.Domain.Dao
 							") VALUES(" +
 							"@Id,				@Code,@CodeExt,@Groups,@Types,@Status,@CreateTime,@RecName,@RecTel,@RecZip,@RecProvince,@RecCity,@RecArea,@RecStreet,@RecAddress,@RecAddressx,@RecTimes,@RecNum,@RecTimee,@RecExt,@WayTime,@WayName,@WayCode,@WayCost,@PayTime,@PayCode,@PayName,@PayNo,@CostPrice,@TolCost,@CouponId,@CouponCost,@CouponTitle,@Score,@ScoreCost,@Discount,@Brief,@Title,@FinishTime,@CancelTime,@InvoiceId,@Invoice,@AfterStatus,@AfterTime,@AfterDate,@AfterMessage,@AfterRemarks,@AfterRefund,@Remarks,@Platform,@ImgurlArray,@ExtFlag,@ExtMore,@Ext,@NickName,@AvatarUrl,@UserId,@Counts,@UnionId" +
 							") Select SCOPE_IDENTITY();";
-				rel = (int)await conn.ExecuteScalarAsync(sql, entity);
+				rel = await conn.ExecuteScalarAsync<int>(sql, entity);
 				conn.Close();
 			}
 			return rel;
@@ -672,7 +672,7 @@ namespace Calratec.Framework.Domain.Dao
 			using (IDbConnection conn = CalratecDbConnection)
 			{
 				conn.Open();
-				string sql = "update Orders set isshow=!isshow where Id=@Id";
+				string sql = "update Orders set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
 				rel = conn.Execute(sql, new { Id = Id });
 				conn.Close();
 			}
