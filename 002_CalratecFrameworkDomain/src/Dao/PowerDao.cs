@@ -317,7 +317,7 @@ Id,							MenuId,RoleId,CreateTime,CreateId,Button
 						) VALUES(
 @Id,							@MenuId,@RoleId,@CreateTime,@CreateId,@Button
 						) Select SCOPE_IDENTITY();";
-                row = (int)conn.ExecuteScalar(sql, entity);
+                row = Convert.ToInt32(conn.ExecuteScalar(sql, entity));
                 conn.Close();
             }
             return row;
@@ -338,7 +338,7 @@ Id,							MenuId,RoleId,CreateTime,CreateId,Button
 						) VALUES(
 @Id,							@MenuId,@RoleId,@CreateTime,@CreateId,@Button
 						) Select SCOPE_IDENTITY();";
-                rel = (int)await conn.ExecuteScalarAsync(sql, entity);
+                rel = Convert.ToInt32(await conn.ExecuteScalarAsync(sql, entity));
                 conn.Close();
             }
             return rel;
@@ -566,10 +566,11 @@ where b.RoleId=@RoleId order by a.orders desc
             {
 
                 conn.Open();
+                IDbTransaction tran = conn.BeginTransaction();
                 string sql = @"delete from power where roleid=@roleid";
                 string sqlDeleteOp = @"delete from operate where powerid in(select id from power where roleid=@roleid)";
-                rel = conn.Execute(sqlDeleteOp, new { roleId = dto.RoleId });
-                rel = conn.Execute(sql, new { roleId = dto.RoleId });
+                rel = conn.Execute(sqlDeleteOp, new { roleId = dto.RoleId }, transaction: tran);
+                rel = conn.Execute(sql, new { roleId = dto.RoleId }, transaction: tran);
 
                 string sqlPower = @"insert into power(id,MenuId,RoleId,CreateId,CreateTime,Button)VALUES(@Id,@MenuId,@RoleId,@CreateId,@CreateTime,@Button)";
                 string sqlOperate = @"insert into operate(MenuId,powerId,Button,RoleId)VALUES(@MenuId,@PowerId,@Button,@RoleId)";
@@ -603,8 +604,9 @@ where b.RoleId=@RoleId order by a.orders desc
                         }
                     }
                 }
-                rel = conn.Execute(sqlPower, list);
-                rel = conn.Execute(sqlOperate, listOp);
+                rel = conn.Execute(sqlPower, list, transaction: tran);
+                rel = conn.Execute(sqlOperate, listOp, transaction: tran);
+                tran.Commit();
                 rel = 1;
                 conn.Close();
             }
