@@ -48,9 +48,9 @@ namespace Calratec.Framework.Domain.Dao
             {
                 conn.Open();
                 string sql = $@"SELECT  top 1
-					Multiple=(select top 1 Multiple from ProductMultiple where AccountId=@AccountId and SpuId=SpuId),
-MultipleIsshow=(select top 1 Isshow from ProductMultiple where AccountId=@AccountId and SpuId=SpuId),
-Counts=(select count(1) from ProductMultiple where AccountId=@AccountId and SpuId=SpuId),
+					Multiple=(select top 1 Multiple from ProductMultiple where AccountId=@AccountId and SpuId=ProductSku.SpuId),
+MultipleIsshow=(select top 1 Isshow from ProductMultiple where AccountId=@AccountId and SpuId=ProductSku.SpuId),
+Counts=(select count(1) from ProductMultiple where AccountId=@AccountId and SpuId=ProductSku.SpuId),
 SkuIsshow=(select top 1 Isshow from Productspu where  id=SpuId),
 Id,SpuId,Titles,Title,Imgurl,Imgurls,Param,ParamName,AttrPara,AttrName,AttrEnglish,Hits,CreateTime,Price,PriceSelling,PriceMembershi,PriceBuying,PriceTrade,PriceImport,PriceSpecial,PriceExt,Limit,Unit,UnitGroup,UnitExt,CodeExt,Codes,Code,CreateId,IsShow,Stock,IsDelete
 						FROM ProductSku 
@@ -340,7 +340,7 @@ Id,							SpuId,Titles,Title,Imgurl,Imgurls,Param,ParamName,AttrPara,AttrName,At
 						) VALUES(
 @Id,							@SpuId,@Titles,@Title,@Imgurl,@Imgurls,@Param,@ParamName,@AttrPara,@AttrName,@AttrEnglish,@Hits,@CreateTime,@Price,@PriceSelling,@PriceMembershi,@PriceBuying,@PriceTrade,@PriceImport,@PriceSpecial,@PriceExt,@Limit,@Unit,@UnitGroup,@UnitExt,@CodeExt,@Codes,@Code,@Multiple,@CreateId,@IsShow,@Stock,@IsDelete
 						) Select SCOPE_IDENTITY();";
-                rel = (int)conn.ExecuteScalar(sql, entity);
+                rel = conn.ExecuteScalar<int>(sql, entity);
 				conn.Close();
 			}
 			return rel;
@@ -362,7 +362,7 @@ Id,							SpuId,Titles,Title,Imgurl,Imgurls,Param,ParamName,AttrPara,AttrName,At
 						) VALUES(
 @Id,							@SpuId,@Titles,@Title,@Imgurl,@Imgurls,@Param,@ParamName,@AttrPara,@AttrName,@AttrEnglish,@Hits,@CreateTime,@Price,@PriceSelling,@PriceMembershi,@PriceBuying,@PriceTrade,@PriceImport,@PriceSpecial,@PriceExt,@Limit,@Unit,@UnitGroup,@UnitExt,@CodeExt,@Codes,@Code,@Multiple,@CreateId,@IsShow,@Stock,@IsDelete
 						) Select SCOPE_IDENTITY();";
-                rel = (int)await conn.ExecuteScalarAsync(sql, entity);
+                rel = await conn.ExecuteScalarAsync<int>(sql, entity);
 				conn.Close();
 			}
 			return rel;
@@ -471,7 +471,7 @@ public int Update(List<ProductSku> entity)
             {
                  conn.Open();
                 string sql = @"UPDATE [ProductSku] SET 
-							Stock = abs( Stock-@Stock)
+							Stock = Stock-@Stock
 						WHERE Id=@Id ";
                 rel = conn.Execute(sql, entity);
 				conn.Close();
@@ -636,7 +636,7 @@ public int Update(List<ProductSku> entity)
             using (var conn = CalratecDbConnection)
             {
                 conn.Open();
-                string sql = @"update ProductSku set isshow=!isshow where Id=@Id";
+                string sql = @"update ProductSku set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
                 rel = conn.Execute(sql, new { Id = Id });
                 conn.Close();
             }
