@@ -326,7 +326,7 @@ Id,							MediaUrl,MediaImage,ClassId,ClassIds,ClassMore,ClassExt,Types,Groups,O
 						) VALUES(
 @Id,							@MediaUrl,@MediaImage,@ClassId,@ClassIds,@ClassMore,@ClassExt,@Types,@Groups,@Orders,@Status,@Title,@SubTitle,@Tag,@CodeExt,@Code,@Recommend,@IsShow,@StartTime,@EndTime,@Tags,@Dict,@Attr,@AttrParams,@Params,@Brief,@ImgurlArray,@Imgurl,@Imgurls,@FileName,@FileUrl,@Content,@HitsTrue,@Hits,@Ext,@HashExt,@ExtFlag,@ExtMore,@CreateName,@CreateId,@CreateTime,@Price,@PriceSelling,@PriceMembershi,@PriceBuying,@PriceTrade,@PriceImport,@PriceSpecial,@PriceExt,@PriceExts,@Limit,@Unit,@UnitGroup,@UnitExt,@Brand,@Make,@Model,@Specs,@PriceMin,@PriceMax
 						) Select SCOPE_IDENTITY();";
-                count = (int)conn.ExecuteScalar(sql, entity);
+                count = conn.ExecuteScalar<int>(sql, entity);
                 conn.Close();
 
             }
@@ -346,7 +346,7 @@ Id,							MediaUrl,MediaImage,ClassId,ClassIds,ClassMore,ClassExt,Types,Groups,O
 						) VALUES(
 @Id,							@MediaUrl,@MediaImage,@ClassId,@ClassIds,@ClassMore,@ClassExt,@Types,@Groups,@Orders,@Status,@Title,@SubTitle,@Tag,@CodeExt,@Code,@Recommend,@IsShow,@StartTime,@EndTime,@Tags,@Dict,@Attr,@AttrParams,@Params,@Brief,@ImgurlArray,@Imgurl,@Imgurls,@FileName,@FileUrl,@Content,@HitsTrue,@Hits,@Ext,@HashExt,@ExtFlag,@ExtMore,@CreateName,@CreateId,@CreateTime,@Price,@PriceSelling,@PriceMembershi,@PriceBuying,@PriceTrade,@PriceImport,@PriceSpecial,@PriceExt,@PriceExts,@Limit,@Unit,@UnitGroup,@UnitExt,@Brand,@Make,@Model,@Specs,@PriceMin,@PriceMax
 						) Select SCOPE_IDENTITY();";
-                rel = (int)await conn.ExecuteScalarAsync(sql, entity);
+                rel = await conn.ExecuteScalarAsync<int>(sql, entity);
                 conn.Close();
 
             }
@@ -609,7 +609,7 @@ Id,							MediaUrl,MediaImage,ClassId,ClassIds,ClassMore,ClassExt,Types,Groups,O
             {
 
                 conn.Open();
-                string sql = "update ProductSpu set isshow=!isshow where Id=@Id";
+                string sql = "update ProductSpu set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
                 count = conn.Execute(sql, new { Id });
                 conn.Close();
 
