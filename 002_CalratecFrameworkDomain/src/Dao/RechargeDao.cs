@@ -284,7 +284,7 @@ Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,T
 						) VALUES(
 @Id,							@PayName,@PayNo,@PayCode,@PayTime,@CreateTime,@CreateName,@CreateId,@UnionId,@Title,@SubTitle,@Status,@Types,@Groups,@Tag,@Ext,@Price,@Prices,@UserId,@ArticleId
 						) Select SCOPE_IDENTITY();";
-                rel = (int) conn.ExecuteScalar(sql, entity);
+                rel = conn.ExecuteScalar<int>(sql, entity);
                 conn.Close();
             }
             return rel;
@@ -305,7 +305,7 @@ Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,T
 						) VALUES(
 @Id,							@PayName,@PayNo,@PayCode,@PayTime,@CreateTime,@CreateName,@CreateId,@UnionId,@Title,@SubTitle,@Status,@Types,@Groups,@Tag,@Ext,@Price,@Prices,@UserId,@ArticleId
 						) Select SCOPE_IDENTITY();";
-                rel = (int) await conn.ExecuteScalarAsync(sql, entity);
+                rel = await conn.ExecuteScalarAsync<int>(sql, entity);
                 conn.Close();
             }
             return rel;
@@ -502,7 +502,7 @@ Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,T
 			using (var conn = CalratecDbConnection)
             {
                 conn.Open();
-                string sql = @"update Recharge set isshow=!isshow where Id=@Id";
+                string sql = @"update Recharge set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
                 rel = conn.Execute(sql, new { Id = Id });
                 conn.Close();
             }
