@@ -248,7 +248,7 @@ namespace Calratec.Framework.Domain.Dao
 						) VALUES(
 							@TemplateId,@Props,@ColumnName,@AsName,@CreateTime,@CreateId,@ColumnType,@Required
 						) Select SCOPE_IDENTITY();";
-                o = (int)con.ExecuteScalar(sql, entity);
+                o = Convert.ToInt32(con.ExecuteScalar(sql, entity));
                 con.Close();
             }
             return o;
@@ -267,7 +267,7 @@ namespace Calratec.Framework.Domain.Dao
 						) VALUES(
 							@TemplateId,@Props,@ColumnName,@AsName,@CreateTime,@CreateId,@ColumnType,@Required
 						) Select SCOPE_IDENTITY();";
-                rel = (int) await conn.ExecuteScalarAsync(sql, entity);
+                rel = Convert.ToInt32(await conn.ExecuteScalarAsync(sql, entity));
                 conn.Close();
             }
             return rel;
@@ -406,7 +406,7 @@ namespace Calratec.Framework.Domain.Dao
             using (IDbConnection con = CalratecDbConnection)
             {
                 con.Open();
-                string sql = "update TemplateColumn set isshow=!isshow where Id=@Id";
+                string sql = "update TemplateColumn set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
                 o = con.Execute(sql, new { Id = Id });
                 con.Close();
             }
