@@ -517,7 +517,7 @@ Id,							Name,NameEnglish,MenuName,TableName,CreateTime,CreateId,RoleId,State
                 conn.Open();
                 // Flips the stored value, so calling this twice restores it. isshow is not in the
                 // select lists above, so loaded Template objects do not carry it.
-                string sql = @"update Template set isshow=!isshow where Id=@Id";
+                string sql = @"update Template set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
                 result = conn.Execute(sql, new { Id = Id });
                 conn.Close();
             }
