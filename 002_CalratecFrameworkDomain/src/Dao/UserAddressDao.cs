@@ -262,7 +262,7 @@ Id,							UserId,Country,Province,City,Area,Street,AddressExt,Address,AddressDet
 						) VALUES(
 @Id,							@UserId,@Country,@Province,@City,@Area,@Street,@AddressExt,@Address,@AddressDetail,@Name,@ZipCode,@Status,@Tel,@ProvinceCode,@CityCode,@AreaCode,@StreetCode,@Longitude,@Latitude,@CreateTime
 						) Select SCOPE_IDENTITY();";
-                rel = (int)conn.ExecuteScalar(sql, entity);
+                rel = Convert.ToInt32(conn.ExecuteScalar(sql, entity));
                 conn.Close();
             }
             return rel;
@@ -279,7 +279,7 @@ Id,							UserId,Country,Province,City,Area,Street,AddressExt,Address,AddressDet
 						) VALUES(
 @Id,							@UserId,@Country,@Province,@City,@Area,@Street,@AddressExt,@Address,@AddressDetail,@Name,@ZipCode,@Status,@Tel,@ProvinceCode,@CityCode,@AreaCode,@StreetCode,@Longitude,@Latitude,@CreateTime
 						) Select SCOPE_IDENTITY();";
-                rel = (int)(await conn.ExecuteScalarAsync(sql, entity));
+                rel = Convert.ToInt32(await conn.ExecuteScalarAsync(sql, entity));
                 conn.Close();
             }
             return rel;
@@ -449,7 +449,7 @@ Id,							UserId,Country,Province,City,Area,Street,AddressExt,Address,AddressDet
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                string sql = @"update UserAddress set isshow=!isshow where Id=@Id";
+                string sql = @"update UserAddress set isshow=CASE WHEN isshow=1 THEN 0 ELSE 1 END where Id=@Id";
                 rel = conn.Execute(sql, new { Id = Id });
                 conn.Close();
             }
