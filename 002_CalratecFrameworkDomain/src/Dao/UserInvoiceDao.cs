@@ -226,7 +226,7 @@ Id,							Types,CompanyName,CompanyCode,CompanyAddress,CompanyTel,Bank,Account,N
 						) VALUES(
 @Id,							@Types,@CompanyName,@CompanyCode,@CompanyAddress,@CompanyTel,@Bank,@Account,@Name,@Tel,@Address,@Addressx,@Province,@City,@Area,@Street,@Status,@ExtTag,@ExtFlag,@ExtMore,@UserId,@CreateTime
 						) Select SCOPE_IDENTITY();";
-                rel = (int)conn.ExecuteScalar(sql, entity);
+                rel = Convert.ToInt32(conn.ExecuteScalar(sql, entity));
 				conn.Close();
 			}
 			return rel;
@@ -242,7 +242,7 @@ Id,							Types,CompanyName,CompanyCode,CompanyAddress,CompanyTel,Bank,Account,N
 						) VALUES(
 @Id,							@Types,@CompanyName,@CompanyCode,@CompanyAddress,@CompanyTel,@Bank,@Account,@Name,@Tel,@Address,@Addressx,@Province,@City,@Area,@Street,@Status,@ExtTag,@ExtFlag,@ExtMore,@UserId,@CreateTime
 						) Select SCOPE_IDENTITY();";
-                rel = (int)await conn.ExecuteScalarAsync(sql, entity);
+                rel = Convert.ToInt32(await conn.ExecuteScalarAsync(sql, entity));
                 conn.Close();
             }
             return rel;
@@ -391,7 +391,7 @@ Id,							Types,CompanyName,CompanyCode,CompanyAddress,CompanyTel,Bank,Account,N
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                string sql = @"update UserInvoice set isshow=!isshow where Id=@Id";
+                string sql = @"update UserInvoice set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
                 rel = conn.Execute(sql, new { Id = Id });
                 conn.Close();
             }
