@@ -264,7 +264,7 @@ Id,							Code,CodeExt,Password,Salt,Openid,Unionid,Payid,Wbid,Mpid,Qqid,Tel,Typ
 						) VALUES(
 @Id,							@Code,@CodeExt,@Password,@Salt,@Openid,@Unionid,@Payid,@Wbid,@Mpid,@Qqid,@Tel,@Types,@Groups,@Status,@Level,@Introducer,@LoginTime,@CreateId,@CreateName,@CreateTime,@Email,@Gender,@Birthday,@RealName,@PayPassword,@IsShow,@NickName,@AvatarUrl,@Content,@Language,@Province,@City,@Country,@Area,@Street,@Address,@AddressDetail,@LoginIp,@Platform,@MobileParams,@IdentityCode,@BankCard,@Ext,@ExtTag,@ExtFlag,@ExtMore,@Longitude,@Latitude
 						) Select SCOPE_IDENTITY();";
-                rel = (int)conn.ExecuteScalar(sql,entity);
+                rel = conn.ExecuteScalar<int>(sql,entity);
                 conn.Close();
             }
             return rel;
@@ -281,7 +281,7 @@ Id,							Code,CodeExt,Password,Salt,Openid,Unionid,Payid,Wbid,Mpid,Qqid,Tel,Typ
 						) VALUES(
 @Id,							@Code,@CodeExt,@Password,@Salt,@Openid,@Unionid,@Payid,@Wbid,@Mpid,@Qqid,@Tel,@Types,@Groups,@Status,@Level,@Introducer,@LoginTime,@CreateId,@CreateName,@CreateTime,@Email,@Gender,@Birthday,@RealName,@PayPassword,@IsShow,@NickName,@AvatarUrl,@Content,@Language,@Province,@City,@Country,@Area,@Street,@Address,@AddressDetail,@LoginIp,@Platform,@MobileParams,@IdentityCode,@BankCard,@Ext,@ExtTag,@ExtFlag,@ExtMore,@Longitude,@Latitude
 						) Select SCOPE_IDENTITY();";
-                rel = (int)await conn.ExecuteScalarAsync(sql,entity);
+                rel = await conn.ExecuteScalarAsync<int>(sql,entity);
                 conn.Close();
             }
             return rel;
@@ -516,7 +516,7 @@ Id,							Code,CodeExt,Password,Salt,Openid,Unionid,Payid,Wbid,Mpid,Qqid,Tel,Typ
             using (var conn = CalratecDbConnection)
             {
                 conn.Open();
-                var sql = @"update Users set isshow=!isshow where Id=@Id";
+                var sql = @"update Users set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
 
                 rel = conn.Execute(sql, new { Id = Id });
                 conn.Close();
