@@ -468,7 +468,7 @@ namespace Calratec.Framework.Domain.Helper
                 }
                 else if (pro.PropertyType == typeof(string))
                 {
-                    lstSp.Add(CreateSqlParameter(pro.Name, SqlDbType.VarChar, value));
+                    lstSp.Add(CreateSqlParameter(pro.Name, SqlDbType.NVarChar, value));
                 }
                 else if (pro.PropertyType == typeof(bool) || pro.PropertyType == typeof(bool?))
                 {
