@@ -16,6 +16,8 @@ namespace Calratec.Framework.Domain.Helper
 
         static readonly int maxThreadCount = 1;
 
+        private static int runningCount = 0;
+
         private static Dictionary<string, List<string>> dic =
             new Dictionary<string, List<string>>();
 
@@ -24,6 +26,7 @@ namespace Calratec.Framework.Domain.Helper
             for (int i = 0; i < maxThreadCount; i++)
             {
                 Thread trd = new Thread(new ThreadStart(ForDoTask));
+                trd.IsBackground = true;
                 trd.Start();
                 threadLst.Add(trd);
             }
@@ -72,6 +75,7 @@ namespace Calratec.Framework.Domain.Helper
                         object obj = null;
                         lock (queObject)
                         {
+                            Interlocked.Increment(ref runningCount);
                             try
                             {
                                 obj = queObject.Dequeue();
@@ -79,6 +83,7 @@ namespace Calratec.Framework.Domain.Helper
                             catch { }
                         }
                         DoTask(obj);
+                        Interlocked.Decrement(ref runningCount);
                     }
                 }
                 catch
@@ -97,7 +102,7 @@ namespace Calratec.Framework.Domain.Helper
             {
                 try
                 {
-                    if (queObject.Count > 0)
+                    if (queObject.Count > 0 || Thread.VolatileRead(ref runningCount) > 0)
                     {
                         System.Threading.Thread.Sleep(50);
                     }
