@@ -33,6 +33,10 @@ namespace Calratec.Framework.WebApi
         {
             Balance oldModel = BalanceService.Single(model.Id);
             if (oldModel == null) return SuccessResult("", 500);
+            if ((platform == "h5" || platform == "mp") && oldModel.CreateId != userId) return SuccessResult("", 500);
+            model.CreateId = oldModel.CreateId;
+            model.UserId = oldModel.UserId;
+            model.CreateTime = oldModel.CreateTime;
             oldModel = model.ToDtoMapper<BalanceDto, Balance>();            
             int result = BalanceService.Update(oldModel);
             return SuccessResult("", result > 0 ? 200 : 500);            
@@ -90,6 +94,8 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostBalanceDelete([FromBody] string id)
         {
+            var oldModel = BalanceService.Single(id);
+            if ((platform == "h5" || platform == "mp") && (oldModel == null || oldModel.CreateId != userId)) return SuccessResult("", 500);
             var result = BalanceService.Delete(id);
             return SuccessResult("", result > 0 ? 200 : 500);
         }
