@@ -35,7 +35,7 @@ namespace Calratec.Framework.WebApi
 
                 if (isExist == 0 && model.Status == 10) CommentService.Insert(model);
 
-                if (model.Status == 10)
+                if (isExist == 0 && model.Status == 10)
                 {
                     CommentService.Execute(" update orders set recNum=1 where id=@ParentId", new { ParentId = model.ParentId });
                     //评价成功赠送200元
