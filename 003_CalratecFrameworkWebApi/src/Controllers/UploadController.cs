@@ -112,26 +112,28 @@ namespace Calratec.Framework.WebApi.Controllers
 
                     byte[] phozip = new byte[pic.ContentLength];
                     pic.InputStream.Read(phozip, 0, pic.ContentLength);
-                    MemoryStream ms = new MemoryStream(phozip);
-                    Bitmap bitmap = new Bitmap(ms);
-                    Image image = bitmap;
-
-                    //项目下文件夹
-                    var wwwPath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
-
-                    var guid = Guid.NewGuid().ToString();
-                    int extensionIndex = pic.FileName.LastIndexOf(".");
-                    var date = DateTime.Now.ToString("yyyyMMdd");//日期
-                    var path = wwwPath + "/File/" + date;
-                    if (!Directory.Exists(path))//判断是否存在
+                    using (MemoryStream ms = new MemoryStream(phozip))
+                    using (Bitmap bitmap = new Bitmap(ms))
                     {
-                        Directory.CreateDirectory(path);//当路径不存时，创建路径                 
-                    }
-                    var index = extensionIndex >= 0 ? pic.FileName.Substring(extensionIndex) : "";
+                        Image image = bitmap;
 
-                    var path1 = path + "/" + guid + index;//c:\demo\gdsfds.jpg
-                    var result = Compress(image, path1, 90);
-                    return SuccessResult(new { Path = "/File/" + date + "/" + guid + index, name = guid + index, result = result }, code: 200);
+                        //项目下文件夹
+                        var wwwPath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
+
+                        var guid = Guid.NewGuid().ToString();
+                        int extensionIndex = pic.FileName.LastIndexOf(".");
+                        var date = DateTime.Now.ToString("yyyyMMdd");//日期
+                        var path = wwwPath + "/File/" + date;
+                        if (!Directory.Exists(path))//判断是否存在
+                        {
+                            Directory.CreateDirectory(path);//当路径不存时，创建路径                 
+                        }
+                        var index = extensionIndex >= 0 ? pic.FileName.Substring(extensionIndex) : "";
+
+                        var path1 = path + "/" + guid + index;//c:\demo\gdsfds.jpg
+                        var result = Compress(image, path1, 90);
+                        return SuccessResult(new { Path = "/File/" + date + "/" + guid + index, name = guid + index, result = result }, code: 200);
+                    }
                 }
             }
             return SuccessResult("", code: 500);
