@@ -111,7 +111,9 @@ namespace Calratec.Framework.WebApi
         [HttpGet]
         public HttpResponseMessage GetProductSpu(string id)
         {
-            ProductSpuDto pp = ProductSpuService.Single(id).ToDtoMapper<ProductSpu, ProductSpuDto>();
+            ProductSpu spu = ProductSpuService.Single(id);
+            if (spu == null) return SuccessResult("", 500);
+            ProductSpuDto pp = spu.ToDtoMapper<ProductSpu, ProductSpuDto>();
             string sqlText = "  and isdelete=0 and SpuId=@Id order by no ";
             pp.SkuList = ProductSkuService.Query(sqlText, new { Id = pp.Id }).ToDtoMapperList<ProductSku, ProductSkuDto>();
             if (platform == "h5")
