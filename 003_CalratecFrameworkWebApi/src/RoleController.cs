@@ -35,7 +35,7 @@ namespace Calratec.Framework.WebApi
             if (id > 0)
                 where += " and id<>@id";
             if (!string.IsNullOrEmpty(ids))
-                where += " ";
+                where += " and charindex(','+cast(id as varchar(20))+',', ','+replace(@ids,' ','')+',')>0";
             var data = RoleService.Query(where, new { id, ids, userId = userId })
                 .ToList().Select(item => new { item.Id, item.Name, item.NameEnglish, item.Level, item.ParentId });
             return SuccessResult(data);
