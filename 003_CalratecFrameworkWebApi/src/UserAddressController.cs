@@ -65,7 +65,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostUserAddressUpdate(UserAddressDto model)
         {
             var a = UserAddressService.Single(model.Id);
-            if (a == null)
+            if (a == null || a.UserId != userId)
                 return SuccessResult("", 500, "yyyy-MM-dd HH:mm");
             a = model.ToDtoMapper<UserAddressDto, UserAddress>();
             if (a.Status == 1)
@@ -131,6 +131,8 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage GetUserAddress(string id)
         {
             var result = UserAddressService.Single(id);
+            if (result != null && result.UserId != userId)
+                return SuccessResult("", 500, "yyyy-MM-dd HH:mm");
 
             return SuccessResult(result, 200, "yyyy-MM-dd HH:mm");
         }
@@ -172,6 +174,9 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostUserAddressDelete([FromBody]string id)
         {
+            var a = UserAddressService.Single(id);
+            if (a == null || a.UserId != userId)
+                return SuccessResult("", 500, "yyyy-MM-dd HH:mm");
             int result = UserAddressService.Delete(id);
             return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
         }
