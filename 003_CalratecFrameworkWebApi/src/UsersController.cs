@@ -259,7 +259,7 @@ namespace Calratec.Framework.WebApi
                     rechargeDto.Price = 100;
                     rechargeDto.Title = "邀请好友";
                     rechargeDto.CreateTime = DateTime.Now;
-                    rechargeDto.UnionId = item.Introducer;
+                    rechargeDto.UnionId = item.Id;
                     RechargeService.Insert(rechargeDto);
                 }
                 if (string.IsNullOrEmpty(item.Introducer))
@@ -558,7 +558,7 @@ namespace Calratec.Framework.WebApi
                     users.AvatarUrl = userInfo.headimgurl;
                     users.LoginIp = Common.GetIP();
                     users.Address = GetAddress(users.LoginIp);
-                    users.CreateTime = DateTime.Now;
+                    users.LoginTime = DateTime.Now;
                     users.MobileParams = t.Info;
                     UsersService.Update(users);
                     var owinToken = await PostUsersToken(new OpenTokenViewModel { OpenId = OAuthAccessToken.openid, OpenType = "mini" });
