@@ -417,7 +417,7 @@ AfterStatus=10
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                string sql = "update OrderItem set isshow=!isshow where Id=@Id";
+                string sql = "update OrderItem set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
                 rel = conn.Execute(sql, new { Id });
                 conn.Close();
             }

@@ -452,7 +452,7 @@ Id,							UserId,CouponId,IsUse,OnDate,OffDate,UseDate,CreateTime,Status,Ext,Has
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                string sql = @"update UserCoupon set isshow=!isshow where Id=@Id";
+                string sql = @"update UserCoupon set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
                 cnt = conn.Execute(sql, new { Id = Id });
                 conn.Close();
             }

@@ -502,7 +502,7 @@ namespace Calratec.Framework.Domain.Dao
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                string sql = @"update UserLike set isshow=!isshow where Id=@Id";
+                string sql = @"update UserLike set isshow=case when isshow=1 then 0 else 1 end where Id=@Id";
                 num = conn.Execute(sql, new { Id = Id });
                 conn.Close();
             }
