@@ -97,6 +97,7 @@ namespace Calratec.Tests
             var page = Site.Get("/api/Role/GetRolePage?name=" + name, staff.Token)["data"];
             Assert.Equal(1, (int)page["pageTotal"]);
             Assert.Equal(id, (int)page["pageData"][0]["Id"]);
+            Assert.Equal(new[] { id, staff.RoleId }, Site.Get($"/api/Role/GetRoleAll?ids={id},{staff.RoleId}", staff.Token)["data"].Select(x => (int)x["Id"]).OrderByDescending(x => x));
 
             var role = (JObject)Site.Get("/api/Role/GetRole?id=" + id, staff.Token)["data"];
             role["Description"] = "desc";

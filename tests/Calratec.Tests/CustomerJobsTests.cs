@@ -34,6 +34,9 @@ namespace Calratec.Tests
             Assert.Equal("Cleaning", Site.Scalar<string>("select TableName from Comment where ParentId = @order and CreateId = @uid and UnionId = @spu", new { order, uid = user.Id, spu }));
             Assert.Equal(1, Site.Scalar<int>("select RecNum from Orders where Id = @order", new { order }));
             Assert.Equal(200m, Site.Scalar<decimal>("select Price from Recharge where UnionId = @order and CreateId = @uid and Title = '用户评价'", new { order, uid = user.Id }));
+
+            Site.Post("/api/Comment/PostCommentAppend", new { ParentId = order, UnionId = spu, Status = 10, Content = "again" }, user.Token);
+            Assert.Equal(1, Site.Scalar<int>("select count(1) from Recharge where UnionId = @order and Title = '用户评价'", new { order }));
         }
 
         [Fact]
@@ -194,6 +197,10 @@ namespace Calratec.Tests
             Assert.Equal(first, (string)Site.Get("/api/UserAddress/GetUserAddressDefault", user.Token)["data"]["Id"]);
             Assert.Equal(0, Site.Scalar<int>("select Status from UserAddress where Id = @second", new { second }));
             Assert.Contains(first, Ids(Site.Get("/api/UserAddress/GetUserAddressAll", Site.StaffToken)["data"]));
+            var other = Site.NewUser();
+            Assert.Equal(500, (int)Site.Post("/api/UserAddress/PostUserAddressUpdate", new { Id = first, UserId = other.Id, Name = "theirs" }, other.Token)["code"]);
+            Assert.Equal(500, (int)Site.Post("/api/UserAddress/PostUserAddressDelete", first, other.Token)["code"]);
+            Assert.Equal(500, (int)Site.Get("/api/UserAddress/GetUserAddress?id=" + first, other.Token)["code"]);
 
             Assert.Equal(200, (int)Site.Post("/api/UserAddress/PostUserAddressIsShow", first, user.Token)["code"]);
             Site.Post("/api/UserAddress/PostUserAddressOrders", new { id = first, orders = 4 }, user.Token);

@@ -150,6 +150,8 @@ namespace Calratec.Tests
             var id = Site.Scalar<string>("select Id from Balance where CreateId=@s and UserId=@s and Price=66", new { s = staff.Id });
             var single = Site.Get("/api/Balance/GetBalance?id=" + id, staff.Token)["data"];
             single["Title"] = "改";
+            var customer = Site.NewUser();
+            Assert.Equal(500, (int)Site.Post("/api/Balance/PostBalanceUpdate", single, customer.Token, new Dictionary<string, string> { ["platform"] = "h5" })["code"]);
             Assert.Equal(200, (int)Site.Post("/api/Balance/PostBalanceUpdate", single, staff.Token)["code"]);
             Assert.Equal("改", Site.Scalar<string>("select Title from Balance where Id=@id", new { id }));
             Assert.Contains(id, ((JArray)Site.Get("/api/Balance/GetBalanceAll", staff.Token)["data"]).Select(x => (string)x["Id"]));

@@ -162,6 +162,10 @@ namespace Calratec.Tests
             Assert.False(string.IsNullOrEmpty((string)answer["owinToken"]["access_token"]));
             var row = Site.Scalar<string>("select concat(Groups, '|', Platform, '|', NickName) from Users where Mpid=@mpid", new { mpid });
             Assert.Equal("10|subscribe|微信用户" + mpid.Substring(mpid.Length - 6), row);
+
+            Site.Execute("update Users set CreateTime='2020-01-02' where Mpid=@mpid", new { mpid });
+            Site.Post("/api/Users/GetUserWechatRedirect", new { Code = code, Info = "wechat" });
+            Assert.Equal(new DateTime(2020, 1, 2), Site.Scalar<DateTime>("select CreateTime from Users where Mpid=@mpid", new { mpid }));
         }
 
         [Fact]
@@ -204,6 +208,7 @@ namespace Calratec.Tests
             var id = (string)answer["Id"];
             Assert.Equal(inviter.Id, Site.Scalar<string>("select Introducer from Users where Id=@id", new { id }));
             Assert.Equal(100m, Site.Scalar<decimal>("select sum(Price) from Recharge where CreateId=@inviter and Title='邀请好友'", new { inviter = inviter.Id }));
+            Assert.Equal(id, Site.Scalar<string>("select UnionId from Recharge where CreateId=@inviter and Title='邀请好友'", new { inviter = inviter.Id }));
             Assert.Equal(1, Site.Scalar<int>("select count(1) from UserCoupon where UserId=@id and CouponId=@couponId and datediff(day, getdate(), OffDate)=7", new { id, couponId }));
             Site.Execute("update Coupon set Status=0 where Id=@couponId", new { couponId });
         }
