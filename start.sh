@@ -6,7 +6,7 @@
 set -euo pipefail
 ROOT=$(cd "$(dirname "$0")" && pwd)
 RUN=$ROOT/run
-SITE=$ROOT/003_CalratecFrameworkWebApi
+SITE=$ROOT/Calratec.Framework.WebApi
 mkdir -p "$RUN"
 alive() { [ -f "$1" ] && kill -0 "$(cat "$1")" 2>/dev/null; }
 

@@ -20,17 +20,17 @@ namespace Calratec.Tests
         private static readonly Lazy<string> Staff = new Lazy<string>(() => NewStaff().Token);
         private static int _tel = new Random().Next(10000000);
 
-        /// <summary>The started site's folder (the checkout's 003_CalratecFrameworkWebApi), where File/ and Excel/ are written.</summary>
+        /// <summary>The started site's folder (the checkout's Calratec.Framework.WebApi), where File/ and Excel/ are written.</summary>
         public static string Folder
         {
             get
             {
                 for (var dir = new System.IO.DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
                 {
-                    var site = System.IO.Path.Combine(dir.FullName, "003_CalratecFrameworkWebApi");
+                    var site = System.IO.Path.Combine(dir.FullName, "Calratec.Framework.WebApi");
                     if (System.IO.Directory.Exists(site)) return site;
                 }
-                throw new System.IO.DirectoryNotFoundException("003_CalratecFrameworkWebApi");
+                throw new System.IO.DirectoryNotFoundException("Calratec.Framework.WebApi");
             }
         }
 
