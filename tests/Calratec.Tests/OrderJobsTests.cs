@@ -41,7 +41,7 @@ namespace Calratec.Tests
             "<xml><return_code><![CDATA[SUCCESS]]></return_code><result_code><![CDATA[SUCCESS]]></result_code>" +
             $"<out_trade_no><![CDATA[{payNo}]]></out_trade_no><transaction_id><![CDATA[{transactionId}]]></transaction_id></xml>";
 
-        [Fact] // J53
+        [Fact]
         public void CartCheckReturnsTheShownSkusInCartOrder()
         {
             var user = Site.NewUser();
@@ -67,7 +67,7 @@ namespace Calratec.Tests
             Assert.Equal(200, (int)Site.Post("/api/ProductSpu/PostProductSpuCheck", new[] { item }, user.Token)["code"]);
         }
 
-        [Fact] // J54 (and the code's refusal of a second unpaid order)
+        [Fact] // also the code's refusal of a second unpaid order
         public void CreatingAnOrderPricesItemsCouponAndPointsAndRefusesASecondUnpaidOne()
         {
             var user = Site.NewUser();
@@ -92,7 +92,7 @@ namespace Calratec.Tests
             Assert.Equal("您有订单未支付", (string)again["data"]);
         }
 
-        [Fact] // J55
+        [Fact]
         public void WeChatPayStaysUnpaidUntilTheNotifyThenPaysOut()
         {
             var user = Site.NewUser();
@@ -115,7 +115,7 @@ namespace Calratec.Tests
             Assert.Equal(1, Site.Scalar<int>("select count(1) from OrderNode where OrderId=@id and Title='待接单'", new { id }));
         }
 
-        [Fact] // J56
+        [Fact]
         public void AlipayNotifyMarksTheOrderPaid()
         {
             var user = Site.NewUser();
@@ -129,7 +129,7 @@ namespace Calratec.Tests
             Assert.Equal(20, Site.Scalar<int>("select Status from Orders where Id=@id and PayName='支付宝支付' and PayCode='ali-1'", new { id }));
         }
 
-        [Fact] // J57
+        [Fact]
         public void OrderListsAndDetail()
         {
             var user = Site.NewUser();
@@ -154,7 +154,7 @@ namespace Calratec.Tests
             Assert.Equal(tech.Tel, (string)detail["Mobile"]);
         }
 
-        [Fact] // J58
+        [Fact]
         public void AdminEditsListsReordersAndDeletesOrders()
         {
             var user = Site.NewUser();
@@ -175,7 +175,7 @@ namespace Calratec.Tests
             Assert.Equal(0, Site.Scalar<int>("select count(1) from Orders where Id in (@a, @b, @c)", new { a, b, c }));
         }
 
-        [Fact] // J59
+        [Fact]
         public void CancellingRestocksAndReversesPointsEarningsAndCoupon()
         {
             var user = Site.NewUser();
@@ -193,7 +193,7 @@ namespace Calratec.Tests
             Assert.False(Site.Scalar<bool>("select IsUse from UserCoupon where UserId=@uid", new { uid = user.Id }));
         }
 
-        [Fact] // J60
+        [Fact]
         public void AdminDispatchesAPaidOrderToAMerchant()
         {
             var merchant = Site.NewUser();
@@ -203,7 +203,7 @@ namespace Calratec.Tests
             Assert.Equal(1, Site.Scalar<int>("select count(1) from OrderNode where OrderId=@id and Status=30", new { id }));
         }
 
-        [Fact] // J61
+        [Fact]
         public void MerchantAssignsATechnician()
         {
             var merchant = Site.NewUser();
@@ -214,7 +214,7 @@ namespace Calratec.Tests
             Assert.Equal(1, Site.Scalar<int>("select count(1) from OrderNode where OrderId=@id and Title='工程师已接单'", new { id }));
         }
 
-        [Fact] // J62
+        [Fact]
         public void TechnicianBooksTheAppointmentTime()
         {
             var tech = Site.NewUser();
@@ -227,7 +227,7 @@ namespace Calratec.Tests
             Assert.Equal(1, Site.Scalar<int>("select count(1) from OrderNode where OrderId=@id and Title='预约时间'", new { id }));
         }
 
-        [Fact] // J63
+        [Fact]
         public void TechnicianChecksInAndOutWhichCompletesAnOrderWithoutSurcharge()
         {
             var tech = Site.NewUser();
@@ -239,7 +239,7 @@ namespace Calratec.Tests
             Assert.Equal(2, Site.Scalar<int>("select count(1) from OrderNode where OrderId=@id and Status in (42, 44)", new { id }));
         }
 
-        [Fact] // J64
+        [Fact]
         public void TechnicianAddsExtraItemsThenCompletesWithoutThem()
         {
             var tech = Site.NewUser();
@@ -256,7 +256,7 @@ namespace Calratec.Tests
             Assert.Equal(1, Site.Scalar<int>("select count(1) from OrderNode where OrderId=@id and Status=60", new { id }));
         }
 
-        [Fact] // J65
+        [Fact]
         public void ExtraChargePaysTheTechnicianAfterTheNotify()
         {
             var user = Site.NewUser();
@@ -274,7 +274,7 @@ namespace Calratec.Tests
             Assert.Equal(40m, Site.Scalar<decimal>("select Price from Recharge where UnionId=@id and Title='服务项目'", new { id }));
         }
 
-        [Fact] // J66
+        [Fact]
         public void ShippingInfoIsRecorded()
         {
             var id = NewOrder(Site.NewUser().Id, 20, 10);
@@ -283,7 +283,7 @@ namespace Calratec.Tests
             Assert.Equal("SF123|顺丰|SF", Site.Scalar<string>("select concat(CodeExt, '|', WayName, '|', WayCode) from Orders where Id=@id", new { id }));
         }
 
-        [Fact] // J67
+        [Fact]
         public void InvoiceTitleIsSnapshottedOnTheOrder()
         {
             var user = Site.NewUser();
@@ -295,7 +295,7 @@ namespace Calratec.Tests
             Assert.Equal("ACME", (string)snapshot["CompanyName"]);
         }
 
-        [Fact] // J68
+        [Fact]
         public void CustomerRequestsARefund()
         {
             var user = Site.NewUser();
@@ -307,7 +307,7 @@ namespace Calratec.Tests
             Assert.Equal(2, Site.Scalar<int>("select AfterQuantity from OrderItem where Id=@itemId and AfterStatus=10", new { itemId }));
         }
 
-        [Fact] // J69
+        [Fact]
         public void RefundApprovalAnswersTheRefusalOfTheBillingService()
         {
             var user = Site.NewUser();

@@ -32,7 +32,7 @@ namespace Calratec.Tests
             return id;
         }
 
-        [Fact] // J95
+        [Fact]
         public void BuyingContentMakesOnePreOrderAtTheArticlePrice()
         {
             var buyer = Site.NewUser();
@@ -51,7 +51,7 @@ namespace Calratec.Tests
             Assert.Equal(15m, Site.Scalar<decimal>("select Price from Recharge where Id=@bought and ArticleId=@item and UserId=@a and Tag='社群支付'", new { bought, item, a = author.Id }));
         }
 
-        [Fact] // J96
+        [Fact]
         public void PayingContentByBalanceWeChatAndAlipay()
         {
             var buyer = Site.NewUser();
@@ -87,7 +87,7 @@ namespace Calratec.Tests
             Assert.Equal(8m, Site.Scalar<decimal>("select Price from Balance where Id=@byAlipay and CreateId=@a", new { byAlipay, a = author.Id }));
         }
 
-        [Fact] // J97
+        [Fact]
         public void CustomerSeesTheirOwnEarnedOrSpentPoints()
         {
             var user = Site.NewUser();
@@ -106,7 +106,7 @@ namespace Calratec.Tests
             Assert.Equal(pending, (string)mine.Single()["Id"]);
         }
 
-        [Fact] // J98
+        [Fact]
         public void AdminManagesPointsRecords()
         {
             var user = Site.NewUser();
@@ -129,7 +129,7 @@ namespace Calratec.Tests
             Assert.Equal(0, Site.Scalar<int>("select count(1) from Recharge where Id in (@a, @b, @c)", new { a, b, c }));
         }
 
-        [Fact] // J101
+        [Fact]
         public void MerchantSeesTheirOwnEarnings()
         {
             var merchant = Site.NewUser();
@@ -142,7 +142,7 @@ namespace Calratec.Tests
             Assert.Equal(2, (int)Site.Get("/api/Balance/GetBalancePage?pageIndex=0&pageSize=10", merchant.Token, h5)["data"]["pageTotal"]);
         }
 
-        [Fact] // J102
+        [Fact]
         public void AdminManagesBalanceRecords()
         {
             var staff = Site.NewStaff();

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Calratec.Tests
 {
-    /// <summary>Sign-in, account and profile jobs (J1, J3, J5–J20).</summary>
+    /// <summary>Sign-in, account and profile jobs.</summary>
     public class SignInJobsTests
     {
         private static readonly System.Collections.Generic.Dictionary<string, string> H5 = new System.Collections.Generic.Dictionary<string, string> { ["platform"] = "h5" };
@@ -39,7 +39,7 @@ namespace Calratec.Tests
         }
 
         [Fact]
-        public void J1_SmsCodeIsSentAndKeptInRedisFor300Seconds()
+        public void SmsCodeIsSentAndKeptInRedisFor300Seconds()
         {
             var tel = Site.Tel();
             Assert.Equal(200, (int)Site.Post("/api/Account/PostAccountCode", tel)["code"]);
@@ -52,7 +52,7 @@ namespace Calratec.Tests
         }
 
         [Fact]
-        public void J3_StaffSwitchesRoleAndGetsItsMenuAndANewToken()
+        public void StaffSwitchesRoleAndGetsItsMenuAndANewToken()
         {
             var staff = Site.NewStaff();
             var roleId = Site.Scalar<int>("insert into Role (Name, NameEnglish, IsShow, Status, CreateTime) values (@name, 'second', 1, 0, getdate()); select SCOPE_IDENTITY()", new { name = "role2" + staff.Tel });
@@ -67,7 +67,7 @@ namespace Calratec.Tests
         }
 
         [Fact]
-        public void J5_StaffBindsEmailAndPhoneAndChangesPassword()
+        public void StaffBindsEmailAndPhoneAndChangesPassword()
         {
             var staff = Site.NewStaff();
             var tel = Site.Tel();
@@ -80,7 +80,7 @@ namespace Calratec.Tests
         }
 
         [Fact]
-        public void J6_CustomerLogsInWithPhoneAndPassword()
+        public void CustomerLogsInWithPhoneAndPassword()
         {
             var user = Site.NewUser("secret1");
             var answer = Site.Post("/api/Users/PostUsersPsw", new { Tel = user.Tel, Password = "secret1" })["data"];
@@ -94,7 +94,7 @@ namespace Calratec.Tests
         }
 
         [Fact]
-        public void J7_SmsCodeLoginRegistersANewCustomer()
+        public void SmsCodeLoginRegistersANewCustomer()
         {
             var tel = Site.Tel();
             Redis("SET", tel, "246810", "EX", "300");
@@ -118,7 +118,7 @@ namespace Calratec.Tests
         }
 
         [Fact]
-        public void J8_CustomerRegistersWithSmsCodeAndPassword()
+        public void CustomerRegistersWithSmsCodeAndPassword()
         {
             var tel = Site.Tel();
             Redis("SET", tel, "112233", "EX", "300");
@@ -132,7 +132,7 @@ namespace Calratec.Tests
             => Site.Post("/api/Users/PostUsersToken", new { Code = code, Info = "iPhone", Introducer = introducer })["data"];
 
         [Fact]
-        public void J9_MiniProgramLoginRegistersByOpenid()
+        public void MiniProgramLoginRegistersByOpenid()
         {
             var inviter = Site.NewUser();
             var code = Guid.NewGuid().ToString("N");
@@ -149,7 +149,7 @@ namespace Calratec.Tests
         }
 
         [Fact]
-        public void J10_OfficialAccountOAuthLoginRegistersByMpid()
+        public void OfficialAccountOAuthLoginRegistersByMpid()
         {
             var url = (string)Site.Get("/api/Users/GetUserWechatLogin?url=" + Uri.EscapeDataString("http://h5.test/back"))["data"];
             Assert.Contains("appid=wx1111111111111111", url);
@@ -169,7 +169,7 @@ namespace Calratec.Tests
         }
 
         [Fact]
-        public void J11_KnownOpenidIsExchangedForAToken()
+        public void KnownOpenidIsExchangedForAToken()
         {
             var user = Site.NewUser();
             var openid = "o" + Guid.NewGuid().ToString("N");
@@ -182,7 +182,7 @@ namespace Calratec.Tests
         }
 
         [Fact]
-        public void J12_MiniProgramRegistrationDecryptsThePhoneRewardsTheInviterAndGivesCoupons()
+        public void MiniProgramRegistrationDecryptsThePhoneRewardsTheInviterAndGivesCoupons()
         {
             var inviter = Site.NewUser();
             var couponId = Guid.NewGuid().ToString();
@@ -214,7 +214,7 @@ namespace Calratec.Tests
         }
 
         [Fact]
-        public void J13_CustomerEditsProfileAndPhoneAndShowsPublicCard()
+        public void CustomerEditsProfileAndPhoneAndShowsPublicCard()
         {
             var user = Site.NewUser();
             var tel = Site.Tel();
@@ -232,7 +232,7 @@ namespace Calratec.Tests
         }
 
         [Fact]
-        public void J14_CustomerAppliesAsMerchant()
+        public void CustomerAppliesAsMerchant()
         {
             var user = Site.NewUser();
             Assert.Equal(200, (int)Site.Post("/api/Users/PostUsersExt", new { Ext = "{\"myName\":\"王师傅\",\"shop\":\"修理\"}" }, user.Token)["code"]);
@@ -242,7 +242,7 @@ namespace Calratec.Tests
         }
 
         [Fact]
-        public void J15_AdminDemotesAMerchantAndItsTechniciansAreDetached()
+        public void AdminDemotesAMerchantAndItsTechniciansAreDetached()
         {
             var merchant = Site.NewUser();
             var tech = Site.NewUser();
@@ -255,7 +255,7 @@ namespace Calratec.Tests
         }
 
         [Fact]
-        public void J16_TechnicianJoinsAndLeavesAMerchantTeam()
+        public void TechnicianJoinsAndLeavesAMerchantTeam()
         {
             var merchant = Site.NewUser();
             var tech = Site.NewUser();
@@ -271,7 +271,7 @@ namespace Calratec.Tests
         }
 
         [Fact]
-        public void J17_ReferralSummaryCountsInviteesOrdersAndRewards()
+        public void ReferralSummaryCountsInviteesOrdersAndRewards()
         {
             var inviter = Site.NewUser();
             var invitee = Site.NewUser();
@@ -289,7 +289,7 @@ namespace Calratec.Tests
         }
 
         [Fact]
-        public void J18_LeaderboardsRankMerchantsByOrders()
+        public void LeaderboardsRankMerchantsByOrders()
         {
             var merchant = Site.NewUser();
             var nick = "榜" + merchant.Tel;
@@ -307,14 +307,14 @@ namespace Calratec.Tests
         }
 
         [Fact]
-        public void J19_ChatAnswersTheQuestion()
+        public void ChatAnswersTheQuestion()
         {
             var data = Site.Get("/api/Users/GetUsersChat?text=" + Uri.EscapeDataString("怎么预约"), Site.NewUser().Token)["data"];
             Assert.Equal("你问的是：怎么预约", (string)data["data"]["content"]);
         }
 
         [Fact]
-        public void J20_ConfigurationTextIsSavedInRedisAndReadBack()
+        public void ConfigurationTextIsSavedInRedisAndReadBack()
         {
             var user = Site.NewUser();
             var content = new JObject { ["agreement"] = "协议" + user.Tel, ["tel"] = user.Tel }.ToString(Newtonsoft.Json.Formatting.None);
