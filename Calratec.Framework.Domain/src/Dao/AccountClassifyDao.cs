@@ -274,15 +274,15 @@ Id,							ClassifyId,AccountId,CreateTime,CreateId,Status,Imgurl,Title,Orders,Is
 		public override int BatchAdd (IEnumerable<AccountClassify> entities)
 		{
 			int rel = 0;
-			using (IDbConnection CalratecDbConnection = this.CalratecDbConnection) {
-				CalratecDbConnection.Open ();
+			using (IDbConnection conn = this.CalratecDbConnection) {
+				conn.Open ();
 				string sql = @"INSERT INTO [AccountClassify] (
 Id,							ClassifyId,AccountId,CreateTime,CreateId,Status,Imgurl,Title,Orders,IsShow,ParentId
 						) VALUES(
 @Id,							@ClassifyId,@AccountId,@CreateTime,@CreateId,(select top 1 Status from Classify where id=@ClassifyId),(select top 1  Imgurl from Classify where id=@ClassifyId),(select top 1 title Imgurl from Classify where id=@ClassifyId),(select top 1 orders Imgurl from Classify where id=@ClassifyId),1,(select top 1 ParentId Imgurl from Classify where id=@ClassifyId)
 						)" ;
-				rel = CalratecDbConnection.Execute (sql, entities) ;
-				CalratecDbConnection.Close ();
+				rel = conn.Execute (sql, entities) ;
+				conn.Close ();
 			}
 			return rel;
 		}

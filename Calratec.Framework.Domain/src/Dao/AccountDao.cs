@@ -215,7 +215,7 @@ namespace Calratec.Framework.Domain.Dao
         /// 条件查询
         /// </summary>
         /// <returns></returns>
-        public override IEnumerable<Account> Query<Account>(string query, object parameters = null)
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
         {
             throw new NotImplementedException();
         }
@@ -225,7 +225,7 @@ namespace Calratec.Framework.Domain.Dao
         /// 异步条件查询
         /// </summary>
         /// <returns></returns>
-        public override Task<IEnumerable<Account>> QueryAsync<Account>(string query, object parameters = null)
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
         {
             throw new NotImplementedException();
         }
@@ -317,7 +317,7 @@ Id,							Password,RealName,NameEnglish,Salt,Status,RoleId,RoleIds,Gender,Birthd
         /// <returns></returns>
         public override int InsertAndGetId(Account entity)
         {
-            int count = 0;
+            int id = 0;
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
@@ -326,10 +326,10 @@ Id,							Password,RealName,NameEnglish,Salt,Status,RoleId,RoleIds,Gender,Birthd
 						) VALUES(
 @Id,							@Password,@RealName,@NameEnglish,@Salt,@Status,@RoleId,@RoleIds,@Gender,@Birthday,@ServerTel,@Tel,@Email,@Remark,@LoginTime,@CreateName,@CreateTime,@CreateId,@Tag,@Ext,@Language,@IsShow,@MediaUrl,@MediaImage,@Imgurl,@Image,@OpenPrice,@Title,@Contact,@Address,@Addressx,@StartTime,@EndTime,@ProductNum,@CaseNum,@ExtFlag,@ExtMore,@ExtTag
 						) Select SCOPE_IDENTITY();";
-                count = Convert.ToInt32(conn.ExecuteScalar(sql, entity));
+                id = Convert.ToInt32(conn.ExecuteScalar(sql, entity));
                 conn.Close();
             }
-            return count;
+            return id;
         }
 
         /// <summary>
@@ -669,9 +669,9 @@ Id,							Password,RealName,NameEnglish,Salt,Status,RoleId,RoleIds,Gender,Birthd
         {
 
             string msg = "";
-            List<AccountDto> RollCallAccountExcelList = dto.List;
-            List<string> listTo = (dto.ColumnSource.ToLower().Split(',')).ToList();
-            List<string> listFrom = (dto.ColumnName).Split(',').ToList();
+            List<AccountDto> list = dto.List;
+            List<string> columnSource = (dto.ColumnSource.ToLower().Split(',')).ToList();
+            List<string> columnName = (dto.ColumnName).Split(',').ToList();
 
             using (IDbConnection conn = CalratecDbConnection)
             {
@@ -680,7 +680,7 @@ Id,							Password,RealName,NameEnglish,Salt,Status,RoleId,RoleIds,Gender,Birthd
                 {
                     try
                     {
-                        conn.Execute($"insert into [Account] ({string.Join(",", listTo)}) values (@{string.Join(",@", listTo)})", RollCallAccountExcelList, trans);
+                        conn.Execute($"insert into [Account] ({string.Join(",", columnSource)}) values (@{string.Join(",@", columnSource)})", list, trans);
                         trans.Commit();
                     }
                     catch (Exception ex)

@@ -230,12 +230,12 @@ namespace Calratec.Framework.Domain.Dao
             return list;
         }
 
-        public override IEnumerable<Article> Query<Article>(string query, object parameters = null)
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
         {
             throw new NotImplementedException();
         }
 
-        public override Task<IEnumerable<Article>> QueryAsync<Article>(string query, object parameters = null)
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
         {
             throw new NotImplementedException();
         }

@@ -431,7 +431,7 @@ Id,							ArticleId,MediaUrl,MediaImage,ClassId,ClassIds,Types,Groups,Status,Ord
         /// 同步-批量修改
         /// </summary>
         /// <returns>int</returns>
-        public int Updates(List<ArticleItem> entity)
+        public int Updates(List<ArticleItem> entities)
         {
             int rel = 0;
             using (IDbConnection conn = CalratecDbConnection)
@@ -488,7 +488,7 @@ Id,							ArticleId,MediaUrl,MediaImage,ClassId,ClassIds,Types,Groups,Status,Ord
 							Latitude = @Latitude
 						WHERE Id=@Id ";
 
-                rel = conn.Execute(sql, entity);
+                rel = conn.Execute(sql, entities);
                 conn.Close();
             }
             return rel;

@@ -140,8 +140,8 @@ namespace Calratec.Framework.Domain.Dao
             {
                 conn.Open();
                 //分页SQL
-                string cquery = @"select count(1) from Balance where 1=1" + query;
-                count = conn.ExecuteScalar<int>(cquery, parameters);
+                string countSql = @"select count(1) from Balance where 1=1" + query;
+                count = conn.ExecuteScalar<int>(countSql, parameters);
                 string sql = @"SELECT 
 						Id,PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices,UserId,ArticleId
 						FROM Balance 
@@ -445,32 +445,32 @@ Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,T
 
 		public string ExcelData(BalanceExcelDto dto,string userId,string query, object parameters = null)
 		{
-			string code = "";
+			string msg = "";
 					 
 			List<BalanceDto> list = dto.List; //导出数据
-			List<string> ls = dto.ColumnSource.ToLower().Split(',').ToList();//需要导出的字段
-			List<string> ln = dto.ColumnName.Split(',').ToList(); //标题
+			List<string> columnSource = dto.ColumnSource.ToLower().Split(',').ToList();//需要导出的字段
+			List<string> columnName = dto.ColumnName.Split(',').ToList(); //标题
 			
 			using (IDbConnection conn = CalratecDbConnection)
 			{
 				conn.Open();
 
-				using (IDbTransaction dbt = conn.BeginTransaction())
+				using (IDbTransaction tran = conn.BeginTransaction())
 				{
 					try
 					{
-						conn.Execute($"insert into [Balance] ({string.Join(",", ls)}) values (@{string.Join(",@", ls)})", list, dbt);
-						dbt.Commit();
+						conn.Execute($"insert into [Balance] ({string.Join(",", columnSource)}) values (@{string.Join(",@", columnSource)})", list, tran);
+						tran.Commit();
 					}
 					catch (Exception e)
 					{
-						dbt.Rollback();
-						code = e.Message;
+						tran.Rollback();
+						msg = e.Message;
 					}
 				}
 				conn.Close();
 			}
-			return code;
+			return msg;
 		}
 
 		#endregion

@@ -574,16 +574,16 @@ Id,							Title,SubTitle,Orders,Urls,Groups,Types,ParentId,ParentName,ParentIds,
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                using (IDbTransaction ts = conn.BeginTransaction())
+                using (IDbTransaction tran = conn.BeginTransaction())
                 {
                     try
                     {
-                        conn.Execute($"insert into [Classify] ({string.Join(",", columnSource)}) values (@{string.Join(",@", columnSource)})", list, ts);
-                        ts.Commit();
+                        conn.Execute($"insert into [Classify] ({string.Join(",", columnSource)}) values (@{string.Join(",@", columnSource)})", list, tran);
+                        tran.Commit();
                     }
                     catch (Exception ex)
                     {
-                        ts.Rollback();
+                        tran.Rollback();
                         s = ex.Message;
                     }
                 }

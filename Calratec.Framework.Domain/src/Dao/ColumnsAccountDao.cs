@@ -238,13 +238,13 @@ namespace Calratec.Framework.Domain.Dao {
                 // own leading space. The OFFSET/FETCH text in pages only works after an ORDER BY,
                 // so order must be set whenever pages is. For example, pageIndex 3 and pageSize 20
                 // give "OFFSET 40 ROW FETCH NEXT 20 ROWS ONLY", which returns rows 41 to 60.
-                var back = @"SELECT 
+                var pageSql = @"SELECT 
 						Id,Orders,ConfigId,IsFixed,IsShow,ColumnsId,TableName,CreateTime,CreateId
 						FROM ColumnsAccount 
 						WHERE 1=1 " + query + order + pages;
                 // With an empty pages string, every matching row comes back in one list, and count
                 // equals the list length.
-                result = conn.Query<ColumnsAccount>(back, parameters).ToList();
+                result = conn.Query<ColumnsAccount>(pageSql, parameters).ToList();
 
                 conn.Close();
             }

@@ -79,7 +79,7 @@ namespace Calratec.Framework.Domain.Dao
         #region 获得对象
 			public override IEnumerable<ColumnsConfig> GetAll()
             {
-                IEnumerable<ColumnsConfig> model;
+                IEnumerable<ColumnsConfig> list;
                 string sql;
                 using (IDbConnection conn = CalratecDbConnection)
                 {
@@ -87,11 +87,11 @@ namespace Calratec.Framework.Domain.Dao
                     sql = @"SELECT 
 						Id,ColumnsId,Orders,IsFixed,Visible,CreateTime,CreateId,RoleId 
 						FROM ColumnsConfig";
-					model = conn.Query<ColumnsConfig>(sql);
+					list = conn.Query<ColumnsConfig>(sql);
                     conn.Close();
                 }
 
-                return model;
+                return list;
             }
 			public override async Task<IEnumerable<ColumnsConfig>> GetAllAsync()
             {
@@ -205,11 +205,11 @@ namespace Calratec.Framework.Domain.Dao
 
                 return list;
             }
-			public override IEnumerable<ColumnsConfig> Query<ColumnsConfig>(string query, object parameters = null)
+			public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
             {
                 throw new NotImplementedException();
             }
-			public override Task<IEnumerable<ColumnsConfig>> QueryAsync<ColumnsConfig>(string query, object parameters = null)
+			public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
             {
                 throw new NotImplementedException();
             }

@@ -597,46 +597,45 @@ Id,							Name,NameEnglish,Orders,Status,IsShow,MenuName,TableName,IsFixed,Width
         /// <summary>
         /// 添加列、修改列设置和账号列设置
         /// </summary>
-        /// <param name="list"></param>
+        /// <param name="dto"></param>
         /// <returns></returns>
-        public int InsertAndConfig(ColumnsAndConfigDto list)
+        public int InsertAndConfig(ColumnsAndConfigDto dto)
         {
             int rel = 0;
             using (var conn = CalratecDbConnection)
             {
                 conn.Open();
-                var dels =0;
                
-                if (list.ListDto.Count() > 0)
+                if (dto.ListDto.Count() > 0)
                 {
                     #region 修改列设置
                     string sql = @"INSERT INTO [ColumnsConfig] (
 									Orders,IsFixed,TableName,CreateTime,CreateId,RoleId,menuName,props,IsOrders,Width
 								) VALUES(
 									@Orders,@IsFixed,@TableName,@CreateTime,@CreateId,@RoleId,@menuName,@props,@IsOrders,@Width)";
-                    dels =conn.Execute(@"delete from ColumnsConfig where TableName=@TableName and MenuName=@MenuName and RoleId=@RoleId", list.ListDto[0]);
+                    rel = conn.Execute(@"delete from ColumnsConfig where TableName=@TableName and MenuName=@MenuName and RoleId=@RoleId", dto.ListDto[0]);
 
                     DateTime now = System.DateTime.Now;
-                    foreach (ColumnsDto item in list.ListSelect)
+                    foreach (ColumnsDto item in dto.ListSelect)
                     {
                         item.CreateTime = now;
                     }
-                    rel =dels+ conn.Execute(sql, list.ListSelect);
+                    rel += conn.Execute(sql, dto.ListSelect);
 
                     #endregion
                   
                     #region 修改账号设置
 
                     string sql1 = @"delete from ColumnsAccount where TableName=@TableName and MenuName=@MenuName and RoleId=@RoleId";
-                    rel+= conn.Execute(sql1, list.ListDto[0]);
+                    rel+= conn.Execute(sql1, dto.ListDto[0]);
                     #endregion
                     #region 修改模板设置
 
                                    string sql2 = @"delete from TemplateColumn where TemplateId in(select id from Template where TableName=@TableName and MenuName=@MenuName and RoleId=@RoleId)";
-                    rel += conn.Execute(sql2, list.ListDto[0]);
+                    rel += conn.Execute(sql2, dto.ListDto[0]);
 
                     string sql3 = @"delete from Template where TableName=@TableName and MenuName=@MenuName and RoleId=@RoleId";
-                    rel += conn.Execute(sql3, list.ListDto[0]);
+                    rel += conn.Execute(sql3, dto.ListDto[0]);
                     #endregion
 
                 }

@@ -484,8 +484,8 @@ Id,							UnionId,Groups,Types,Status,TableName,CommentType,ParentId,Title,Imgur
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                var result = conn.ExecuteReader(query, parameters);
-                dt.Load(result);
+                var reader = conn.ExecuteReader(query, parameters);
+                dt.Load(reader);
                 conn.Close();
             }
 
@@ -496,8 +496,8 @@ Id,							UnionId,Groups,Types,Status,TableName,CommentType,ParentId,Title,Imgur
         {
             string rel = "";
             List<CommentDto> list = dto.List;//数据
-            List<string> fmt = dto.ColumnSource.ToLower().Split(',').ToList();//列源名称
-            List<string> hfmt = dto.ColumnName.Split(',').ToList();//列自定义名称
+            List<string> columnSource = dto.ColumnSource.ToLower().Split(',').ToList();//列源名称
+            List<string> columnName = dto.ColumnName.Split(',').ToList();//列自定义名称
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
@@ -505,7 +505,7 @@ Id,							UnionId,Groups,Types,Status,TableName,CommentType,ParentId,Title,Imgur
                 {
                     try
                     {
-                        conn.Execute($"insert into [Comment] ({string.Join(",", fmt)}) values (@{string.Join(",@", fmt)})", list, trans);
+                        conn.Execute($"insert into [Comment] ({string.Join(",", columnSource)}) values (@{string.Join(",@", columnSource)})", list, trans);
                         trans.Commit();
                     }
                     catch (Exception ex)

@@ -24,11 +24,11 @@ namespace Calratec.Framework.Domain.Dao
 		    using (IDbConnection conn = CalratecDbConnection)
 		    {
 		        conn.Open();
-		        var query = @"SELECT 
+		        var sql = @"SELECT 
 						Id,CreateId,LoginIp,CreateTime,IpAddress,OsInfo,LoginType,Ext,Remarks,LoginGroup,Browser,Platform
 						FROM LoginLog 
 						WHERE Id=@Id ";
-		        model = conn.QuerySingleOrDefault<LoginLog>(query, new {Id});
+		        model = conn.QuerySingleOrDefault<LoginLog>(sql, new {Id});
 		        conn.Close();
 		    }
 		    return model;
@@ -317,7 +317,7 @@ namespace Calratec.Framework.Domain.Dao
 		    using (IDbConnection conn = CalratecDbConnection)
 		    {
 		        conn.Open();
-		        var query = @"UPDATE [LoginLog] SET 
+		        var sql = @"UPDATE [LoginLog] SET 
 							CreateId = @CreateId,
 							LoginIp = @LoginIp,
 							CreateTime = @CreateTime,
@@ -330,7 +330,7 @@ namespace Calratec.Framework.Domain.Dao
 							Browser = @Browser,
 							Platform = @Platform
 						WHERE Id=@Id ";
-		        rel = conn.Execute(query, entity);
+		        rel = conn.Execute(sql, entity);
 		        conn.Close();
 		    }
 		    return rel;

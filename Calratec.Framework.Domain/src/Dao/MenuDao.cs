@@ -576,12 +576,12 @@ namespace Calratec.Framework.Domain.Dao
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                string sqlpar = @"SELECT 
+                string sqlExisting = @"SELECT 
 						Id,Name,NameEnglish,PinYin,ParentId,ParentName,Orders,IsShow,Urls,IsTemplate,Params,Icon,CreateTime,CreateId,Status
 						FROM Menu 
 						WHERE Id=@Id ";
-                var par = conn.QuerySingleOrDefault<Menu>(sqlpar, new { @Id = entity.Id});
-                if (par == null)
+                var existing = conn.QuerySingleOrDefault<Menu>(sqlExisting, new { @Id = entity.Id});
+                if (existing == null)
                 {
                     return 0;
                 }
@@ -623,8 +623,8 @@ IsColumns = @IsColumns,
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                var data = conn.ExecuteReader(query, parameters);
-                dt.Load(data);
+                var reader = conn.ExecuteReader(query, parameters);
+                dt.Load(reader);
                 conn.Close();
             }
             return dt;

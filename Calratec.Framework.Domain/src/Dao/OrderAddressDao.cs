@@ -150,8 +150,8 @@ namespace Calratec.Framework.Domain.Dao
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
-                string sqlpage = @"select count(1) from OrderAddress where 1=1" + query;
-                count = conn.ExecuteScalar<int>(sqlpage, parameters);
+                string countSql = @"select count(1) from OrderAddress where 1=1" + query;
+                count = conn.ExecuteScalar<int>(countSql, parameters);
 
                 string sql = @"SELECT 
 						Id,Country,Province,City,Area,Street,AddressExt,Address,AddressDetail,Name,Status,Tel,CreateTime,SkuId,No,OrderId,Birthday,UserId,StartTime,EndTime,Title,IsLock,Remarks,Nos,Length,SpuId,ExtFlag,ExtMore,Titles
@@ -176,12 +176,12 @@ namespace Calratec.Framework.Domain.Dao
             }
             return list;
         }
-        public override IEnumerable<OrderAddress> Query<OrderAddress>(string query, object parameters = null)
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
         {
             throw new NotSupportedException();
         }
 
-        public override Task<IEnumerable<OrderAddress>> QueryAsync<OrderAddress>(string query, object parameters = null)
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
         {
             throw new NotSupportedException();
         }
@@ -514,7 +514,7 @@ Id,							Country,Province,City,Area,Street,AddressExt,Address,AddressDetail,Nam
         /// <returns></returns>
         public string ExcelData(OrderAddressExcelDto dto, string userId, string query, object parameters = null)
         {
-            string meg = "";
+            string msg = "";
             List<OrderAddressDto> list = dto.List;
             //每个字段名拆解成 列表数据
             List<string> column = dto.ColumnSource.ToLower().Split(',').ToList();
@@ -533,12 +533,12 @@ Id,							Country,Province,City,Area,Street,AddressExt,Address,AddressDetail,Nam
                     catch (Exception e)
                     {
                         tran.Rollback();//出现异常事务回滚
-                        meg = e.Message;
+                        msg = e.Message;
                     }
                 }
                 conn.Close();
             }
-            return meg;
+            return msg;
         }
         #endregion
 
@@ -546,9 +546,9 @@ Id,							Country,Province,City,Area,Street,AddressExt,Address,AddressDetail,Nam
         /// <summary>
         /// 批量更新，返回受影响行数
         /// </summary>
-        /// <param name="entity"></param>
+        /// <param name="entities"></param>
         /// <returns></returns>
-        public int Updates(List<OrderAddress> entity)
+        public int Updates(List<OrderAddress> entities)
         {
             int o = 0;
             using(IDbConnection conn=CalratecDbConnection)
@@ -573,7 +573,7 @@ Id,							Country,Province,City,Area,Street,AddressExt,Address,AddressDetail,Nam
 OrderId = @OrderId,
 							Remarks = @Remarks
 						WHERE Id=@Id ";
-                o = conn.Execute(sql, entity);
+                o = conn.Execute(sql, entities);
                 conn.Close();
             }            
             return o;

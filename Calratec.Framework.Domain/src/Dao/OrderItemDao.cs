@@ -326,7 +326,7 @@ namespace Calratec.Framework.Domain.Dao
             }
             return rel;
         }
-        public int Updates(List<OrderItemDto> entity)
+        public int Updates(List<OrderItemDto> entities)
         {
             int rel = 0;
             using (IDbConnection conn = this.CalratecDbConnection)
@@ -336,7 +336,7 @@ namespace Calratec.Framework.Domain.Dao
 AfterQuantity = @AfterQuantity,
 AfterStatus=10
 						WHERE Id=@Id ";
-                rel = conn.Execute(sql, entity);
+                rel = conn.Execute(sql, entities);
                 conn.Close();
             }
             return rel;
@@ -451,8 +451,8 @@ AfterStatus=10
         {
             string rel = "";
             var list = dto.List;
-            var clkList = dto.ColumnSource.ToLower().Split(',').ToList();
-            var clnList = dto.ColumnName.Split(',').ToList();
+            var columnSource = dto.ColumnSource.ToLower().Split(',').ToList();
+            var columnName = dto.ColumnName.Split(',').ToList();
             using (IDbConnection conn = this.CalratecDbConnection)
             {
                 conn.Open();
@@ -461,7 +461,7 @@ AfterStatus=10
                 {
                     try
                     {
-                        conn.Execute($"insert into [OrderItem] ({string.Join(",", clkList)}) values (@{string.Join(",@", clkList)})", list, trans);
+                        conn.Execute($"insert into [OrderItem] ({string.Join(",", columnSource)}) values (@{string.Join(",@", columnSource)})", list, trans);
                         trans.Commit();
                     }
                     catch (Exception ex)

@@ -726,8 +726,8 @@ namespace Calratec.Framework.Domain.Dao
 		/// <returns></returns>
 		public string ExcelData(OrdersExcelDto dto, string userId, string query, object parameters = null)
 		{
-			string url = "";
-			List<OrdersDto> ds = dto.List;
+			string msg = "";
+			List<OrdersDto> list = dto.List;
 			List<string> sourcelist = dto.ColumnSource.ToLower().Split(',').ToList();
 			List<string> namelist = dto.ColumnName.Split(',').ToList();
 			using (IDbConnection conn = CalratecDbConnection)
@@ -737,18 +737,18 @@ namespace Calratec.Framework.Domain.Dao
 				{
 					try
 					{
-						conn.Execute($"insert into [Orders] ({string.Join(",", sourcelist)}) values (@{string.Join(",@", sourcelist)})", ds, trans);
+						conn.Execute($"insert into [Orders] ({string.Join(",", sourcelist)}) values (@{string.Join(",@", sourcelist)})", list, trans);
 						trans.Commit();
 					}
 					catch (Exception e)
 					{
 						trans.Rollback();
-						url = e.Message;
+						msg = e.Message;
 					}
 				}
 				conn.Close();
 			}
-			return url;
+			return msg;
 		}
 		#endregion
 		#endregion

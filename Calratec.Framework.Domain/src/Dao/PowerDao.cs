@@ -308,7 +308,7 @@ Id,							MenuId,RoleId,CreateTime,CreateId,Button
         /// <param name="entity">实体</param>
         public override int InsertAndGetId(Power entity)
         {
-            int row = 0;
+            int id = 0;
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
@@ -317,10 +317,10 @@ Id,							MenuId,RoleId,CreateTime,CreateId,Button
 						) VALUES(
 @Id,							@MenuId,@RoleId,@CreateTime,@CreateId,@Button
 						) Select SCOPE_IDENTITY();";
-                row = Convert.ToInt32(conn.ExecuteScalar(sql, entity));
+                id = Convert.ToInt32(conn.ExecuteScalar(sql, entity));
                 conn.Close();
             }
-            return row;
+            return id;
         }
         #endregion
 
@@ -577,7 +577,7 @@ where b.RoleId=@RoleId order by a.orders desc
 
                 List<Power> list = new List<Power>();
                 List<Operate> listOp = new List<Operate>();
-                foreach (var dhb in dto.ListMenu)
+                foreach (var menu in dto.ListMenu)
                 {
                     var powerId = Guid.NewGuid().ToString();
                     list.Add(new Power()
@@ -585,20 +585,20 @@ where b.RoleId=@RoleId order by a.orders desc
                         Id = powerId,
                         CreateId = dto.CreateId,
                         CreateTime = dto.CreateTime,
-                        MenuId = dhb.Id,
+                        MenuId = menu.Id,
                         RoleId = dto.RoleId,
-                        Button = dhb.Button
+                        Button = menu.Button
                     });
 
-                    if (!string.IsNullOrEmpty(dhb.Button))
+                    if (!string.IsNullOrEmpty(menu.Button))
                     {
-                        foreach (var sdr in dhb.Button.Split(new char[] { ',' }))
+                        foreach (var button in menu.Button.Split(new char[] { ',' }))
                         {
                             listOp.Add(new Operate()
                             {
-                                MenuId = dhb.Id,
+                                MenuId = menu.Id,
                                 PowerId = powerId,
-                                Button = sdr,
+                                Button = button,
                                 RoleId = dto.RoleId
                             });
                         }

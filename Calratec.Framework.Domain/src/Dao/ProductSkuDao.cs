@@ -106,17 +106,17 @@ Id,SpuId,Titles,Title,Imgurl,Imgurls,Param,ParamName,AttrPara,AttrName,AttrEngli
         /// <returns></returns>
 		public override IEnumerable<ProductSku> GetAll()
 		{
-			IEnumerable<ProductSku> mode;
+			IEnumerable<ProductSku> list;
 			using (var conn = CalratecDbConnection)
             {
                 conn.Open();
                 string sql = $@"SELECT 
 						Id,SpuId,Titles,Title,Imgurl,Imgurls,Param,ParamName,AttrPara,AttrName,AttrEnglish,Hits,CreateTime,Price,PriceSelling,PriceMembershi,PriceBuying,PriceTrade,PriceImport,PriceSpecial,PriceExt,Limit,Unit,UnitGroup,UnitExt,CodeExt,Codes,Code,Multiple,CreateId,IsShow,Stock,IsDelete 
 						FROM ProductSku";
-                mode = conn.Query<ProductSku>(sql);
+                list = conn.Query<ProductSku>(sql);
 				conn.Close();
 			}
-			return mode;
+			return list;
 		}
 
     /// <summary>
@@ -181,7 +181,7 @@ Id,SpuId,Titles,Title,Imgurl,Imgurls,Param,ParamName,AttrPara,AttrName,AttrEngli
         /// <returns></returns>
 		public override IEnumerable<ProductSku> Query(string query, Object parameters = null)
 		{
-			IEnumerable<ProductSku> mode;
+			IEnumerable<ProductSku> list;
 			using (var conn = CalratecDbConnection)
             {
                 conn.Open();
@@ -189,10 +189,10 @@ Id,SpuId,Titles,Title,Imgurl,Imgurls,Param,ParamName,AttrPara,AttrName,AttrEngli
 						Id,SpuId,Titles,Title,Imgurl,Imgurls,Param,ParamName,AttrPara,AttrName,AttrEnglish,Hits,CreateTime,Price,PriceSelling,PriceMembershi,PriceBuying,PriceTrade,PriceImport,PriceSpecial,PriceExt,Limit,Unit,UnitGroup,UnitExt,CodeExt,Codes,Code,Multiple,CreateId,IsShow,Stock,IsDelete
 						FROM ProductSku 
 						WHERE 1=1 " + query;
-                mode = conn.Query<ProductSku>(sql, parameters);
+                list = conn.Query<ProductSku>(sql, parameters);
 				conn.Close();
 			}
-			return mode;
+			return list;
 		}
 		
 		/// <summary>
@@ -205,7 +205,7 @@ Id,SpuId,Titles,Title,Imgurl,Imgurls,Param,ParamName,AttrPara,AttrName,AttrEngli
         /// <returns></returns>
 		 public IEnumerable<ProductSku> QueryPage(string query,string pages,string order,out int count, Object parameters = null)
 		{
-			IEnumerable<ProductSku> mode;
+			IEnumerable<ProductSku> list;
 			using (var conn = CalratecDbConnection)
             {
                 conn.Open();
@@ -215,10 +215,10 @@ Id,SpuId,Titles,Title,Imgurl,Imgurls,Param,ParamName,AttrPara,AttrName,AttrEngli
 						Id,SpuId,Titles,Title,Imgurl,Imgurls,Param,ParamName,AttrPara,AttrName,AttrEnglish,Hits,CreateTime,Price,PriceSelling,PriceMembershi,PriceBuying,PriceTrade,PriceImport,PriceSpecial,PriceExt,Limit,Unit,UnitGroup,UnitExt,CodeExt,Codes,Code,Multiple,CreateId,IsShow,Stock,IsDelete
 						FROM ProductSku 
 						WHERE 1=1 " + query + order + pages;
-                mode = conn.Query<ProductSku>(sql, parameters);
+                list = conn.Query<ProductSku>(sql, parameters);
 				conn.Close();
 			}
-			return mode;
+			return list;
 		}
 		
 		/// <summary>
@@ -464,7 +464,7 @@ Id,							SpuId,Titles,Title,Imgurl,Imgurls,Param,ParamName,AttrPara,AttrName,At
 			return rel;
 		}
 //修改数量
-public int Update(List<ProductSku> entity)
+public int Update(List<ProductSku> entities)
 		{
 			int rel = 0;
 			using (var conn = CalratecDbConnection)
@@ -473,13 +473,13 @@ public int Update(List<ProductSku> entity)
                 string sql = @"UPDATE [ProductSku] SET 
 							Stock = Stock-@Stock
 						WHERE Id=@Id ";
-                rel = conn.Execute(sql, entity);
+                rel = conn.Execute(sql, entities);
 				conn.Close();
 			}
 			return rel;
 		}
 
-		public int Updates(List<ProductSku> entity)
+		public int Updates(List<ProductSku> entities)
 		{
 			int rel = 0;
 			using (var conn = CalratecDbConnection)
@@ -519,7 +519,7 @@ public int Update(List<ProductSku> entity)
 							Stock = @Stock,
 							IsDelete = @IsDelete
 						WHERE Id=@Id ";
-                rel = conn.Execute(sql, entity);
+                rel = conn.Execute(sql, entities);
 				conn.Close();
 			}
 			return rel;
@@ -676,8 +676,8 @@ public int Update(List<ProductSku> entity)
         {
             var rel = "";
             var data = dto.List;//数据
-            var list = dto.ColumnSource.ToLower().Split(',').ToList();//SQL查询名称
-            var list2 = dto.ColumnName.Split(',').ToList();//EXcel表头名称
+            var columnSource = dto.ColumnSource.ToLower().Split(',').ToList();//SQL查询名称
+            var columnName = dto.ColumnName.Split(',').ToList();//EXcel表头名称
 
             using (var conn = CalratecDbConnection)
             {
@@ -686,7 +686,7 @@ public int Update(List<ProductSku> entity)
                 {
                     try
                     {
-                        conn.Execute($"insert into [ProductSku] ({string.Join(",", list)}) values (@{string.Join(",@", list)})", data, trans);
+                        conn.Execute($"insert into [ProductSku] ({string.Join(",", columnSource)}) values (@{string.Join(",@", columnSource)})", data, trans);
                         trans.Commit();
                     }
                     catch (Exception E)

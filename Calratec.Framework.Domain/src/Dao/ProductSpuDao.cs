@@ -315,7 +315,7 @@ Id,							MediaUrl,MediaImage,ClassId,ClassIds,ClassMore,ClassExt,Types,Groups,O
 
         public override int InsertAndGetId(ProductSpu entity)
         {
-            int count = 0;
+            int id = 0;
 
             using (var conn = CalratecDbConnection)
             {
@@ -326,12 +326,12 @@ Id,							MediaUrl,MediaImage,ClassId,ClassIds,ClassMore,ClassExt,Types,Groups,O
 						) VALUES(
 @Id,							@MediaUrl,@MediaImage,@ClassId,@ClassIds,@ClassMore,@ClassExt,@Types,@Groups,@Orders,@Status,@Title,@SubTitle,@Tag,@CodeExt,@Code,@Recommend,@IsShow,@StartTime,@EndTime,@Tags,@Dict,@Attr,@AttrParams,@Params,@Brief,@ImgurlArray,@Imgurl,@Imgurls,@FileName,@FileUrl,@Content,@HitsTrue,@Hits,@Ext,@HashExt,@ExtFlag,@ExtMore,@CreateName,@CreateId,@CreateTime,@Price,@PriceSelling,@PriceMembershi,@PriceBuying,@PriceTrade,@PriceImport,@PriceSpecial,@PriceExt,@PriceExts,@Limit,@Unit,@UnitGroup,@UnitExt,@Brand,@Make,@Model,@Specs,@PriceMin,@PriceMax
 						) Select SCOPE_IDENTITY();";
-                count = conn.ExecuteScalar<int>(sql, entity);
+                id = conn.ExecuteScalar<int>(sql, entity);
                 conn.Close();
 
             }
 
-            return count;
+            return id;
         }
 
         public override async Task<int> InsertAndGetIdAsync(ProductSpu entity)
@@ -641,19 +641,19 @@ Id,							MediaUrl,MediaImage,ClassId,ClassIds,ClassMore,ClassExt,Types,Groups,O
         #region
         public DataTable QueryExcelTable(string query, object parameters = null)
         {
-            DataTable List = new DataTable();
+            DataTable dt = new DataTable();
             using (var conn = CalratecDbConnection)
             {
                 conn.Open();
                 var dr =conn.ExecuteReader( query, parameters);
-                List.Load(dr);
+                dt.Load(dr);
                 conn.Close();
             }
-            return List;
+            return dt;
         }
         public string ExcelData(ProductSpuExcelDto dto, string userId, string query, object parameters = null)
         {
-            string rotString = "";
+            string msg = "";
             List<ProductSpuDto> List = dto.List;
             List<string> ColumnSource = dto.ColumnSource.ToLower().Split(',').ToList();
             List<string> ColumnName = dto.ColumnName.Split(',').ToList();
@@ -670,13 +670,13 @@ Id,							MediaUrl,MediaImage,ClassId,ClassIds,ClassMore,ClassExt,Types,Groups,O
                     catch (Exception ex)
                     {
                         idbTransaction.Rollback();
-                        rotString = ex.Message;
+                        msg = ex.Message;
                     }
                 }
 
                 conn.Close();
             }
-            return rotString;
+            return msg;
         }
         #endregion
 

@@ -163,8 +163,8 @@ namespace Calratec.Framework.Domain.Dao
             using (var conn = CalratecDbConnection)
             {
                 conn.Open();
-                var cdsql = "select count(1) from Recharge where 1=1" + query;
-                count = conn.ExecuteScalar<int>(cdsql, parameters);
+                var countSql = "select count(1) from Recharge where 1=1" + query;
+                count = conn.ExecuteScalar<int>(countSql, parameters);
                 var sql = @"SELECT 
 						Id,PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,Title,SubTitle,Status,Types,Groups,Tag,Ext,Price,Prices,UserId,ArticleId
 						FROM Recharge 
@@ -191,12 +191,12 @@ namespace Calratec.Framework.Domain.Dao
             return list;
         }
 
-        public override IEnumerable<TRecharge> Query<TRecharge>(string query, object parameters = null)
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
         {
             throw new System.NotImplementedException();
         }
 
-        public override Task<IEnumerable<TRecharge>> QueryAsync<TRecharge>(string query, object parameters = null)
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
         {
             throw new System.NotImplementedException();
         }
@@ -536,8 +536,8 @@ Id,							PayName,PayNo,PayCode,PayTime,CreateTime,CreateName,CreateId,UnionId,T
             using (var conn = CalratecDbConnection)
             {
                 conn.Open();
-                IDataReader temp = conn.ExecuteReader(query, parameters);
-                dt.Load(temp);
+                IDataReader reader = conn.ExecuteReader(query, parameters);
+                dt.Load(reader);
                 conn.Close();
             }
             return dt;

@@ -423,8 +423,8 @@ namespace Calratec.Framework.Domain.Dao
         {
             string result = "";
             List<RoleDto> data = dto.List;
-            List<string> table = dto.ColumnSource.ToLower().Split(',').ToList();
-            List<string> title = dto.ColumnName.Split(',').ToList();
+            List<string> columnSource = dto.ColumnSource.ToLower().Split(',').ToList();
+            List<string> columnName = dto.ColumnName.Split(',').ToList();
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
@@ -432,7 +432,7 @@ namespace Calratec.Framework.Domain.Dao
                 {
                     try
                     {
-                        conn.Execute($"insert into [Role] ({string.Join(",", table)}) values (@{string.Join(",@", table)})", data, t);
+                        conn.Execute($"insert into [Role] ({string.Join(",", columnSource)}) values (@{string.Join(",@", columnSource)})", data, t);
                         t.Commit();
                     }
                     catch (Exception e)

@@ -144,11 +144,11 @@ namespace Calratec.Framework.Domain.Dao
 
                  string csql = "select count(1) from TemplateColumn where 1=1" + query;//计数
                  count = con.ExecuteScalar<int>(csql, parameters);
-                string plsql = @"SELECT 
+                string sql = @"SELECT 
 						Id,TemplateId,Props,ColumnName,AsName,CreateTime,CreateId,ColumnType,Required
 						FROM TemplateColumn 
 						WHERE 1=1 " + query + order + pages;
-                o = con.Query<TemplateColumn>(plsql, parameters);
+                o = con.Query<TemplateColumn>(sql, parameters);
                 con.Close();
             }
             return o;
@@ -168,12 +168,12 @@ namespace Calratec.Framework.Domain.Dao
             return list;
         }
 
-        public override IEnumerable<TemplateColumn> Query<TemplateColumn>(string query, object parameters = null)
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
         {
             throw new NotSupportedException();
         }
 
-        public override Task<IEnumerable<TemplateColumn>> QueryAsync<TemplateColumn>(string query, object parameters = null)
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
         {
             throw new NotSupportedException();
         }
@@ -439,12 +439,11 @@ namespace Calratec.Framework.Domain.Dao
         }
         public List<T> QueryList<T>(string query, object parameters = null)
         {
-            List<T> o = new List<T>();
+            List<T> o;
             using (IDbConnection con = CalratecDbConnection)
             {
                 con.Open();
-                List<T> reader = con.Query<T>(query, parameters).ToList();
-                o = reader;
+                o = con.Query<T>(query, parameters).ToList();
                 con.Close();
             }
             return o;

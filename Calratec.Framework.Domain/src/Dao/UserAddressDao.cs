@@ -180,12 +180,12 @@ namespace Calratec.Framework.Domain.Dao
              return list;
          }
 
-        public override IEnumerable<UserAddress> Query<UserAddress>(string query, object parameters = null)
+        public override IEnumerable<TAny> Query<TAny>(string query, object parameters = null)
         {
             throw new NotImplementedException();
         }
 
-        public override Task<IEnumerable<UserAddress>> QueryAsync<UserAddress>(string query, object parameters = null)
+        public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters = null)
         {
             throw new NotImplementedException();
         }
@@ -485,8 +485,8 @@ Id,							UserId,Country,Province,City,Area,Street,AddressExt,Address,AddressDet
         {
             string result = "";
             List<UserAddressDto> datalist = dto.List;
-            List<string> listpro = dto.ColumnSource.ToLower().Split(',').ToList();
-            List<string> listname = dto.ColumnName.Split(',').ToList();
+            List<string> columnSource = dto.ColumnSource.ToLower().Split(',').ToList();
+            List<string> columnName = dto.ColumnName.Split(',').ToList();
             using (var conn = CalratecDbConnection)
             {
                 conn.Open();
@@ -494,7 +494,7 @@ Id,							UserId,Country,Province,City,Area,Street,AddressExt,Address,AddressDet
                 {
                     try
                     {
-                        conn.Execute($"insert into [UserAddress] ({string.Join(",", listpro)}) values (@{string.Join(",@", listpro)})", datalist, tran);
+                        conn.Execute($"insert into [UserAddress] ({string.Join(",", columnSource)}) values (@{string.Join(",@", columnSource)})", datalist, tran);
                         tran.Commit();
                     }
                     catch (Exception ex)

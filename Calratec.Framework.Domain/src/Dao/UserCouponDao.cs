@@ -509,10 +509,10 @@ Id,							UserId,CouponId,IsUse,OnDate,OffDate,UseDate,CreateTime,Status,Ext,Has
                         conn.Execute($"insert into [UserCoupon] ({string.Join(",", source)}) values (@{string.Join(",@", source)})", list, tran);
                         tran.Commit();
                     }
-                    catch (Exception ex2)
+                    catch (Exception ex)
                     {
                         tran.Rollback();
-                        rel = ex2.Message;
+                        rel = ex.Message;
                     }
                 }
                 conn.Close();

@@ -413,36 +413,36 @@ Id,							Types,CompanyName,CompanyCode,CompanyAddress,CompanyTel,Bank,Account,N
         public System.Data.DataTable QueryExcelTable(string query, object parameters = null)
         {
         
-            System.Data.DataTable list = new System.Data.DataTable();
+            System.Data.DataTable dt = new System.Data.DataTable();
             using (IDbConnection conn = CalratecDbConnection)
             {
                 conn.Open();
                 IDataReader idr = conn.ExecuteReader(query, parameters);
-                list.Load(idr);
+                dt.Load(idr);
                 conn.Close();
             }
-            return list;
+            return dt;
         }
 
         public string ExcelData(UserInvoiceExcelDto dto, string userId, string query, object parameters = null)
         {
             string value = "";
             List<UserInvoiceDto> listData = dto.List;
-            List<string> columenSourceList = dto.ColumnSource.ToLower().Split(',').ToList();
-            List<string> columenNameList = dto.ColumnName.Split(',').ToList();
+            List<string> columnSourceList = dto.ColumnSource.ToLower().Split(',').ToList();
+            List<string> columnNameList = dto.ColumnName.Split(',').ToList();
             using (IDbConnection _DbConnection = CalratecDbConnection)
             {
                 _DbConnection.Open();
-                using (IDbTransaction _DbTranaction = _DbConnection.BeginTransaction())
+                using (IDbTransaction tran = _DbConnection.BeginTransaction())
                 {
                     try
                     {
-                        _DbConnection.Execute($"insert into [UserInvoice] ({string.Join(",", columenSourceList)}) values (@{string.Join(",@", columenSourceList)})", listData, _DbTranaction);
-                        _DbTranaction.Commit();
+                        _DbConnection.Execute($"insert into [UserInvoice] ({string.Join(",", columnSourceList)}) values (@{string.Join(",@", columnSourceList)})", listData, tran);
+                        tran.Commit();
                     }
                     catch (Exception ex)
                     {
-                        _DbTranaction.Rollback();
+                        tran.Rollback();
                         value = ex.Message;
                     }
                 }

@@ -291,7 +291,7 @@ namespace Calratec.Framework.Domain.Dao
 
         public override int InsertAndGetId(UserLike entity)
         {
-            int num = 0;                    
+            int id = 0;                    
             using(IDbConnection conn=CalratecDbConnection)
             {
                 conn.Open();
@@ -301,10 +301,10 @@ namespace Calratec.Framework.Domain.Dao
 						) VALUES(
 							@UserId,@TableName,@TagName,@TagId,@CreateId,@CreateTime,@Status,@Groups,@Types,@Pages,@Urls,@Imgurl,@NickName,@AvatarUrl,@Title,@SubTitle,@PostTime,@ExtFlag,@ExtMore,@Ext
 						) Select SCOPE_IDENTITY();";
-                num = Convert.ToInt32(conn.ExecuteScalar(sql, entity));
+                id = Convert.ToInt32(conn.ExecuteScalar(sql, entity));
                 conn.Close();
             }
-            return num;
+            return id;
         }
 
         public override async Task<int> InsertAndGetIdAsync(UserLike entity)

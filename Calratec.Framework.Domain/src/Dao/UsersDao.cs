@@ -172,12 +172,12 @@ namespace Calratec.Framework.Domain.Dao
             return list;
         }
 
-		public override IEnumerable<Users> Query<Users>(string query, object parameters=null)
+		public override IEnumerable<TAny> Query<TAny>(string query, object parameters=null)
         {
             throw new NotImplementedException();
         }
 
-		public override Task<IEnumerable<Users>> QueryAsync<Users>(string query, object parameters=null)
+		public override Task<IEnumerable<TAny>> QueryAsync<TAny>(string query, object parameters=null)
         {
             throw new NotImplementedException();
         }
@@ -556,7 +556,7 @@ Id,							Code,CodeExt,Password,Salt,Openid,Unionid,Payid,Wbid,Mpid,Qqid,Tel,Typ
         {
             var rel = "";
             var list = dto.List;
-            var coulumnSource = dto.ColumnSource.ToLower().Split(',').ToList(); //传进来的源列
+            var columnSource = dto.ColumnSource.ToLower().Split(',').ToList(); //传进来的源列
             var displayName = dto.ColumnName.Split(',').ToList(); //传进来要显示的表头
 
             using (var conn = CalratecDbConnection)
@@ -567,7 +567,7 @@ Id,							Code,CodeExt,Password,Salt,Openid,Unionid,Payid,Wbid,Mpid,Qqid,Tel,Typ
                     try
                     {
                         
-                        conn.Execute($"insert into [Users] ({string.Join(",", coulumnSource)}) values (@{string.Join(",@", coulumnSource)})", list, tran);
+                        conn.Execute($"insert into [Users] ({string.Join(",", columnSource)}) values (@{string.Join(",@", columnSource)})", list, tran);
                         tran.Commit();
                     }
                     catch (Exception ex)

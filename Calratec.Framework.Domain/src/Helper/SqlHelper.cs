@@ -212,24 +212,24 @@ namespace Calratec.Framework.Domain.Helper
                     }
                     else
                     {
-                        var tp2 = pr.PropertyType;
-                        if (tp2 == typeof(decimal) || tp2 == typeof(decimal?))
+                        var propType = pr.PropertyType;
+                        if (propType == typeof(decimal) || propType == typeof(decimal?))
                         {
                             val = Convert.ToDecimal(val);
                         }
-                        else if (tp2 == typeof(long) || tp2 == typeof(long?))
+                        else if (propType == typeof(long) || propType == typeof(long?))
                         {
                             val = Convert.ToInt64(val);
                         }
-                        else if (tp2 == typeof(double) || tp2 == typeof(double?))
+                        else if (propType == typeof(double) || propType == typeof(double?))
                         {
                             val = Convert.ToDouble(val);
                         }
-                        else if (tp2 == typeof(int) || tp2 == typeof(int?))
+                        else if (propType == typeof(int) || propType == typeof(int?))
                         {
                             val = Convert.ToInt32(val);
                         }
-                        else if (tp2 == typeof(short) || tp2 == typeof(short?))
+                        else if (propType == typeof(short) || propType == typeof(short?))
                         {
                             val = Convert.ToInt16(val);
                         }
@@ -308,11 +308,11 @@ namespace Calratec.Framework.Domain.Helper
 
         public static T GetDataByColumns<T>(string conn, string[] columns, string tableName, string where)
         {
-            DataTable lst = GetDataByColumns(conn, columns, tableName, where);
+            DataTable dt = GetDataByColumns(conn, columns, tableName, where);
 
-            if (lst.Rows.Count > 0)
+            if (dt.Rows.Count > 0)
             {
-                return DataConvert<T>(lst.Rows[0]);
+                return DataConvert<T>(dt.Rows[0]);
             }
             else
             {
@@ -334,18 +334,18 @@ namespace Calratec.Framework.Domain.Helper
 
         public static List<T> GetDataByColumnsLst<T>(string conn, string[] columns, string tableName, string where)
         {
-            DataTable lst = GetDataByColumns(conn, columns, tableName, where);
+            DataTable dt = GetDataByColumns(conn, columns, tableName, where);
 
-            return DataConvert<T>(lst);
+            return DataConvert<T>(dt);
         }
 
         public static T GetDataByColumns<T>(string conn, string sql, params SqlParameter[] commandParameters)
         {
-            DataTable lst = ExecuteGetTable(conn, CommandType.Text, sql, commandParameters);
+            DataTable dt = ExecuteGetTable(conn, CommandType.Text, sql, commandParameters);
 
-            if (lst.Rows.Count > 0)
+            if (dt.Rows.Count > 0)
             {
-                return DataConvert<T>(lst.Rows[0]);
+                return DataConvert<T>(dt.Rows[0]);
             }
             else
             {
@@ -355,11 +355,11 @@ namespace Calratec.Framework.Domain.Helper
 
         public static T GetDataByColumns<T>(SqlTransaction tran, string sql, params SqlParameter[] commandParameters)
         {
-            DataTable lst = ExecuteGetTable(tran, CommandType.Text, sql, commandParameters);
+            DataTable dt = ExecuteGetTable(tran, CommandType.Text, sql, commandParameters);
 
-            if (lst.Rows.Count > 0)
+            if (dt.Rows.Count > 0)
             {
-                return DataConvert<T>(lst.Rows[0]);
+                return DataConvert<T>(dt.Rows[0]);
             }
             else
             {
@@ -370,16 +370,16 @@ namespace Calratec.Framework.Domain.Helper
         public static List<T> GetDataByColumnsLst<T>(string conn, string sql, params SqlParameter[] commandParameters)
         {
 
-            DataTable lst = ExecuteGetTable(conn, CommandType.Text, sql, commandParameters);
+            DataTable dt = ExecuteGetTable(conn, CommandType.Text, sql, commandParameters);
 
-            return DataConvert<T>(lst);
+            return DataConvert<T>(dt);
         }
         public static List<T> GetDataByColumnsLst2<T>(string conn, string sp, params SqlParameter[] commandParameters)
         {
 
-            DataTable lst = ExecuteGetTable(conn, CommandType.StoredProcedure, sp, commandParameters);
+            DataTable dt = ExecuteGetTable(conn, CommandType.StoredProcedure, sp, commandParameters);
 
-            return DataConvert<T>(lst);
+            return DataConvert<T>(dt);
         }
 
         #endregion
@@ -538,10 +538,10 @@ namespace Calratec.Framework.Domain.Helper
             }
             else if (type == typeof(string))
             {
-                string has = obj.ToString();
-                has = has.Replace("'", "''");
-                has = has.Replace("\r\n", "' + CHAR(13) + CHAR(10) + '");
-                return "'" + has + "'";
+                string escaped = obj.ToString();
+                escaped = escaped.Replace("'", "''");
+                escaped = escaped.Replace("\r\n", "' + CHAR(13) + CHAR(10) + '");
+                return "'" + escaped + "'";
             }
             else if (type == typeof(bool) || type == typeof(bool?))
             {
