@@ -42,12 +42,12 @@ namespace Calratec.Framework.Application.Services
         {
             var t = new TableDataMaster<AccountClassify>();
 
-            var cols = dao.GetAll();
+            var rows = dao.GetAll();
 
-            t.aaData = cols.ToList();
-            // cols is enumerated twice, once by ToList and once by Count; counting t.aaData would
+            t.aaData = rows.ToList();
+            // rows is enumerated twice, once by ToList and once by Count; counting t.aaData would
             // read the data only once.
-            t.iTotalDisplayRecords = t.iTotalRecords = cols.Count();
+            t.iTotalDisplayRecords = t.iTotalRecords = rows.Count();
             // Dates in the JSON look like "2024-03-05 14:07:09": 24-hour clock, no offset and no
             // fractional seconds.
             var timeConverter = new IsoDateTimeConverter { DateTimeFormat = "yyyy-MM-dd HH:mm:ss" };
@@ -58,10 +58,10 @@ namespace Calratec.Framework.Application.Services
         {
             var t = new TableDataMaster<AccountClassify>();
 
-            var cols = await dao.GetAllAsync();
+            var rows = await dao.GetAllAsync();
 
-            t.aaData = cols.ToList();
-            t.iTotalDisplayRecords = t.iTotalRecords = cols.Count();
+            t.aaData = rows.ToList();
+            t.iTotalDisplayRecords = t.iTotalRecords = rows.Count();
             var timeConverter = new IsoDateTimeConverter { DateTimeFormat = "yyyy-MM-dd HH:mm:ss" };
 
             return JsonConvert.SerializeObject(t, timeConverter);

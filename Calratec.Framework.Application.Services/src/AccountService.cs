@@ -46,11 +46,11 @@ namespace Calratec.Framework.Application.Services
         {
             var t = new TableDataMaster<Account>();
 
-            var cols = dao.GetAll();
+            var rows = dao.GetAll();
 
-            t.aaData = cols.ToList();
-            // Counts cols a second time after ToList has already enumerated it.
-            t.iTotalDisplayRecords = t.iTotalRecords = cols.Count();
+            t.aaData = rows.ToList();
+            // Counts rows a second time after ToList has already enumerated it.
+            t.iTotalDisplayRecords = t.iTotalRecords = rows.Count();
             // Every DateTime is written as "yyyy-MM-dd HH:mm:ss", for example "2024-03-05
             // 14:07:09", with no time zone shown.
             var timeConverter = new IsoDateTimeConverter { DateTimeFormat = "yyyy-MM-dd HH:mm:ss" };
@@ -61,10 +61,10 @@ namespace Calratec.Framework.Application.Services
         {
             var t = new TableDataMaster<Account>();
 
-            var cols = await dao.GetAllAsync();
+            var rows = await dao.GetAllAsync();
 
-            t.aaData = cols.ToList();
-            t.iTotalDisplayRecords = t.iTotalRecords = cols.Count();
+            t.aaData = rows.ToList();
+            t.iTotalDisplayRecords = t.iTotalRecords = rows.Count();
             var timeConverter = new IsoDateTimeConverter { DateTimeFormat = "yyyy-MM-dd HH:mm:ss" };
 
             return JsonConvert.SerializeObject(t, timeConverter);
@@ -194,9 +194,9 @@ namespace Calratec.Framework.Application.Services
         {
             return dao.QueryExcelTable(query, parameters);
         }
-        public string ExcelData(AccountExcelDto list, string userId, string query, object parameters = null)
+        public string ExcelData(AccountExcelDto dto, string userId, string query, object parameters = null)
         {
-            return dao.ExcelData(list, userId, query, parameters);
+            return dao.ExcelData(dto, userId, query, parameters);
         }
         /// <summary>
         /// The summary is taken entirely from the DAO and no arguments are passed.

@@ -160,11 +160,11 @@ namespace Calratec.Framework.Application.Services
         }
         /// <summary>
         /// Passes the whole list to the DAO in one call; the return is whatever count the DAO
-        /// reports, not checked against entity.Count.
+        /// reports, not checked against entities.Count.
         /// </summary>
-        public int Updates(List<ArticleItem> entity)
+        public int Updates(List<ArticleItem> entities)
         {
-            return dao.Updates(entity);
+            return dao.Updates(entities);
         }
 
         public async Task<int> UpdateAsync(ArticleItem entity)

@@ -81,8 +81,7 @@ namespace Calratec.Framework.Application.Services
             var timeConverter = new IsoDateTimeConverter { DateTimeFormat = "yyyy-MM-dd HH:mm:ss" };
             // The converter is passed per call, so this format applies only to this output and not
             // to any global serializer settings.
-            var wresult = JsonConvert.SerializeObject(t, new JsonConverter[] { timeConverter });
-            return wresult;
+            return JsonConvert.SerializeObject(t, new JsonConverter[] { timeConverter });
         }
 
         /// <summary>
@@ -100,8 +99,7 @@ namespace Calratec.Framework.Application.Services
             // Same fixed date format as GetAll, so both paths must change together to keep client
             // parsing consistent.
             var timeConverter = new IsoDateTimeConverter { DateTimeFormat = "yyyy-MM-dd HH:mm:ss" };
-            var wresult = JsonConvert.SerializeObject(t, new JsonConverter[] { timeConverter });
-            return wresult;
+            return JsonConvert.SerializeObject(t, new JsonConverter[] { timeConverter });
         }
 
         /// <summary>

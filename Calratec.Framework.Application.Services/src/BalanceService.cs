@@ -77,8 +77,7 @@ namespace Calratec.Framework.Application.Services
             // second.
             var timeConverter = new IsoDateTimeConverter { DateTimeFormat = "yyyy-MM-dd HH:mm:ss" };
             // The converter applies only to this call, not to any global serializer settings.
-            var wresult = JsonConvert.SerializeObject(t, new JsonConverter[] { timeConverter });
-            return wresult;
+            return JsonConvert.SerializeObject(t, new JsonConverter[] { timeConverter });
         }
 
         /// <summary>
@@ -96,8 +95,7 @@ namespace Calratec.Framework.Application.Services
             // Keep this format in step with GetAll so both paths give the client the same date
             // text.
             var timeConverter = new IsoDateTimeConverter { DateTimeFormat = "yyyy-MM-dd HH:mm:ss" };
-            var wresult = JsonConvert.SerializeObject(t, new JsonConverter[] { timeConverter });
-            return wresult;
+            return JsonConvert.SerializeObject(t, new JsonConverter[] { timeConverter });
         }
 
         /// <summary>

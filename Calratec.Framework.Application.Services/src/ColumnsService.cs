@@ -246,13 +246,13 @@ namespace Calratec.Framework.Application.Services
         /// <summary>
         /// 插入渲染列导出列表栏
         /// </summary>
-        /// <param name="list"></param>
+        /// <param name="dto"></param>
         /// <returns></returns>
-        public int InsertAndConfig(ColumnsAndConfigDto list)
+        public int InsertAndConfig(ColumnsAndConfigDto dto)
         {
             // One DTO carries both the columns and their config. How they are split and written is
             // decided by the dao.
-            return dao.InsertAndConfig(list);
+            return dao.InsertAndConfig(dto);
         }
 
         /// <summary>

@@ -53,8 +53,7 @@ namespace Calratec.Framework.Application.Services
             // Dates come out as local wall-clock text with no zone or milliseconds, e.g. 2:05:09
             // PM on 3 March 2021 serializes as "2021-03-03 14:05:09".
             iso.DateTimeFormat = "yyyy-MM-dd HH:mm:ss";
-            string a = JsonConvert.SerializeObject(model, iso);
-            return a;
+            return JsonConvert.SerializeObject(model, iso);
         }
         public async Task<string> GetAllAsync()
         {
@@ -64,8 +63,7 @@ namespace Calratec.Framework.Application.Services
             model.iTotalDisplayRecords = model.iTotalRecords = rsList.Count<Calratec.Framework.Domain.Entities.Model.Comment>();
             IsoDateTimeConverter iso = new IsoDateTimeConverter();
             iso.DateTimeFormat = "yyyy-MM-dd HH:mm:ss";
-            string a = JsonConvert.SerializeObject(model, iso);
-            return a;
+            return JsonConvert.SerializeObject(model, iso);
         }
         public Task<IEnumerable<Comment>> GetAllPagedAsync(Func<Comment, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
         {

@@ -53,8 +53,7 @@ namespace Calratec.Framework.Application.Services
             // Coupon dates are written without zone or fractional seconds, e.g. "2021-12-31
             // 23:59:59", so any time zone must be known by the reader.
             iso.DateTimeFormat = "yyyy-MM-dd HH:mm:ss";
-            string a = JsonConvert.SerializeObject(model, iso);
-            return a;
+            return JsonConvert.SerializeObject(model, iso);
         }
         public async Task<string> GetAllAsync()
         {
@@ -65,8 +64,7 @@ namespace Calratec.Framework.Application.Services
             model.iTotalDisplayRecords = model.iTotalRecords = rsList.Count<Calratec.Framework.Domain.Entities.Model.Coupon>();
             IsoDateTimeConverter iso = new IsoDateTimeConverter();
             iso.DateTimeFormat = "yyyy-MM-dd HH:mm:ss";
-            string a = JsonConvert.SerializeObject(model, iso);
-            return a;
+            return JsonConvert.SerializeObject(model, iso);
         }
         public Task<IEnumerable<Coupon>> GetAllPagedAsync(Func<Coupon, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
         {

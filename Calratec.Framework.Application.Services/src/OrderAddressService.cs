@@ -154,9 +154,9 @@ namespace Calratec.Framework.Application.Services
             return dao.Update(entity);
         }
 
-        public int Updates(List<OrderAddress> entity)
+        public int Updates(List<OrderAddress> entities)
         {
-            return dao.Updates(entity);
+            return dao.Updates(entities);
         }
 
         public async Task<int> UpdateAsync(OrderAddress entity)

@@ -153,9 +153,9 @@ namespace Calratec.Framework.Application.Services
         /// <summary>
         /// Unlike Update, this takes OrderItemDto objects rather than OrderItem entities.
         /// </summary>
-        public int Updates(List<OrderItemDto> entity)
+        public int Updates(List<OrderItemDto> entities)
         {
-            return dao.Updates(entity);
+            return dao.Updates(entities);
         }
 
         public async Task<int> UpdateAsync(OrderItem entity)

@@ -40,27 +40,27 @@ namespace Calratec.Framework.Application.Services
         {
             // Wraps the full list in the data-table envelope, with aaData holding the rows plus
             // the two total counters.
-            var entity = new TableDataMaster<Power>();
-            var model = dao.GetAll().ToList();
-            entity.aaData = model;
+            var table = new TableDataMaster<Power>();
+            var rows = dao.GetAll().ToList();
+            table.aaData = rows;
             // No filtering happens here, so the displayed count always equals the total; with 12
             // rows both are 12.
-            entity.iTotalDisplayRecords = entity.iTotalRecords = model.Count();
+            table.iTotalDisplayRecords = table.iTotalRecords = rows.Count();
             // Dates are written as "yyyy-MM-dd HH:mm:ss", so a value with 30 seconds past 14:05 on
             // a day renders like "2020-01-02 14:05:30", with no time zone or milliseconds.
             var timeConverter = new IsoDateTimeConverter { DateTimeFormat = "yyyy-MM-dd HH:mm:ss" };
-            return JsonConvert.SerializeObject(entity, timeConverter);
+            return JsonConvert.SerializeObject(table, timeConverter);
         }
         public async Task<string> GetAllAsync()
         {
-            var entity = new TableDataMaster<Power>();
-            var model = await dao.GetAllAsync();
-            entity.aaData = model.ToList();
+            var table = new TableDataMaster<Power>();
+            var rows = await dao.GetAllAsync();
+            table.aaData = rows.ToList();
             // Counts the sequence returned by the DAO rather than the list built above; this
             // enumerates the result a second time.
-            entity.iTotalDisplayRecords = entity.iTotalRecords = model.Count();
+            table.iTotalDisplayRecords = table.iTotalRecords = rows.Count();
             var timeConverter = new IsoDateTimeConverter { DateTimeFormat = "yyyy-MM-dd HH:mm:ss" };
-            return JsonConvert.SerializeObject(entity, timeConverter);
+            return JsonConvert.SerializeObject(table, timeConverter);
         }
         /// <summary>
         /// Paging, sorting and filtering are left to the DAO; the predicate is a compiled delegate,

@@ -48,27 +48,27 @@ namespace Calratec.Framework.Application.Services
 
         public string GetAll()
         {
-            var entity = new TableDataMaster<ProductSku>();
-            var model = dao.GetAll().ToList();
-            entity.aaData = model;
+            var table = new TableDataMaster<ProductSku>();
+            var rows = dao.GetAll().ToList();
+            table.aaData = rows;
             // No filter is applied, so the display total and the overall total are always the same
             // number.
-            entity.iTotalDisplayRecords = entity.iTotalRecords = model.Count();
+            table.iTotalDisplayRecords = table.iTotalRecords = rows.Count();
             // Dates are serialised as "yyyy-MM-dd HH:mm:ss", with no zone offset and no fractional
             // seconds.
             var timeConverter = new IsoDateTimeConverter { DateTimeFormat = "yyyy-MM-dd HH:mm:ss" };
-            return JsonConvert.SerializeObject(entity, timeConverter);
+            return JsonConvert.SerializeObject(table, timeConverter);
         }
         public async Task<string> GetAllAsync()
         {
-            var entity = new TableDataMaster<ProductSku>();
-            var model = await dao.GetAllAsync();
-            entity.aaData = model.ToList();
+            var table = new TableDataMaster<ProductSku>();
+            var rows = await dao.GetAllAsync();
+            table.aaData = rows.ToList();
             // Counts the DAO result rather than aaData, which walks the sequence again after
             // ToList.
-            entity.iTotalDisplayRecords = entity.iTotalRecords = model.Count();
+            table.iTotalDisplayRecords = table.iTotalRecords = rows.Count();
             var timeConverter = new IsoDateTimeConverter { DateTimeFormat = "yyyy-MM-dd HH:mm:ss" };
-            return JsonConvert.SerializeObject(entity, timeConverter);
+            return JsonConvert.SerializeObject(table, timeConverter);
         }
         public Task<IEnumerable<ProductSku>> GetAllPagedAsync(Func<ProductSku, bool> predicate, int pageNumber, int itemsPerPage, string sortingProperty, bool ascending = true)
         {
@@ -146,13 +146,13 @@ namespace Calratec.Framework.Application.Services
         /// Overload that takes a whole list; Updates below is a separate DAO path, so keep both
         /// calls pointing at their own DAO methods.
         /// </summary>
-        public int Update(List<ProductSku> entity)
+        public int Update(List<ProductSku> entities)
         {
-            return dao.Update(entity);
+            return dao.Update(entities);
         }
-        public int Updates(List<ProductSku> entity)
+        public int Updates(List<ProductSku> entities)
         {
-            return dao.Updates(entity);
+            return dao.Updates(entities);
         }
 
 

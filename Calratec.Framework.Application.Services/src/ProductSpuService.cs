@@ -67,11 +67,11 @@ namespace Calratec.Framework.Application.Services
 			TableDataMaster<ProductSpu> tdm = new TableDataMaster<ProductSpu>();
 			// Every row of the table is loaded into memory, so the response grows with the table
 			// and the method does no paging.
-			var docs = dao.GetAll();
-			// The result is materialized once into aaData; the count below enumerates docs again,
+			var rows = dao.GetAll();
+			// The result is materialized once into aaData; the count below enumerates rows again,
 			// which may repeat work if the DAO returns a deferred sequence.
-			tdm.aaData = docs.ToList();
-			tdm.iTotalDisplayRecords = tdm.iTotalRecords = docs.Count();
+			tdm.aaData = rows.ToList();
+			tdm.iTotalDisplayRecords = tdm.iTotalRecords = rows.Count();
 			// Dates are written as "yyyy-MM-dd HH:mm:ss" with no offset or zone, e.g. 2020-03-05
 			// 14:07:09, so readers must assume the server's local time.
 			IsoDateTimeConverter timeFormat = new IsoDateTimeConverter();
@@ -85,9 +85,9 @@ namespace Calratec.Framework.Application.Services
 		{
 			TableDataMaster<ProductSpu> tdm = new TableDataMaster<ProductSpu>();
 			// Same envelope and date format as GetAll; only the load is awaited.
-			var docs = await dao.GetAllAsync();
-			tdm.aaData = docs.ToList();
-			tdm.iTotalDisplayRecords = tdm.iTotalRecords = docs.Count();
+			var rows = await dao.GetAllAsync();
+			tdm.aaData = rows.ToList();
+			tdm.iTotalDisplayRecords = tdm.iTotalRecords = rows.Count();
 			IsoDateTimeConverter timeFormat = new IsoDateTimeConverter();
 			timeFormat.DateTimeFormat = "yyyy-MM-dd HH:mm:ss";
 			return JsonConvert.SerializeObject(tdm, timeFormat);

@@ -59,9 +59,9 @@ namespace Calratec.Framework.Application.Services
 			TableDataMaster<Recharge> tdm = new TableDataMaster<Recharge>();
 			// Loads the whole table into memory with no paging, so the response size grows with
 			// the number of top-up records.
-			var docs = dao.GetAll();
-			tdm.aaData = docs.ToList();
-			tdm.iTotalDisplayRecords = tdm.iTotalRecords = docs.Count();
+			var rows = dao.GetAll();
+			tdm.aaData = rows.ToList();
+			tdm.iTotalDisplayRecords = tdm.iTotalRecords = rows.Count();
 			// Dates are formatted as "yyyy-MM-dd HH:mm:ss" with no zone, e.g. 2020-03-05 14:07:09.
 			IsoDateTimeConverter timeFormat = new IsoDateTimeConverter();
 			timeFormat.DateTimeFormat = "yyyy-MM-dd HH:mm:ss";
@@ -74,9 +74,9 @@ namespace Calratec.Framework.Application.Services
 		{
 			TableDataMaster<Recharge> tdm = new TableDataMaster<Recharge>();
 			// Same envelope and date format as GetAll; only the load is awaited.
-			var docs = await dao.GetAllAsync();
-			tdm.aaData = docs.ToList();
-			tdm.iTotalDisplayRecords = tdm.iTotalRecords = docs.Count();
+			var rows = await dao.GetAllAsync();
+			tdm.aaData = rows.ToList();
+			tdm.iTotalDisplayRecords = tdm.iTotalRecords = rows.Count();
 			IsoDateTimeConverter timeFormat = new IsoDateTimeConverter();
 			timeFormat.DateTimeFormat = "yyyy-MM-dd HH:mm:ss";
 			return JsonConvert.SerializeObject(tdm, timeFormat);

@@ -225,9 +225,9 @@ namespace Calratec.Framework.Application.Services
         /// Passes the export DTO, the userId and the query to the DAO, and returns its string
         /// result unchanged.
         /// </summary>
-        public string ExcelData(RoleExcelDto list, string userId, string query, object parameters = null)
+        public string ExcelData(RoleExcelDto dto, string userId, string query, object parameters = null)
         {
-            return dao.ExcelData(list, userId, query, parameters);
+            return dao.ExcelData(dto, userId, query, parameters);
         }
         #endregion
     }

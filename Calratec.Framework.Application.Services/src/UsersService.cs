@@ -56,21 +56,21 @@ namespace Calratec.Framework.Application.Services
         /// </summary>
         public string GetAll()
         {
-           var query = new TableDataMaster<Users>();
+           var table = new TableDataMaster<Users>();
            var list = dao.GetAll();
            // The sequence is materialized into a list before counting. Count() below enumerates
            // list again, which the service accepts for the DAO's result.
-           query.aaData = list.ToList();
+           table.aaData = list.ToList();
            // Both totals are set to the full row count, because no filtering or paging happens
            // here. A table that pages on the client then shows all rows as both the total and the
            // filtered count. For 25 rows, both fields are 25.
-           query.iTotalDisplayRecords = query.iTotalRecords = list.Count();
+           table.iTotalDisplayRecords = table.iTotalRecords = list.Count();
            // Dates are written as year-month-day hour:minute:second with no zone or offset, for
            // example 2020-01-05 14:03:09. A caller that parses them back gets local or unspecified
            // DateTime values.
            var timeConverter = new IsoDateTimeConverter { DateTimeFormat = "yyyy-MM-dd HH:mm:ss" };
 
-           return JsonConvert.SerializeObject(query, timeConverter);
+           return JsonConvert.SerializeObject(table, timeConverter);
         }
 
         /// <summary>
@@ -79,14 +79,14 @@ namespace Calratec.Framework.Application.Services
         public async Task<string> GetAllAsync()
         {
             
-            var query = new TableDataMaster<Users>();
+            var table = new TableDataMaster<Users>();
             var list = await dao.GetAllAsync();
-            query.aaData = list.ToList();
+            table.aaData = list.ToList();
             // As in GetAll, the totals are the unfiltered row count.
-            query.iTotalDisplayRecords = query.iTotalRecords = list.Count();
+            table.iTotalDisplayRecords = table.iTotalRecords = list.Count();
             var timeConverter = new IsoDateTimeConverter { DateTimeFormat = "yyyy-MM-dd HH:mm:ss" };
 
-            return JsonConvert.SerializeObject(query, timeConverter);
+            return JsonConvert.SerializeObject(table, timeConverter);
         }
 
         /// <summary>

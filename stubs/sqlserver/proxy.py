@@ -412,8 +412,7 @@ def rule_update_from(s):
     rest = s[kw["where"]:] if "where" in kw else ""
     parts = []
     for a in split_top(set_list, ","):
-        a2 = re.sub(r"^(\s*)([^\W\d][\w]*|`[^`]+`)(\s*=)", r"\1%s.\2\3" % target, a)
-        parts.append(a2)
+        parts.append(re.sub(r"^(\s*)([^\W\d][\w]*|`[^`]+`)(\s*=)", r"\1%s.\2\3" % target, a))
     return "%supdate %s set %s %s" % (m.group(1), src.strip(), ",".join(parts).strip(), rest)
 
 
@@ -632,15 +631,15 @@ def ddl_table(stmt, comments, warn):
         big["type"] = "text"
     lines = []
     for col in cols:
-        d = "  `%s` %s %s" % (col["name"], col["type"], col["null"])
+        line = "  `%s` %s %s" % (col["name"], col["type"], col["null"])
         if col["default"] is not None:
-            d += " DEFAULT " + col["default"]
+            line += " DEFAULT " + col["default"]
         if col["ai"]:
-            d += " AUTO_INCREMENT"
+            line += " AUTO_INCREMENT"
         text = comments.pop((table.lower(), col["name"].lower()), None)
         if text is not None:
-            d += " COMMENT " + text
-        lines.append(d)
+            line += " COMMENT " + text
+        lines.append(line)
     for k in pk[:1]:
         lines.append("  PRIMARY KEY (%s)" % ", ".join("`%s`" % c for c in k))
     for k in keys:
@@ -686,11 +685,11 @@ def translate_ddl(sql, warn=lambda msg: print("ddl: " + msg, file=sys.stderr)):
         if re.match(r"create\s+table\b", low):
             out.append(ddl_table(st, comments, warn))
         elif re.match(r"insert\s+(into\s+)?", low):
-            mk = []
-            t = re.sub(TSQL_STR, lambda m: "\x01%d\x02" % (len(mk) + (mk.append(tsql_literal(m.group(0))) or 0)), st, flags=re.S)
+            lits = []
+            t = re.sub(TSQL_STR, lambda m: "\x01%d\x02" % (len(lits) + (lits.append(tsql_literal(m.group(0))) or 0)), st, flags=re.S)
             t = re.sub(r"(?i)\[?dbo\]?\.", "", t)
             t = re.sub(r"\[([^\]]+)\]", r"`\1`", t)
-            t = re.sub(r"\x01(\d+)\x02", lambda m: mk[int(m.group(1))], t)
+            t = re.sub(r"\x01(\d+)\x02", lambda m: lits[int(m.group(1))], t)
             out.append(t + ";\n")
         elif re.match(r"exec(ute)?\s+(sys\.)?sp_addextendedproperty\b|set\s|use\s|print\s", low):
             continue
