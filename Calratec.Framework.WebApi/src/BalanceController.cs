@@ -48,7 +48,6 @@ namespace Calratec.Framework.WebApi
             var pageModel = GetPageParam<BalanceDto>("", "", " desc ");
             int pageTotal = 0;
             string stime = QueryString("stime");
-            string userid = QueryString("userId");
             string etime = QueryString("etime");
             int isPrice = QueryString("isPrice").ToInt(-1);
             if (!stime.ToDateTimes(DateTime.MinValue) && !etime.ToDateTimes(DateTime.MinValue))

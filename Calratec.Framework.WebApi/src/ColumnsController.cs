@@ -253,9 +253,9 @@ namespace Calratec.Framework.WebApi
             // Paths are built from the site root; the file is written to /Excel/Columns.xls from
             // the template in /Excel/ExcelTemplate, and the site-relative path is returned so the
             // client can download it.
-            var exPortSource =  HostingEnvironment.MapPath("~/");
-            var tempSource = exPortSource+ "/Excel/ExcelTemplate/Columns.xls";
-            var result = NPOIHelper.Export<Columns>(exPortSource+"/Excel/Columns.xls", tempSource,list);
+            var siteRoot =  HostingEnvironment.MapPath("~/");
+            var templatePath = siteRoot+ "/Excel/ExcelTemplate/Columns.xls";
+            var result = NPOIHelper.Export<Columns>(siteRoot+"/Excel/Columns.xls", templatePath,list);
             return SuccessResult("/Excel/Columns.xls", result ? 200 : 500);
         }
 

@@ -29,9 +29,7 @@ namespace Calratec.Framework.WebApi
             model.CreateTime = now;
             var goods =  ProductSpuService.Single(model.UnionId);
             model.TableName = goods?.Title;
-            int isExist = 0;
-           
-                isExist = Count("select count(1) from orders where recNum>0 and id=@ParentId", new { ParentId = model.ParentId });
+            int isExist = Count("select count(1) from orders where recNum>0 and id=@ParentId", new { ParentId = model.ParentId });
 
                 if (isExist == 0 && model.Status == 10) CommentService.Insert(model);
 
@@ -78,7 +76,6 @@ namespace Calratec.Framework.WebApi
             {
                 page.where = " and CreateId!=@userId";
             }
-            var from = HttpContext.Current.Request.Headers["platform"];
             string unionId = QueryString("unionId");
             string tableName = QueryString("tableName");
             if (!string.IsNullOrEmpty(unionId))
@@ -126,7 +123,6 @@ namespace Calratec.Framework.WebApi
             {
                 page.where = " and DateDiff(mm,CreateTime,getdate())=0 ";
             }
-            var from = HttpContext.Current.Request.Headers["platform"];
             if (!stime.ToDateTimes() && !etime.ToDateTimes())
                 page.where += " and CreateTime>=@stime and CreateTime<=@etime";
 
@@ -233,8 +229,8 @@ namespace Calratec.Framework.WebApi
                 stime = stime,
                 etime = etime
             });
-            string filename = HttpContext.Current.Server.MapPath("~/");
-            bool result = NPOIHelper.ExportCommon(excelName, string.Empty, excelTable, filename);
+            string siteRoot = HttpContext.Current.Server.MapPath("~/");
+            bool result = NPOIHelper.ExportCommon(excelName, string.Empty, excelTable, siteRoot);
 
             return SuccessResult(excelName, result ? 200 : 500);
         }
@@ -242,10 +238,10 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostCommentExcelList([FromBody] Domain.Entities.Model.Dto.CommentExcelDto model)
         {
-            var filename = CommentService.ExcelData(model, userId, "");
+            var error = CommentService.ExcelData(model, userId, "");
 
 
-            return SuccessResult(filename);
+            return SuccessResult(error);
         }
     }
 }

@@ -135,8 +135,8 @@ namespace Calratec.Framework.WebApi
             string excelName = GetExcelName("");
 
             var excelTable = CouponService.QueryExcelTable("select " + queryColumns + " from Coupon where 1=1  " + order);
-            string filename = HttpContext.Current.Server.MapPath("~/");
-            bool result = NPOIHelper.ExportCommon(excelName, string.Empty, excelTable, filename);
+            string siteRoot = HttpContext.Current.Server.MapPath("~/");
+            bool result = NPOIHelper.ExportCommon(excelName, string.Empty, excelTable, siteRoot);
 
             return SuccessResult(excelName, result ? 200 : 500);
         }
@@ -144,9 +144,9 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostCouponExcelList([FromBody] Domain.Entities.Model.Dto.CouponExcelDto model)
         {
-            var filename = CouponService.ExcelData(model, userId, "");
+            var error = CouponService.ExcelData(model, userId, "");
 
-            return SuccessResult(filename);
+            return SuccessResult(error);
         }
         [HttpGet]
         public HttpResponseMessage GetCouponUsers()

@@ -45,17 +45,17 @@ namespace Calratec.Framework.WebApi
             int totalRecord = 0;
             string stime = QueryString("stime");
             string etime = QueryString("etime");
-            string userId = QueryString("userId");
+            string queryUserId = QueryString("userId");
 
 
             if (!stime.ToDateTimes() && !etime.ToDateTimes())
                 page.where += " and createTime>=@stime and createTime<=@etime";
-            if (!string.IsNullOrWhiteSpace(userId))
+            if (!string.IsNullOrWhiteSpace(queryUserId))
                 page.where += " and CreateId=@userid";
             page.pageData = LoginLogService.QueryPage(page.@where,
                 string.Format(" OFFSET {0} ROWS FETCH NEXT {1} ROWS ONLY", page.pageIndex * page.pageSize, page.pageSize), page.orders, out totalRecord, new
                 {
-                   userId=userId,
+                   userId=queryUserId,
                     stime = stime,          //开始时间，2018/1/1
                     etime = etime          //结束时间，2018/1/1
                 }).ToDtoMapperList<LoginLog, Domain.Entities.Model.Dto.LoginLogDto>();
@@ -120,16 +120,15 @@ namespace Calratec.Framework.WebApi
         {
             var page = GetPageParam<Domain.Entities.Model.Dto.LoginLogDto>("", "", " desc ");
 
-            int totalRecord = 0;
             string stime = QueryString("stime");
             string etime = QueryString("etime");
-            string userId = QueryString("userId");
+            string queryUserId = QueryString("userId");
             string selectids = QueryString("selectids");
 
 
             if (!stime.ToDateTimes() && !etime.ToDateTimes())
                 page.where += " and createTime>=@stime and createTime<=@etime";
-            if (!string.IsNullOrWhiteSpace(userId))
+            if (!string.IsNullOrWhiteSpace(queryUserId))
                 page.where += " and CreateId=@userid";
             if (!string.IsNullOrWhiteSpace(selectids))
             {
@@ -145,12 +144,12 @@ namespace Calratec.Framework.WebApi
 
             var excelTable = LoginLogService.QueryExcelTable("select " + queryColumns + " from LoginLog where 1=1 " + page.where + " " + page.orders, new
             {
-                userId = userId,
+                userId = queryUserId,
                 stime = stime,
                 etime = etime
             });
-            string filename = HttpContext.Current.Server.MapPath("~/");
-            bool result = NPOIHelper.ExportCommon(excelName, string.Empty, excelTable, filename);
+            string siteRoot = HttpContext.Current.Server.MapPath("~/");
+            bool result = NPOIHelper.ExportCommon(excelName, string.Empty, excelTable, siteRoot);
 
             return SuccessResult(excelName, result ? 200 : 500);
         }
@@ -158,9 +157,9 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostLoginLogExcelList([FromBody] List<Domain.Entities.Model.Dto.LoginLogDto> list)
         {
-            var filename = LoginLogService.ExcelData(list, userId, "");
+            var error = LoginLogService.ExcelData(list, userId, "");
 
-            return SuccessResult("", filename.Length > 0 ? 500 : 200);
+            return SuccessResult("", error.Length > 0 ? 500 : 200);
         }
     }
 }

@@ -186,9 +186,9 @@ namespace Calratec.Framework.WebApi
                     m.where += " and id in(" + strId.TrimEnd(',') + ")";
                 }
 
-               var excelFiled= GetQueryExcelTable();
+               var columns= GetQueryExcelTable();
               var excelFileName=GetExcelName("");
-             var dt = MenuService.QueryExcelTable("select "+ excelFiled + " from Menu where 1=1 " +
+             var dt = MenuService.QueryExcelTable("select "+ columns + " from Menu where 1=1 " +
                             m.where + " " + m.orders, new { name = name, stime = stime, etime = etime });
              
 

@@ -159,8 +159,8 @@ namespace Calratec.Framework.WebApi
             string etime = QueryString("etime");
             string unionId = QueryString("unionId");
             var types = QueryString("types").ToInt();
-            string invoice = QueryString("invoice").ToInt().ToString();
-            if (invoice == "1") page.where += "  and invoiceId is  not null";
+            int invoice = QueryString("invoice").ToInt();
+            if (invoice == 1) page.where += "  and invoiceId is  not null";
             string code = QueryString("code");
             if (!string.IsNullOrWhiteSpace(code))
                 page.where += "  and charindex(@code,code)>0";
@@ -211,7 +211,7 @@ namespace Calratec.Framework.WebApi
                     var single = ProductSpuService.Single(spu.SpuId);
                     if (!string.IsNullOrWhiteSpace(single?.Ext))
                     {
-                        var xall = ArticleService.Query(" and status=110 and id in(" + GetStrs(single.Ext) + ") order by orders").ToList();
+                        var articles = ArticleService.Query(" and status=110 and id in(" + GetStrs(single.Ext) + ") order by orders").ToList();
 
                         string[] all = single.Ext.Split(',');
                         List<ArticleOrdersDto> list = new List<ArticleOrdersDto>();
@@ -219,7 +219,7 @@ namespace Calratec.Framework.WebApi
                         {
                             list.Add(new ArticleOrdersDto() { Id2 = all[i], Orders2 = i });
                         }
-                        model.ArticleList = xall
+                        model.ArticleList = articles
                            .Join(list,
                            t1 => t1.Id,
                            t2 => t2.Id2,
@@ -328,13 +328,13 @@ namespace Calratec.Framework.WebApi
             //日期
             if (!stime.ToDateTimes() && !etime.ToDateTimes()) model.where += " and CreateTime>=@stime and CreateTime<=@etime";
             var select = GetQueryExcelTable();
-            var tilte = GetExcelName();
+            var excelName = GetExcelName();
             var source = OrdersService.QueryExcelTable($"select top {maxTable} {select} from Orders where 1=1 {model.where} {model.orders}", new { stime, etime, code, status, recName, recTel, createName });
             //调用导出excel的方法
             var phypath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
 
-            var b = NPOIHelper.ExportCommon(tilte, "", source, phypath);
-            return SuccessResult(tilte, b ? 200 : 500, "yyyy-MM-dd HH:mm");
+            var b = NPOIHelper.ExportCommon(excelName, "", source, phypath);
+            return SuccessResult(excelName, b ? 200 : 500, "yyyy-MM-dd HH:mm");
         }
         [HttpPost]
         //Excel
@@ -349,12 +349,12 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostOrdersExcel([FromBody]string id)
         {
             var source = OrdersService.QueryExcelTable("select '' '编号','' '位置',Imgurl '图片','' '型号',title '名称',ext '规格组合',Quantity '数量',Price '单价','' '小计','' '折扣',Quantity*Price '总计','' '备注' from orderitem where orderId=@Id", new { id });
-            var alist = QueryList<string>(" select * from( \r\n  select recName from orders where id=@id\r\n  union all\r\n  select recAddress+recAddressx from orders where id=@id\r\n   union all\r\n  select recTel from orders where id=@id\r\n   union all\r\n  select CONVERT(varchar(100),CreateTime, 20)  from orders where id=@id\r\nunion all\r\n  select code  from orders where id=@id\r\n) a", new { id });
+            var headerLines = QueryList<string>(" select * from( \r\n  select recName from orders where id=@id\r\n  union all\r\n  select recAddress+recAddressx from orders where id=@id\r\n   union all\r\n  select recTel from orders where id=@id\r\n   union all\r\n  select CONVERT(varchar(100),CreateTime, 20)  from orders where id=@id\r\nunion all\r\n  select code  from orders where id=@id\r\n) a", new { id });
             var phypath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
-            string name = GetExcelName(alist.Count > 0 ? alist[alist.Count - 1] : Guid.NewGuid().ToString("n"));
+            string name = GetExcelName(headerLines.Count > 0 ? headerLines[headerLines.Count - 1] : Guid.NewGuid().ToString("n"));
             //调用导出excel的方法
-            var phyimgpath = true;
-            var b = NPOIHelper.ExportImg(name, "", source, phypath, alist, phyimgpath);
+            var withImages = true;
+            var b = NPOIHelper.ExportImg(name, "", source, phypath, headerLines, withImages);
             return SuccessResult(name, b ? 200 : 500, "yyyy-MM-dd HH:mm");
         }
         [HttpPost]
@@ -503,7 +503,7 @@ namespace Calratec.Framework.WebApi
             }
             if (orderInfo.ExtMore == "开始打卡") return SuccessResult("订单状态发生改变", 500);
             if (string.IsNullOrEmpty(model.SubTitle)) return SuccessResult("请授权位置信息", 500);
-            var opResult2 = OrdersService.Execute("update orders set ExtMore='开始打卡' where id=@orderId and status=40", new { model.OrderId });
+            OrdersService.Execute("update orders set ExtMore='开始打卡' where id=@orderId and status=40", new { model.OrderId });
             var opResult = OrderNodeService.Insert(new OrderNode()
             {
                 Id = Guid.NewGuid().ToString(),
@@ -536,13 +536,13 @@ namespace Calratec.Framework.WebApi
             });
             if (orderInfo.ScoreCost == 0)
             {
-                var opResult2 = OrdersService.Execute("update orders set FinishTime=getdate(),status=60 where id=@OrderId", new { model.OrderId });
+                OrdersService.Execute("update orders set FinishTime=getdate(),status=60 where id=@OrderId", new { model.OrderId });
                
             }
             //如果已经支付订单，直接完成
             if (orderInfo.FinishTime != null)
             {
-                var opResult2 = OrdersService.Execute("update orders set status=60 where id=@OrderId", new { model.OrderId });
+                OrdersService.Execute("update orders set status=60 where id=@OrderId", new { model.OrderId });
             }
             return SuccessResult("", opResult > 0 ? 200 : 500);
         }
@@ -805,7 +805,7 @@ namespace Calratec.Framework.WebApi
             }
             if (single.PayName == "微信支付")
             {
-                var result = RefoundWeChat(single.PayCode, single.PayNo, (list[0].ToDecimal().ToDouble() * 100).ToInt());
+                var result = RefundWeChat(single.PayCode, single.PayNo, (list[0].ToDecimal().ToDouble() * 100).ToInt());
                 if (result.result_code == "FAIL")
                     return SuccessResult("微信退款失败", 500);
                 OrdersService.Execute("update orders set status=100 where id=@Id;delete from Recharge where unionid=@Id;delete from Balance where unionid=@Id;update UserCoupon set IsUse=0 where CouponId=@CouponId and userId=@UserId", new { single.Id, single.CouponId, single.UserId });
@@ -817,7 +817,7 @@ namespace Calratec.Framework.WebApi
                     return SuccessResult("支付宝退款失败", 500);
             }
 
-            var opResult = OrdersService.Execute("update Orders set Status=100, AfterRefund=@AfterRefund,AfterMessage=@AfterMessage,AfterDate=getdate(),AfterStatus=@AfterStatus where id=@Id", model);
+            OrdersService.Execute("update Orders set Status=100, AfterRefund=@AfterRefund,AfterMessage=@AfterMessage,AfterDate=getdate(),AfterStatus=@AfterStatus where id=@Id", model);
             return SuccessResult("", 200);
 
         }
@@ -835,8 +835,7 @@ namespace Calratec.Framework.WebApi
                 items.No = item.FirstOrDefault(it => items.Id == it.SkuId)?.No??1;
             }
             list = list.OrderBy(items => items.No).ToList();
-            var result = SuccessResult(list, 200);
-            return result;
+            return SuccessResult(list, 200);
         }
 
         
@@ -845,15 +844,15 @@ namespace Calratec.Framework.WebApi
         [AllowAnonymous]
         public HttpResponseMessage PostOrdersAlipay()
         {
-            var trade_no = HttpContext.Current.Request.Form["out_trade_no"];
-            var alipayno= HttpContext.Current.Request.Form["trade_no"];
-            Log4NetHelper.WriteDebug(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType, trade_no);
-            if (HttpContext.Current.Request.Form["trade_status"]== "TRADE_SUCCESS"&&!string.IsNullOrEmpty(trade_no))
+            var outTradeNo = HttpContext.Current.Request.Form["out_trade_no"];
+            var alipayTradeNo= HttpContext.Current.Request.Form["trade_no"];
+            Log4NetHelper.WriteDebug(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType, outTradeNo);
+            if (HttpContext.Current.Request.Form["trade_status"]== "TRADE_SUCCESS"&&!string.IsNullOrEmpty(outTradeNo))
             {
-                var orderInfo = OrdersService.Singles(" and payno=@out_trade_no", new { out_trade_no = trade_no });
+                var orderInfo = OrdersService.Singles(" and payno=@out_trade_no", new { out_trade_no = outTradeNo });
                 if (orderInfo != null)
                 {
-                    orderInfo.PayCode = alipayno;
+                    orderInfo.PayCode = alipayTradeNo;
                     orderInfo.PayTime = DateTime.Now;
                     orderInfo.PayName = "支付宝支付";
                     orderInfo.Status = 20;

@@ -26,7 +26,7 @@ namespace Calratec.Framework.WebApi
 
         public HttpResponseMessage PostProductSpuAppend(ProductSpuDto model)
         {
-            DateTime stime = DateTime.Now;
+            DateTime now = DateTime.Now;
             model.Id = Guid.NewGuid().ToString();
             if (model.SkuList.Count == 0)
             {
@@ -43,10 +43,10 @@ namespace Calratec.Framework.WebApi
                 model.PriceMax = model.SkuList.Max(item => item.Price);
                 model.PriceMin = model.SkuList.Min(item => item.Price);
                 model.PriceExt = model.SkuList.Min(item => item.PriceExt);
-                model.CreateTime = stime;
-                int after = ProductSpuService.Insert(model);
+                model.CreateTime = now;
+                int affected = ProductSpuService.Insert(model);
                 ProductSkuService.BatchAdd(model.SkuList);
-                return SuccessResult("", after > 0 ? 200 : 500);
+                return SuccessResult("", affected > 0 ? 200 : 500);
             }
         }
 
@@ -58,9 +58,9 @@ namespace Calratec.Framework.WebApi
             pp.PriceMax = model.SkuList.Max(item => item.Price);
             pp.PriceMin = model.SkuList.Min(item => item.Price);
             pp.PriceExt = model.SkuList.Min(item => item.PriceExt);
-            string strName = GetStrs(pp.HashExt);
+            string removedSkuIds = GetStrs(pp.HashExt);
             pp.HashExt = "";
-            int after = ProductSpuService.Update(pp);
+            int affected = ProductSpuService.Update(pp);
             List<ProductSku> addTemp = model.SkuList.Where(item => string.IsNullOrEmpty(item.Id)).ToDtoMapperList<ProductSkuDto, ProductSku>();
             List<ProductSku> updateTemp = model.SkuList.Where(item => !string.IsNullOrEmpty(item.Id)).ToDtoMapperList<ProductSkuDto, ProductSku>();
             foreach (var item in addTemp)
@@ -71,12 +71,12 @@ namespace Calratec.Framework.WebApi
             }
             ProductSkuService.BatchAdd(addTemp);
             ProductSkuService.Updates(updateTemp);
-            if (!string.IsNullOrEmpty(strName))
+            if (!string.IsNullOrEmpty(removedSkuIds))
             {
-                string sqlText = " update ProductSku set isdelete=1 , isshow=0 where id in(" + strName + ")";
+                string sqlText = " update ProductSku set isdelete=1 , isshow=0 where id in(" + removedSkuIds + ")";
                 ProductSkuService.Execute(sqlText, null);
             }
-            return SuccessResult("", after > 0 ? 200 : 500);
+            return SuccessResult("", affected > 0 ? 200 : 500);
         }
 
         [HttpGet]
@@ -192,16 +192,16 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostProductSpuDelete([FromBody]string id)
         {
-            int after = ProductSpuService.Delete(id);
-            return SuccessResult("", after > 0 ? 200 : 500);
+            int affected = ProductSpuService.Delete(id);
+            return SuccessResult("", affected > 0 ? 200 : 500);
         }
 
         [HttpPost]
         public HttpResponseMessage PostProductSpuDeleteWhere([FromBody]string id)
         {
             var strId = HttpContext.Current.Request.Headers["ids"];
-            int after = ProductSpuService.DeleteWhere(" id in (" + GetStrs(strId) + ")", null);
-            return SuccessResult("", after > 0 ? 200 : 500);
+            int affected = ProductSpuService.DeleteWhere(" id in (" + GetStrs(strId) + ")", null);
+            return SuccessResult("", affected > 0 ? 200 : 500);
         }
 
         [HttpPost]
@@ -210,15 +210,15 @@ namespace Calratec.Framework.WebApi
             ProductSpu model = ProductSpuService.Single(id);
             if (model == null) return SuccessResult("", 500);
             model.IsShow = !model.IsShow;
-            int after = ProductSpuService.Update(model);
-            return SuccessResult("", after > 0 ? 200 : 500);
+            int affected = ProductSpuService.Update(model);
+            return SuccessResult("", affected > 0 ? 200 : 500);
         }
 
         [HttpPost]
         public HttpResponseMessage PostProductSpuOrders([FromBody] PostOrdersViewModel models)
         {
-            int after = ProductSpuService.UpdateOrders(new { id = models.id, orders = models.orders });
-            return SuccessResult("", after > 0 ? 200 : 500);
+            int affected = ProductSpuService.UpdateOrders(new { id = models.id, orders = models.orders });
+            return SuccessResult("", affected > 0 ? 200 : 500);
         }
 
         [HttpGet]
@@ -238,8 +238,8 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostProductSpuExcelList([FromBody]ProductSpuExcelDto model)
         {
-            string ids = ProductSpuService.ExcelData(model, userId, "");
-            return SuccessResult(ids);
+            string error = ProductSpuService.ExcelData(model, userId, "");
+            return SuccessResult(error);
         }
 
         private List<string> GetSpecs(List<List<string>> list, int index = 0) 
@@ -271,13 +271,13 @@ namespace Calratec.Framework.WebApi
             }
             foreach (var items in list)
             {
-                List<bool> temp = QueryList<bool>("select isshow from Productspu where id=@SpuId", new { SpuId = items.SpuId });
+                List<bool> spuIsShow = QueryList<bool>("select isshow from Productspu where id=@SpuId", new { SpuId = items.SpuId });
                 ProductSku sku = ProductSkuService.Singles(" and id=@SkuId ", new { SkuId = items.SkuId });
-                if (sku == null || temp.Count == 0)
+                if (sku == null || spuIsShow.Count == 0)
                 {
                     return SuccessResult(items.Title + ",商品没有找到", 500);
                 }
-                if (!sku.IsShow || !temp[0])
+                if (!sku.IsShow || !spuIsShow[0])
                 {
                     return SuccessResult(items.Title + ",商品已经下架", 500);
                 }                
@@ -287,8 +287,8 @@ namespace Calratec.Framework.WebApi
                     return SuccessResult(items.Title + ",商品没有座位", 500);
                 }
             }
-            int ocunt = Count("select count(1) from orders where groups=10 and userid=@userId and status=10 ", new { userId = userId });
-            if (ocunt > 0) return SuccessResult("您有订单未支付", 500);
+            int unpaidCount = Count("select count(1) from orders where groups=10 and userid=@userId and status=10 ", new { userId = userId });
+            if (unpaidCount > 0) return SuccessResult("您有订单未支付", 500);
             return SuccessResult();
         }
 
@@ -301,13 +301,13 @@ namespace Calratec.Framework.WebApi
             }
             foreach (var items in list)
             {
-                List<bool> temp = QueryList<bool>("select isshow from Productspu where id=@SpuId", new { SpuId = items.SpuId });
+                List<bool> spuIsShow = QueryList<bool>("select isshow from Productspu where id=@SpuId", new { SpuId = items.SpuId });
                 ProductSku sku = ProductSkuService.Singles(" and id=@SkuId ", new { SkuId = items.SkuId });
-                if (sku == null || temp.Count == 0)
+                if (sku == null || spuIsShow.Count == 0)
                 {
                     return SuccessResult(items.Title + ",商品没有找到", 500);
                 }
-                if (!sku.IsShow || !temp[0])
+                if (!sku.IsShow || !spuIsShow[0])
                 {
                     return SuccessResult(items.Title + ",商品已经下架", 500);
                 }
@@ -316,25 +316,25 @@ namespace Calratec.Framework.WebApi
                     return SuccessResult(items.Title + ",商品库存只有" + sku.Stock.ToString(), 500);
                 }
             }
-            int ocunt = Count("select count(1) from orders where groups=30 and userid=@userId and status=10 ", new { userId = userId });
-            if (ocunt > 0) return SuccessResult("您有订单未支付", 500);
+            int unpaidCount = Count("select count(1) from orders where groups=30 and userid=@userId and status=10 ", new { userId = userId });
+            if (unpaidCount > 0) return SuccessResult("您有订单未支付", 500);
             return SuccessResult();
         }
 
         [HttpGet]
         public HttpResponseMessage GetProductSpuIndex()
         {
-            var temp1 = AdinfoService.Query(" and isshow=1 order by orders", null);
-            var temp2 = ClassifyService.Query(" and isshow=1 and status>=30 and status<=40 order by orders", null);
-            List<Classify> nTemp = temp2.Where(item => item.Status == 40).OrderBy(x => x.Orders).ToList();
+            var ads = AdinfoService.Query(" and isshow=1 order by orders", null);
+            var classifies = ClassifyService.Query(" and isshow=1 and status>=30 and status<=40 order by orders", null);
+            List<Classify> featuredClasses = classifies.Where(item => item.Status == 40).OrderBy(x => x.Orders).ToList();
             return SuccessResult(new
             {
-                list1 = temp1.Where(item => item.Position == "首页轮播").OrderBy(x => x.Orders),
-                list2 = temp2.Where(item => item.Status == 30).OrderBy(x => x.Orders),
-                list3 = temp1.Where(item => item.Position == "首页专区").OrderBy(x => x.Orders),
-                list4 = temp1.Where(item => item.Position == "首页广告").OrderBy(x => x.Orders),
-                list5 = nTemp,
-                list6 = ProductSpuService.Query(" and isshow=1 and classExt=@Id order by orders ", new { Id = nTemp.Count() > 0 ? nTemp[0].Id : "" })
+                list1 = ads.Where(item => item.Position == "首页轮播").OrderBy(x => x.Orders),
+                list2 = classifies.Where(item => item.Status == 30).OrderBy(x => x.Orders),
+                list3 = ads.Where(item => item.Position == "首页专区").OrderBy(x => x.Orders),
+                list4 = ads.Where(item => item.Position == "首页广告").OrderBy(x => x.Orders),
+                list5 = featuredClasses,
+                list6 = ProductSpuService.Query(" and isshow=1 and classExt=@Id order by orders ", new { Id = featuredClasses.Count() > 0 ? featuredClasses[0].Id : "" })
             });
         }
 

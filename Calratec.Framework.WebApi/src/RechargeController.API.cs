@@ -43,7 +43,7 @@ namespace Calratec.Framework.WebApi
             model.CreateId = userId;
             model.Id = Guid.NewGuid().ToString();
             byte[] buffer = Guid.NewGuid().ToByteArray();
-            long id = BitConverter.ToInt64(buffer, 0);
+            long codeSeed = BitConverter.ToInt64(buffer, 0);
             //查询是否已经存在订单
             var o = RechargeService.Singles(" and CreateId=@userId and status=10 and UnionId=@UnionId and Price=@Price and groups=@Groups", new { Groups = model.Groups, userId = userId, UnionId = model.UnionId, Price = model.Price });
             if (o != null)//存在情况
@@ -65,7 +65,7 @@ namespace Calratec.Framework.WebApi
             model.ArticleId = dto?.Id;
             model.UserId = dto.CreateId;
             model.Price = dto.Price;//写入金额
-            model.Ext = Math.Abs(id).ToString();
+            model.Ext = Math.Abs(codeSeed).ToString();
             model.Status = 10;//预订单
             model.CreateTime = time;
             model.Tag = model.Groups == 10 ? "社群支付" : model.Groups == 20 ? "任务支付" : "课程支付";
@@ -172,11 +172,11 @@ namespace Calratec.Framework.WebApi
             int count = 0;
             var stime = QueryString("stime");
             var etime = QueryString("etime");
-            var userId = QueryString("userId");
-            var price = QueryString("isPrice").ToInt(-1);
-            if (price == 1)
+            var queryUserId = QueryString("userId");
+            var isPrice = QueryString("isPrice").ToInt(-1);
+            if (isPrice == 1)
                 x.where += " and Price>0";
-            if (price == 0)
+            if (isPrice == 0)
                 x.where += " and Price<0";
             if (!stime.ToDateTimes() && !etime.ToDateTimes())
                 x.where += " and CreateTime>=@stime and CreateTime<=@etime";
@@ -189,7 +189,7 @@ namespace Calratec.Framework.WebApi
             {
                 x.where += "  and CreateId=@userIds";
             }
-            x.pageData = RechargeService.QueryPage(x.where, $" OFFSET {x.pageIndex * x.pageSize} ROWS FETCH NEXT {x.pageSize} ROWS ONLY", x.orders, out count, new { stime, etime, userId = userId, userIds = this.userId }).ToDtoMapperList<Recharge, RechargeDto>();
+            x.pageData = RechargeService.QueryPage(x.where, $" OFFSET {x.pageIndex * x.pageSize} ROWS FETCH NEXT {x.pageSize} ROWS ONLY", x.orders, out count, new { stime, etime, userId = queryUserId, userIds = this.userId }).ToDtoMapperList<Recharge, RechargeDto>();
             #region 公共统计
             x.pageMax = count % x.pageSize == 0 ? count / x.pageSize : count / x.pageSize + 1;
             x.pageTotal = count;
@@ -313,8 +313,8 @@ namespace Calratec.Framework.WebApi
             var name = GetExcelName("");
             var dt = RechargeService.QueryExcelTable($"select top {maxTable} {sql} from Recharge where 1=1 {x.where} {x.orders}", new { stime = stime, etime = etime });
             string rootPath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
-            bool isDefault = NPOIHelper.ExportCommon(name, "", dt, rootPath);
-            return SuccessResult(name, isDefault ? 200 : 500, datetimeformat: "yyyy-MM-dd HH:mm");
+            bool exported = NPOIHelper.ExportCommon(name, "", dt, rootPath);
+            return SuccessResult(name, exported ? 200 : 500, datetimeformat: "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -337,11 +337,11 @@ namespace Calratec.Framework.WebApi
         public async Task<HttpResponseMessage> Callback()
         {
             Senparc.Weixin.TenPay.V3.ResponseHandler resHandler = new Senparc.Weixin.TenPay.V3.ResponseHandler(null);
-            string return_code = resHandler.GetParameter("result_code");
+            string result_code = resHandler.GetParameter("result_code");
             string transaction_id = resHandler.GetParameter("transaction_id");
             string out_trade_no = resHandler.GetParameter("out_trade_no");
             Log4NetHelper.WriteDebug(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType, out_trade_no);
-            if (return_code == "SUCCESS" && PaidRecharge(out_trade_no, transaction_id, "微信支付"))
+            if (result_code == "SUCCESS" && PaidRecharge(out_trade_no, transaction_id, "微信支付"))
                 return TextResult("<xml><return_code><![CDATA[SUCCESS]]></return_code><return_msg><![CDATA[OK]]></return_msg></xml>", "text/xml");
             return TextResult("", "text/xml");
         }
@@ -354,10 +354,10 @@ namespace Calratec.Framework.WebApi
         [AllowAnonymous]
         public HttpResponseMessage PostRechargeAlipay()
         {
-            var trade_no = HttpContext.Current.Request.Form["out_trade_no"];
-            var alipayno = HttpContext.Current.Request.Form["trade_no"];
-            Log4NetHelper.WriteDebug(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType, trade_no);
-            if (HttpContext.Current.Request.Form["trade_status"] == "TRADE_SUCCESS" && !string.IsNullOrEmpty(trade_no) && PaidRecharge(trade_no, alipayno, "支付宝支付"))
+            var outTradeNo = HttpContext.Current.Request.Form["out_trade_no"];
+            var alipayTradeNo = HttpContext.Current.Request.Form["trade_no"];
+            Log4NetHelper.WriteDebug(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType, outTradeNo);
+            if (HttpContext.Current.Request.Form["trade_status"] == "TRADE_SUCCESS" && !string.IsNullOrEmpty(outTradeNo) && PaidRecharge(outTradeNo, alipayTradeNo, "支付宝支付"))
                 return TextResult("success");
             return TextResult("");
         }

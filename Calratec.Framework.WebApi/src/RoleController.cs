@@ -207,9 +207,9 @@ namespace Calratec.Framework.WebApi
                 }
                 pageParam.where += $@" and id in({_selectids.TrimEnd(',')})";
             }
-            string QueryExcelTable = GetQueryExcelTable();
+            string columns = GetQueryExcelTable();
             string ExcelName = GetExcelName("");
-            DataTable dt = RoleService.QueryExcelTable($@"select {QueryExcelTable} from Role where 1=1 {pageParam.where} {pageParam.orders}"
+            DataTable dt = RoleService.QueryExcelTable($@"select {columns} from Role where 1=1 {pageParam.where} {pageParam.orders}"
                 , new { stime, etime, name = name });
             string serverpath = HostingEnvironment.MapPath("~/");//获取应用根目录
             var flag = NPOIHelper.ExportCommon(ExcelName, "", dt, serverpath); ;

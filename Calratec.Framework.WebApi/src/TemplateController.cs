@@ -230,15 +230,15 @@ namespace Calratec.Framework.WebApi
         [HttpGet]
         public HttpResponseMessage GetTemplateExcel()
         {
-            var pageDto = TemplateService.Query("", null).ToList();
+            var templates = TemplateService.Query("", null).ToList();
 
             string serverpath = HostingEnvironment.MapPath("~/");//获取应用根目录
-            string newpath = serverpath + "/Excel/ExcelTemplate/Template.xls";
+            string templatePath = serverpath + "/Excel/ExcelTemplate/Template.xls";
 
-            var temp = NPOIHelper.Export<Template>(serverpath + "/Excel/Template.xls", newpath, pageDto);
+            var exported = NPOIHelper.Export<Template>(serverpath + "/Excel/Template.xls", templatePath, templates);
 
 
-            return SuccessResult("/Excel/Template.xls", temp ? 200 : 500);
+            return SuccessResult("/Excel/Template.xls", exported ? 200 : 500);
         }
 
 
@@ -265,8 +265,7 @@ namespace Calratec.Framework.WebApi
 
             var response = restClient.Execute(restRequest);
 
-            HttpResponseMessage result = new HttpResponseMessage { Content = new StringContent(response.Content, System.Text.Encoding.GetEncoding("UTF-8"), "application/json") };
-            return result;
+            return new HttpResponseMessage { Content = new StringContent(response.Content, System.Text.Encoding.GetEncoding("UTF-8"), "application/json") };
         }
     }
 }

@@ -92,14 +92,14 @@ namespace Calratec.Framework.WebApi
             //拼接查询条件
             string stime = QueryString("stime");
             string etime = QueryString("etime");
-            string userId = QueryString("userId");
-            if (!string.IsNullOrWhiteSpace(userId))
+            string queryUserId = QueryString("userId");
+            if (!string.IsNullOrWhiteSpace(queryUserId))
                 returnData.where += "  and userId=@userId";
             if (!stime.ToDateTimes() && !etime.ToDateTimes())
             {
                 returnData.where += " and CreateTime>=@stime and CreateTime<=@etime";
             }
-            returnData.pageData = UserAddressService.QueryPage(returnData.where, string.Format(" OFFSET {0} ROWS FETCH NEXT {1} ROWS ONLY", returnData.pageIndex * returnData.pageSize, returnData.pageSize), returnData.orders, out totalCount, new { stime = stime, etime = etime,userId= userId }).ToDtoMapperList<UserAddress, UserAddressDto>();
+            returnData.pageData = UserAddressService.QueryPage(returnData.where, string.Format(" OFFSET {0} ROWS FETCH NEXT {1} ROWS ONLY", returnData.pageIndex * returnData.pageSize, returnData.pageSize), returnData.orders, out totalCount, new { stime = stime, etime = etime,userId= queryUserId }).ToDtoMapperList<UserAddress, UserAddressDto>();
             returnData.pageMax = totalCount % returnData.pageSize == 0 ? totalCount / returnData.pageSize : totalCount / returnData.pageSize + 1;
             returnData.pageTotal = totalCount;
             returnData.where = string.Empty;
@@ -251,9 +251,9 @@ namespace Calratec.Framework.WebApi
             {
                 where += " and CreateTime>=@stime and CreateTime<=@etime";
             }
-            string Header = GetQueryExcelTable();
+            string columns = GetQueryExcelTable();
             string excelName = GetExcelName("");
-            DataTable dt = UserAddressService.QueryExcelTable(string.Format("select top {0} {1} from UserAddress where 1=1 {2} {3}", maxTable, Header, where, orders),new { stime=stime,etime=etime});
+            DataTable dt = UserAddressService.QueryExcelTable(string.Format("select top {0} {1} from UserAddress where 1=1 {2} {3}", maxTable, columns, where, orders),new { stime=stime,etime=etime});
             string filePath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
             bool b = NPOIHelper.ExportCommon(excelName, "", dt, filePath);
             return SuccessResult(excelName, (b ? 200 : 500), "yyyy-MM-dd HH:mm");
@@ -268,8 +268,8 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostUserAddressExcelList([FromBody]UserAddressExcelDto model)
         {
-            string dt = UserAddressService.ExcelData(model, userId, "", null);
-            return SuccessResult(dt, 200, "yyyy-MM-dd HH:mm");
+            string error = UserAddressService.ExcelData(model, userId, "", null);
+            return SuccessResult(error, 200, "yyyy-MM-dd HH:mm");
         }
 
 

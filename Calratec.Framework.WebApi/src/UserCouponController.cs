@@ -185,9 +185,9 @@ namespace Calratec.Framework.WebApi
             {
                 orders = " order by " + pageSort + " " + pageOrder;
             }
-            string Header = GetQueryExcelTable();
+            string columns = GetQueryExcelTable();
             string excelName = GetExcelName("");
-            DataTable dt = UserCouponService.QueryExcelTable("select " + Header + " from UserCoupon where 1=1  " + orders, null);
+            DataTable dt = UserCouponService.QueryExcelTable("select " + columns + " from UserCoupon where 1=1  " + orders, null);
             string filePath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
             bool b = NPOIHelper.ExportCommon(excelName, "", dt, filePath);
             return SuccessResult(excelName, (b ? 200 : 500), "yyyy-MM-dd HH:mm");
@@ -202,8 +202,8 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostUserCouponExcelList([FromBody]UserCouponExcelDto model)
         {
-            string dt =UserCouponService.ExcelData(model, userId, "", null);
-            return SuccessResult(dt, 200, "yyyy-MM-dd HH:mm");
+            string error =UserCouponService.ExcelData(model, userId, "", null);
+            return SuccessResult(error, 200, "yyyy-MM-dd HH:mm");
         }
 
 

@@ -91,14 +91,14 @@ namespace Calratec.Framework.WebApi
             //拼接查询条件
             string stime = QueryString("stime");
             string etime = QueryString("etime");
-            string userId = QueryString("userId");
+            string queryUserId = QueryString("userId");
             if (!stime.ToDateTimes() && !etime.ToDateTimes())
             {
                 returnData.where += " and CreateTime>=@stime and CreateTime<=@etime";
             }
-            if (!string.IsNullOrWhiteSpace(userId))
+            if (!string.IsNullOrWhiteSpace(queryUserId))
                 returnData.where += "  and userId=@userId";
-            returnData.pageData = UserInvoiceService.QueryPage(returnData.where, string.Format(" OFFSET {0} ROWS FETCH NEXT {1} ROWS ONLY", returnData.pageIndex * returnData.pageSize, returnData.pageSize), returnData.orders, out totalCount, new { stime = stime, etime = etime,userId= userId }).ToDtoMapperList<UserInvoice, UserInvoiceDto>();
+            returnData.pageData = UserInvoiceService.QueryPage(returnData.where, string.Format(" OFFSET {0} ROWS FETCH NEXT {1} ROWS ONLY", returnData.pageIndex * returnData.pageSize, returnData.pageSize), returnData.orders, out totalCount, new { stime = stime, etime = etime,userId= queryUserId }).ToDtoMapperList<UserInvoice, UserInvoiceDto>();
             returnData.pageMax = totalCount % returnData.pageSize == 0 ? totalCount / returnData.pageSize : totalCount / returnData.pageSize + 1;
             returnData.pageTotal = totalCount;
             returnData.where = string.Empty;
@@ -202,9 +202,9 @@ namespace Calratec.Framework.WebApi
             {
                 orders = " order by " + pageSort + " " + pageOrder;
             }
-            string Header = GetQueryExcelTable();
+            string columns = GetQueryExcelTable();
             string excelName = GetExcelName("");
-            DataTable dt = UserInvoiceService.QueryExcelTable("select " + Header + " from UserInvoice where 1=1  " + orders, null);
+            DataTable dt = UserInvoiceService.QueryExcelTable("select " + columns + " from UserInvoice where 1=1  " + orders, null);
             string filePath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
             bool b = NPOIHelper.ExportCommon(excelName, "", dt, filePath);
             return SuccessResult(excelName, (b ? 200 : 500), "yyyy-MM-dd HH:mm");
@@ -219,8 +219,8 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostUserInvoiceExcelList([FromBody]UserInvoiceExcelDto model)
         {
-            string dt = UserInvoiceService.ExcelData(model, userId, "", null);
-            return SuccessResult(dt, 200, "yyyy-MM-dd HH:mm");
+            string error = UserInvoiceService.ExcelData(model, userId, "", null);
+            return SuccessResult(error, 200, "yyyy-MM-dd HH:mm");
         }
 
 

@@ -202,8 +202,8 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostUserLikeExcelList([FromBody] UserLikeExcelDto model)
         {
-            string address = UserLikeService.ExcelData(model, userId, "");
-            return SuccessResult(address, 200, "yyyy-MM-dd HH:mm");
+            string error = UserLikeService.ExcelData(model, userId, "");
+            return SuccessResult(error, 200, "yyyy-MM-dd HH:mm");
         }
 
     }

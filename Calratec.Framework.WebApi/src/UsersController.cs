@@ -51,7 +51,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage GetUsersPage()
         {
             var pm = GetPageParam<UsersDto>();
-            var tolal = 0;
+            var total = 0;
             var stime = QueryString("stime");
             var etime = QueryString("etime");
             var status = QueryString("status").ToInt(-1);
@@ -73,9 +73,9 @@ namespace Calratec.Framework.WebApi
             if (!string.IsNullOrWhiteSpace(extFlag))
                 pm.where += "  and charindex(@extFlag,extFlag)>0";
             pm.pageData = UsersService.QueryPage(pm.where, string.Format(" OFFSET {0} ROWS FETCH NEXT {1} ROWS ONLY", pm.pageIndex * pm.pageSize, pm.pageSize), pm.orders,
-                 out tolal, new { status = status, code = code, userId= userId, stime= stime, etime= etime, tel= tel,realName= realName,nickName= nickName,extFlag= extFlag }).ToDtoMapperList<Users, UsersDto>();
-            pm.pageMax = tolal % pm.pageSize == 0 ? tolal / pm.pageSize : tolal / pm.pageSize + 1;
-            pm.pageTotal = tolal;
+                 out total, new { status = status, code = code, userId= userId, stime= stime, etime= etime, tel= tel,realName= realName,nickName= nickName,extFlag= extFlag }).ToDtoMapperList<Users, UsersDto>();
+            pm.pageMax = total % pm.pageSize == 0 ? total / pm.pageSize : total / pm.pageSize + 1;
+            pm.pageTotal = total;
             pm.where = string.Empty;
             pm.orders = string.Empty;
             return SuccessResult(pm);
@@ -195,8 +195,8 @@ namespace Calratec.Framework.WebApi
         [HttpPost]
         public HttpResponseMessage PostUsersExcelList([FromBody]UsersExcelDto model)
         {
-            var excelPath = UsersService.ExcelData(model, userId, "");
-            return SuccessResult(excelPath);
+            var error = UsersService.ExcelData(model, userId, "");
+            return SuccessResult(error);
         }
         [HttpPost]
         [AllowAnonymous]
@@ -224,7 +224,7 @@ namespace Calratec.Framework.WebApi
                 Byte[] b = Guid.NewGuid().ToByteArray();
                 int i = BitConverter.ToInt32(b, 0);
                 users.Code = Math.Abs(i).ToString();
-                var presult = PostUsersAppend(users);
+                PostUsersAppend(users);
             }
             else
             {
@@ -303,7 +303,7 @@ namespace Calratec.Framework.WebApi
 
             byte[] rawData = Convert.FromBase64String(data.encryptedData);
             ICryptoTransform transform = aesalg.CreateDecryptor(aesalg.Key, aesalg.IV);
-            String json;
+            String phoneNumber;
 
             using (MemoryStream stream = new MemoryStream(rawData))
             {
@@ -312,12 +312,12 @@ namespace Calratec.Framework.WebApi
                     using (StreamReader sr = new StreamReader(cs))
                     {
                         JObject json_o = JsonConvert.DeserializeObject(sr.ReadToEnd()) as JObject;
-                        json = json_o["phoneNumber"].ToString();
+                        phoneNumber = json_o["phoneNumber"].ToString();
                     }
                 }
             }
 
-            return json;
+            return phoneNumber;
         }
         public static string ImageToBase64(string fileFullName)
         {
@@ -384,8 +384,8 @@ namespace Calratec.Framework.WebApi
             using (CSRedis.RedisClient redis = new CSRedis.RedisClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 6379)))
             {
                 redis.Select(0);
-                var tel = redis.Get(model.Tel);
-                if (string.IsNullOrEmpty(tel) || tel != model.Code)
+                var cachedCode = redis.Get(model.Tel);
+                if (string.IsNullOrEmpty(cachedCode) || cachedCode != model.Code)
                 {
                     return SuccessResult("验证码不确认", 500);
                 }
@@ -422,8 +422,8 @@ namespace Calratec.Framework.WebApi
             using (CSRedis.RedisClient redis = new CSRedis.RedisClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 6379)))
             {
                 redis.Select(0);
-                var tel = redis.Get(model.Tel);
-                if (string.IsNullOrEmpty(tel) || tel != model.Code)
+                var cachedCode = redis.Get(model.Tel);
+                if (string.IsNullOrEmpty(cachedCode) || cachedCode != model.Code)
                     return SuccessResult("验证码不确认", 500);
 
                 var u_model = UsersService.Singles(" and tel=@Tel", new { Tel = model.Tel });
@@ -439,7 +439,7 @@ namespace Calratec.Framework.WebApi
                     Byte[] b = Guid.NewGuid().ToByteArray();
                     int i = BitConverter.ToInt32(b, 0);
                     users.Code = Math.Abs(i).ToString();
-                    var presult = PostUsersAppend(users);
+                    PostUsersAppend(users);
                 }
                 if (u_model != null && !string.IsNullOrEmpty(model.NickName) && !string.IsNullOrEmpty(userId))
                 {
@@ -463,7 +463,7 @@ namespace Calratec.Framework.WebApi
         {
 
             var result = await PostUsersToken(new OpenTokenViewModel { Platform= platform, OpenId = openId, OpenType = "mini" });
-            return SuccessResult(result,result==null?200 : 200);
+            return SuccessResult(result, 200);
         }
 
         private async System.Threading.Tasks.Task<OwinTokenViewModel> PostUsersToken([FromBody] OpenTokenViewModel model)
@@ -473,9 +473,7 @@ namespace Calratec.Framework.WebApi
             dict.Add("grant_type", "client_credentials");
             dict.Add("client_id", model.OpenId);
             dict.Add("client_secret", model.OpenId);
-            var owinToken = await GetOwinToken(dict, model);
-            
-            return owinToken;
+            return await GetOwinToken(dict, model);
         }
 
         [HttpGet]

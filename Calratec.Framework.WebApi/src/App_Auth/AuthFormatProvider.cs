@@ -30,8 +30,7 @@ namespace Calratec.Framework.WebApi.App_Auth
 
             var issued = data.Properties.IssuedUtc;
             var expires = data.Properties.ExpiresUtc;
-            var token = new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(_issuer, audienceId, data.Identity.Claims, issued.Value.UtcDateTime, expires.Value.UtcDateTime, signingKey));
-            return token;
+            return new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(_issuer, audienceId, data.Identity.Claims, issued.Value.UtcDateTime, expires.Value.UtcDateTime, signingKey));
         }
 
         public AuthenticationTicket Unprotect(string protectedText)

@@ -133,7 +133,7 @@ namespace Calratec.Framework.WebApi.App_Auth
             loginLog.Platform = parsedQueryString["platform"];
             loginLog.IpAddress = (parsedQueryString["ip"] == "127.0.0.1" || parsedQueryString["ip"].Contains("192.168")) ? "" : GetAddress(parsedQueryString["ip"]);
             loginLog.CreateTime = DateTime.Now;
-            var loginResult = LoginLogService.Insert(loginLog);
+            LoginLogService.Insert(loginLog);
 
             return Task.FromResult<object>(null);
         }
@@ -208,13 +208,13 @@ namespace Calratec.Framework.WebApi.App_Auth
             loginLog.IpAddress = (parsedQueryString["ip"] == "127.0.0.1" || parsedQueryString["ip"].Contains("192.168")) ? "" : GetAddress(parsedQueryString["ip"]);
             loginLog.Platform = parsedQueryString["platform"];
             loginLog.CreateTime = DateTime.Now;
-            var loginResult = LoginLogService.Insert(loginLog);
+            LoginLogService.Insert(loginLog);
             return Task.FromResult<object>(null);
         }
 
         public override Task ValidateClientAuthentication(OAuthValidateClientAuthenticationContext context)
         {
-            var flag = context.Validated();
+            context.Validated();
 
             return Task.FromResult<object>(null);
         }

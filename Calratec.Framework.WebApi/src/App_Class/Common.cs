@@ -6,8 +6,7 @@ namespace Calratec.Framework.WebApi.App_Class
     {
         public static string GetIP()
         {
-            string userIP = string.Empty;
-            userIP = HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"];
+            string userIP = HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"];
             if (string.IsNullOrEmpty(userIP))
             {
                 userIP = HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];

@@ -86,7 +86,7 @@ namespace Calratec.Framework.WebApi
         /// <summary>
         /// 分页参数：pageIndex 从0开始，pageSize 不超过 maxSize，pageSort/pageOrder 只取列名与 asc/desc
         /// </summary>
-        protected PageViewModel<T> GetPageParam<T>(string defaultSort = "", string searchCreateTime = "", string defaultOrder = "")
+        protected PageViewModel<T> GetPageParam<T>(string defaultSort = "", string initialWhere = "", string defaultOrder = "")
         {
             var pageSize = QueryString("pageSize").ToInt(20);
             var sort = QueryString("pageSort");
@@ -97,7 +97,7 @@ namespace Calratec.Framework.WebApi
                 order = defaultOrder.Trim();
             return new PageViewModel<T>
             {
-                where = searchCreateTime,
+                where = initialWhere,
                 orders = " order by " + sort + " " + order,
                 pageIndex = Math.Max(0, QueryString("pageIndex").ToInt(0)),
                 pageSize = pageSize <= 0 || pageSize > maxSize ? 20 : pageSize
@@ -214,7 +214,7 @@ namespace Calratec.Framework.WebApi
             return d;
         }
 
-        protected RefundResult RefoundWeChat(string transactionId, string outTradeNo, int totalFee)
+        protected RefundResult RefundWeChat(string transactionId, string outTradeNo, int totalFee)
         {
             var data = new TenPayV3RefundRequestData(StringExtension.ValueOfAppSetting("appid"), StringExtension.ValueOfAppSetting("TenPayV3_MchId"),
                 StringExtension.ValueOfAppSetting("TenPayV3_Key"), outTradeNo, "R" + outTradeNo, totalFee, totalFee, TenPayV3Util.GetNoncestr());

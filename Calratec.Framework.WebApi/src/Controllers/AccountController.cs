@@ -44,11 +44,11 @@ namespace Calratec.Framework.WebApi.Controllers
             var roleList = RoleService.Query($@" and id in(select * from dbo.f_split(
 (select top 1 roleids from Account where  Tel=@Tel or Email=@Email)
 ,','))", new { Tel = model.Account, Email = model.Account }).Select(item => new { item.Id, item.Name, item.NameEnglish });
-            var user = AccountService.Singles("and (Tel=@Tel or Email=@Email) ", new { Tel = model.Account, Email = model.Account, Password = model.Password });
-            if (user != null)
-                user.Tel = Regex.Replace(user?.Tel ?? "", "(\\d{3})\\d{4}(\\d{4})", "$1****$2");
+            var account = AccountService.Singles("and (Tel=@Tel or Email=@Email) ", new { Tel = model.Account, Email = model.Account, Password = model.Password });
+            if (account != null)
+                account.Tel = Regex.Replace(account?.Tel ?? "", "(\\d{3})\\d{4}(\\d{4})", "$1****$2");
             //通过验证
-            return SuccessResult(new { owinToken, user = new { AvatarUrl = user?.AvatarUrl, RealName = user?.RealName, NickName = user?.NickName, NameEnglish = user?.NameEnglish, Tel = user?.Tel, Gender = user?.Gender, Email = user?.Email, UserLevel = user?.UserLevel, Mpid = user?.Mpid, RoleList = roleList, RoleId = user?.RoleId, TreeRowExpanded = "" } });
+            return SuccessResult(new { owinToken, user = new { AvatarUrl = account?.AvatarUrl, RealName = account?.RealName, NickName = account?.NickName, NameEnglish = account?.NameEnglish, Tel = account?.Tel, Gender = account?.Gender, Email = account?.Email, UserLevel = account?.UserLevel, Mpid = account?.Mpid, RoleList = roleList, RoleId = account?.RoleId, TreeRowExpanded = "" } });
         }
 
         /// <summary>
@@ -181,7 +181,7 @@ namespace Calratec.Framework.WebApi.Controllers
         [HttpGet]
         public HttpResponseMessage GetAccountPage()
         {
-            PageViewModel<AccountDto> param = GetPageParam<AccountDto>(searchCreateTime: "");
+            PageViewModel<AccountDto> param = GetPageParam<AccountDto>(initialWhere: "");
 
             var pageTotal = 0;//总页数
             var realName = QueryString("realName");
@@ -284,7 +284,7 @@ namespace Calratec.Framework.WebApi.Controllers
         [HttpGet]
         public HttpResponseMessage GetAccountExcel()
         {
-            PageViewModel<AccountDto> param = GetPageParam<AccountDto>(searchCreateTime: "");
+            PageViewModel<AccountDto> param = GetPageParam<AccountDto>(initialWhere: "");
             var pageTotal = 0;//总页数
             var stime = QueryString("stime");
             var etime = QueryString("etime");

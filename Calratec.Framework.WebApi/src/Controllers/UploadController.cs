@@ -39,16 +39,16 @@ namespace Calratec.Framework.WebApi.Controllers
                     {
                         Directory.CreateDirectory(path);//当路径不存时，创建路径                 
                     }
-                    var index = extensionIndex >= 0 ? cur.FileName.Substring(extensionIndex).ToLower() : "";//文件格式
+                    var extension = extensionIndex >= 0 ? cur.FileName.Substring(extensionIndex).ToLower() : "";//文件格式
 
-                    if (string.IsNullOrEmpty(index) || index == ".")
+                    if (string.IsNullOrEmpty(extension) || extension == ".")
                     {
-                        index = ".png";
+                        extension = ".png";
                     }
 
-                    var path1 = path + "/" + guid + index;
+                    var path1 = path + "/" + guid + extension;
                     cur.SaveAs(path1);
-                    return SuccessResult(new { Path = "/File/" + date + "/" + guid + index, name = guid + index }, code: 200);
+                    return SuccessResult(new { Path = "/File/" + date + "/" + guid + extension, name = guid + extension }, code: 200);
                 }
             }
             return SuccessResult("", code: 500);
@@ -81,16 +81,16 @@ namespace Calratec.Framework.WebApi.Controllers
                     {
                         Directory.CreateDirectory(path);//当路径不存时，创建路径                 
                     }
-                    var index = extensionIndex >= 0 ? cur.FileName.Substring(extensionIndex).ToLower() : "";//文件格式
+                    var extension = extensionIndex >= 0 ? cur.FileName.Substring(extensionIndex).ToLower() : "";//文件格式
 
-                    if (string.IsNullOrEmpty(index) || index == ".")
+                    if (string.IsNullOrEmpty(extension) || extension == ".")
                     {
-                        index = ".png";
+                        extension = ".png";
                     }
 
-                    var path1 = path + "/" + guid + index;
+                    var path1 = path + "/" + guid + extension;
                     cur.SaveAs(path1);
-                    return SuccessResult(new { Path = "/File/" + date + "/" + guid + index, name = guid + index }, code: 200);
+                    return SuccessResult(new { Path = "/File/" + date + "/" + guid + extension, name = guid + extension }, code: 200);
                 }
             }
             return SuccessResult("", code: 500);
@@ -110,9 +110,9 @@ namespace Calratec.Framework.WebApi.Controllers
                 {
                     var pic = httpPostedFile[0];
 
-                    byte[] phozip = new byte[pic.ContentLength];
-                    pic.InputStream.Read(phozip, 0, pic.ContentLength);
-                    using (MemoryStream ms = new MemoryStream(phozip))
+                    byte[] fileBytes = new byte[pic.ContentLength];
+                    pic.InputStream.Read(fileBytes, 0, pic.ContentLength);
+                    using (MemoryStream ms = new MemoryStream(fileBytes))
                     using (Bitmap bitmap = new Bitmap(ms))
                     {
                         Image image = bitmap;
@@ -128,11 +128,11 @@ namespace Calratec.Framework.WebApi.Controllers
                         {
                             Directory.CreateDirectory(path);//当路径不存时，创建路径                 
                         }
-                        var index = extensionIndex >= 0 ? pic.FileName.Substring(extensionIndex) : "";
+                        var extension = extensionIndex >= 0 ? pic.FileName.Substring(extensionIndex) : "";
 
-                        var path1 = path + "/" + guid + index;//c:\demo\gdsfds.jpg
+                        var path1 = path + "/" + guid + extension;//c:\demo\gdsfds.jpg
                         var result = Compress(image, path1, 90);
-                        return SuccessResult(new { Path = "/File/" + date + "/" + guid + index, name = guid + index, result = result }, code: 200);
+                        return SuccessResult(new { Path = "/File/" + date + "/" + guid + extension, name = guid + extension, result = result }, code: 200);
                     }
                 }
             }
@@ -144,16 +144,16 @@ namespace Calratec.Framework.WebApi.Controllers
         /// </summary>
         /// <param name="SourceImage"></param>
         /// <param name="outPath"></param>
-        /// <param name="flag"></param>
+        /// <param name="quality"></param>
         /// <returns></returns>
-        private bool Compress(System.Drawing.Image SourceImage, string outPath, int flag)
+        private bool Compress(System.Drawing.Image SourceImage, string outPath, int quality)
         {
 
             ImageFormat tFormat = SourceImage.RawFormat;
             EncoderParameters ep = new EncoderParameters();
-            long[] qy = new long[1];
-            qy[0] = flag;//设置压缩的比例1-100
-            EncoderParameter eParam = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, qy);
+            long[] qualityValues = new long[1];
+            qualityValues[0] = quality;//设置压缩的比例1-100
+            EncoderParameter eParam = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, qualityValues);
             ep.Param[0] = eParam;
 
             #region 源码
@@ -190,10 +190,8 @@ namespace Calratec.Framework.WebApi.Controllers
         private Image ZoomPicture(Image SourceImage, int TargetWidth, int TargetHeight)
         {
             //等比计算图片宽度高度
-            int width = 100;
-            int height = 100;
-            width = TargetWidth;
-            height = Convert.ToInt32((Convert.ToDecimal(TargetWidth) / Convert.ToDecimal(SourceImage.Width)) * SourceImage.Height);
+            int width = TargetWidth;
+            int height = Convert.ToInt32((Convert.ToDecimal(TargetWidth) / Convert.ToDecimal(SourceImage.Width)) * SourceImage.Height);
 
             ImageFormat tFormat = SourceImage.RawFormat;
             Bitmap KiResultImage = new Bitmap(width, height);
