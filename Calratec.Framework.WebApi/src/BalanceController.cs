@@ -11,6 +11,7 @@ using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.Http;
+using SS.WebApi.Models;
 
 namespace Calratec.Framework.WebApi
 {
@@ -26,20 +27,20 @@ namespace Calratec.Framework.WebApi
             model.Id = Guid.NewGuid().ToString();
             model.CreateTime = nowTime;
             var result = BalanceService.Insert(model);
-            return SuccessResult("", result > 0 ? 200 : 500);            
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);            
         }
 
         public HttpResponseMessage PostBalanceUpdate(BalanceDto model)
         {
             Balance oldModel = BalanceService.Single(model.Id);
-            if (oldModel == null) return SuccessResult("", 500);
-            if ((platform == "h5" || platform == "mp") && oldModel.CreateId != userId) return SuccessResult("", 500);
+            if (oldModel == null) return SuccessResult("", ResultCode.Error);
+            if ((platform == "h5" || platform == "mp") && oldModel.CreateId != userId) return SuccessResult("", ResultCode.Error);
             model.CreateId = oldModel.CreateId;
             model.UserId = oldModel.UserId;
             model.CreateTime = oldModel.CreateTime;
             oldModel = model.ToDtoMapper<BalanceDto, Balance>();            
             int result = BalanceService.Update(oldModel);
-            return SuccessResult("", result > 0 ? 200 : 500);            
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);            
         }
 
         [HttpGet]
@@ -66,51 +67,51 @@ namespace Calratec.Framework.WebApi
             pageModel.pageTotal = pageTotal;
             pageModel.where = string.Empty;
             pageModel.orders = string.Empty;
-            return SuccessResult(pageModel, 200);
+            return SuccessResult(pageModel, ResultCode.Success);
         }
 
         [HttpGet]
         public HttpResponseMessage GetBalance(string id)
         {
             var oldModel = BalanceService.Single(id);
-            return SuccessResult(oldModel, 200);
+            return SuccessResult(oldModel, ResultCode.Success);
         }
 
         [HttpGet]
         public HttpResponseMessage GetBalanceQuery()
         {
             var tModel = BalanceService.Query("");
-            return SuccessResult(tModel, 200);
+            return SuccessResult(tModel, ResultCode.Success);
         }
 
         [HttpGet]
         public HttpResponseMessage GetBalanceAll()
         {
             var tModel = BalanceService.Query("");
-            return SuccessResult(tModel, 200);
+            return SuccessResult(tModel, ResultCode.Success);
         }
 
         [HttpPost]
         public HttpResponseMessage PostBalanceDelete([FromBody] string id)
         {
             var oldModel = BalanceService.Single(id);
-            if ((platform == "h5" || platform == "mp") && (oldModel == null || oldModel.CreateId != userId)) return SuccessResult("", 500);
+            if ((platform == "h5" || platform == "mp") && (oldModel == null || oldModel.CreateId != userId)) return SuccessResult("", ResultCode.Error);
             var result = BalanceService.Delete(id);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpPost]
         public HttpResponseMessage PostBalanceIsShow([FromBody] string id)
         {
             var result = BalanceService.UpdateIsShow(id);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpPost]
         public HttpResponseMessage PostBalanceOrders([FromBody] SS.WebApi.Models.PostOrdersViewModel models)
         {
             var result = BalanceService.UpdateOrders(new { id = models.id, orders = models.orders });
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpGet]
@@ -130,14 +131,14 @@ namespace Calratec.Framework.WebApi
             DataTable dataTable = BalanceService.QueryExcelTable("select " + colList + " from Balance where 1=1  " + orders);
             var rootDir = HostingEnvironment.MapPath("~/");
             bool isOk = NPOIHelper.ExportCommon(excelName, "", dataTable, rootDir);
-            return SuccessResult(excelName, isOk ? 200 : 500);
+            return SuccessResult(excelName, isOk ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpPost]
         public HttpResponseMessage PostBalanceExcelList([FromBody] BalanceExcelDto model)
         {
             var result = BalanceService.ExcelData(model, userId, "");
-            return SuccessResult(result, 200);
+            return SuccessResult(result, ResultCode.Success);
         }
     }
 }

@@ -38,20 +38,20 @@ namespace Calratec.Framework.WebApi
             var effectRow = ColumnsService.InsertAndConfig(list);
             // Reports 200 only when at least one row was written; nothing written, including an
             // empty list, reports 500 inside a normal success response.
-            return SuccessResult("", effectRow > 0 ? 200 : 500);
+            return SuccessResult("", effectRow > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         public HttpResponseMessage PostColumnsUpdate(ColumnsDto model)
         {
             var oldModel = ColumnsService.Single(model.Id);
             if (oldModel == null)
-                return SuccessResult("", 500);
+                return SuccessResult("", ResultCode.Error);
             // The stored row is only looked up to confirm the id exists; the update then writes
             // every field from the posted model, so fields the client leaves out are overwritten
             // with their defaults.
             oldModel = model.ToDtoMapper<ColumnsDto, Columns>();
             var effectRow = ColumnsService.Update(oldModel);
-            return SuccessResult("", effectRow > 0 ? 200 : 500);
+            return SuccessResult("", effectRow > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace Calratec.Framework.WebApi
                 }
             }
             var effectRow = ColumnsService.InsertColumnsAccount(list);
-            return SuccessResult("", effectRow > 0 ? 200 : 500);
+            return SuccessResult("", effectRow > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostColumnsDelete([FromBody]string id)
         {
             var effectRow = ColumnsService.Delete(id);
-            return SuccessResult("", effectRow > 0 ? 200 : 500);
+            return SuccessResult("", effectRow > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostColumnsIsShow([FromBody]string id)
         {
             var effectRow = ColumnsService.UpdateIsShow(id);
-            return SuccessResult("", effectRow > 0 ? 200 : 500);
+            return SuccessResult("", effectRow > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         /// <summary>
@@ -238,7 +238,7 @@ namespace Calratec.Framework.WebApi
             {
                 id = models.id, orders = models.orders
             });
-            return SuccessResult("", effectRow > 0 ? 200 : 500);
+            return SuccessResult("", effectRow > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         /// <summary>
@@ -256,7 +256,7 @@ namespace Calratec.Framework.WebApi
             var siteRoot =  HostingEnvironment.MapPath("~/");
             var templatePath = siteRoot+ "/Excel/ExcelTemplate/Columns.xls";
             var result = NPOIHelper.Export<Columns>(siteRoot+"/Excel/Columns.xls", templatePath,list);
-            return SuccessResult("/Excel/Columns.xls", result ? 200 : 500);
+            return SuccessResult("/Excel/Columns.xls", result ? ResultCode.Success : ResultCode.Error);
         }
 
         /// <summary>
@@ -267,7 +267,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostColumnsExcelList(List<Columns> list)
         {
             var x = ColumnsService.BatchAdd(list);
-            return SuccessResult("", x > 0 ? 200 : 500);
+            return SuccessResult("", x > 0 ? ResultCode.Success : ResultCode.Error);
         }
         #endregion
     }

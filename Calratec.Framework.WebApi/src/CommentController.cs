@@ -54,12 +54,12 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostCommentUpdate(Domain.Entities.Model.Dto.CommentDto model)
         {
             var curr = CommentService.Single(model.Id);
-            if (curr == null) return SuccessResult("", 500);
+            if (curr == null) return SuccessResult("", ResultCode.Error);
 
             curr = model.ToDtoMapper<Domain.Entities.Model.Dto.CommentDto, Comment>();
 
             int result = CommentService.Update(curr);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
 
         }
 
@@ -167,7 +167,7 @@ namespace Calratec.Framework.WebApi
             var item = CommentService.Singles(" and ParentId=@id", new { id });
             if (item != null)
             {
-                   return SuccessResult("评论被用户评论不能删除", 500);
+                   return SuccessResult("评论被用户评论不能删除", ResultCode.Error);
             }
             var result = 0;
             if (platform == "h5")
@@ -181,31 +181,31 @@ namespace Calratec.Framework.WebApi
 
             }
            
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         public HttpResponseMessage PostCommentDeleteWhere([FromBody] string id)
         {
             var ids = HttpContext.Current.Request.Headers["ids"];
             var result=CommentService.DeleteWhere(" id in ("+GetStrs(ids)+")");
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpPost]
         public HttpResponseMessage PostCommentIsShow([FromBody]string id)
         {
             var model = CommentService.Single(id);
-            if (model == null) return SuccessResult("", 500);
+            if (model == null) return SuccessResult("", ResultCode.Error);
 
             int result = CommentService.Update(model);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpPost]
         public HttpResponseMessage PostCommentOrders([FromBody] PostOrdersViewModel models)
         {
             int result = CommentService.UpdateOrders(new { id = models.id, orders = models.orders });
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpGet]
@@ -232,7 +232,7 @@ namespace Calratec.Framework.WebApi
             string siteRoot = HttpContext.Current.Server.MapPath("~/");
             bool result = NPOIHelper.ExportCommon(excelName, string.Empty, excelTable, siteRoot);
 
-            return SuccessResult(excelName, result ? 200 : 500);
+            return SuccessResult(excelName, result ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpPost]

@@ -23,18 +23,18 @@ namespace Calratec.Framework.WebApi
             model.Id = Guid.NewGuid().ToString();
             model.CreateTime = now;
             int result = CouponService.Insert(model);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         public HttpResponseMessage PostCouponUpdate(Domain.Entities.Model.Dto.CouponDto model)
         {
             var curr = CouponService.Single(model.Id);
-            if (curr == null) return SuccessResult("", 500);
+            if (curr == null) return SuccessResult("", ResultCode.Error);
 
             curr = model.ToDtoMapper<Domain.Entities.Model.Dto.CouponDto, Coupon>();
 
             int result = CouponService.Update(curr);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
 
         }
 
@@ -90,31 +90,31 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostCouponDelete([FromBody] string id)
         {
             int result = CouponService.Delete(id);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         public HttpResponseMessage PostCouponDeleteWhere([FromBody] string id)
         {
             var ids = HttpContext.Current.Request.Headers["ids"];
             var result=CouponService.DeleteWhere(" id in ("+GetStrs(ids)+")");
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpPost]
         public HttpResponseMessage PostCouponIsShow([FromBody]string id)
         {
             var model = CouponService.Single(id);
-            if (model == null) return SuccessResult("", 500);
+            if (model == null) return SuccessResult("", ResultCode.Error);
             model.IsShow = !model.IsShow;
             int result = CouponService.Update(model);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpPost]
         public HttpResponseMessage PostCouponOrders([FromBody] PostOrdersViewModel models)
         {
             int result = CouponService.UpdateOrders(new { id = models.id, orders = models.orders });
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpGet]
@@ -138,7 +138,7 @@ namespace Calratec.Framework.WebApi
             string siteRoot = HttpContext.Current.Server.MapPath("~/");
             bool result = NPOIHelper.ExportCommon(excelName, string.Empty, excelTable, siteRoot);
 
-            return SuccessResult(excelName, result ? 200 : 500);
+            return SuccessResult(excelName, result ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpPost]

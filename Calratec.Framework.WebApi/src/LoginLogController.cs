@@ -22,18 +22,18 @@ namespace Calratec.Framework.WebApi
             model.CreateId = userId;
             model.CreateTime = now;
             int result = LoginLogService.Insert(model);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         public HttpResponseMessage PostLoginLogUpdate(Domain.Entities.Model.Dto.LoginLogDto model)
         {
             var curr = LoginLogService.Single(model.Id);
-            if (curr == null) return SuccessResult("", 500);
+            if (curr == null) return SuccessResult("", ResultCode.Error);
 
             curr = model.ToDtoMapper<Domain.Entities.Model.Dto.LoginLogDto, LoginLog>();
 
             int result = LoginLogService.Update(curr);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
 
         }
 
@@ -92,27 +92,27 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostLoginLogDelete([FromBody] int id)
         {
             int result = LoginLogService.Delete(id);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         public HttpResponseMessage PostLoginLogDeleteWhere([FromBody] string id)
         {
             var result=LoginLogService.DeleteWhere(" id in ("+GetStrs(id)+")");
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpPost]
         public HttpResponseMessage PostLoginLogIsShow([FromBody]int id)
         {
             int result =LoginLogService.UpdateIsShow(id);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpPost]
         public HttpResponseMessage PostLoginLogOrders([FromBody] PostOrdersViewModel models)
         {
             int result = LoginLogService.UpdateOrders(new { id = models.id.ToInt(0), orders = models.orders });
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpGet]
@@ -151,7 +151,7 @@ namespace Calratec.Framework.WebApi
             string siteRoot = HttpContext.Current.Server.MapPath("~/");
             bool result = NPOIHelper.ExportCommon(excelName, string.Empty, excelTable, siteRoot);
 
-            return SuccessResult(excelName, result ? 200 : 500);
+            return SuccessResult(excelName, result ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpPost]
@@ -159,7 +159,7 @@ namespace Calratec.Framework.WebApi
         {
             var error = LoginLogService.ExcelData(list, userId, "");
 
-            return SuccessResult("", error.Length > 0 ? 500 : 200);
+            return SuccessResult("", error.Length > 0 ? ResultCode.Error : ResultCode.Success);
         }
     }
 }

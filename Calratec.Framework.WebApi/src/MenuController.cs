@@ -28,23 +28,23 @@ namespace Calratec.Framework.WebApi
        /// </summary>
        public HttpResponseMessage PostMenuAppend(MenuDto model)
        {
-           if (MenuService.Singles("   and Name=@Name", new { Name = model.Name }) != null) return SuccessResult("填写的名称已存在", 500, "yyyy-MM-dd HH:mm");
+           if (MenuService.Singles("   and Name=@Name", new { Name = model.Name }) != null) return SuccessResult("填写的名称已存在", ResultCode.Error, "yyyy-MM-dd HH:mm");
            model.CreateTime = DateTime.Now;
            model.CreateId = userId;
         
            var i = MenuService.InsertAndButton(model);
 
-           return SuccessResult("", i > 0 ? 200 : 500, "yyyy-MM-dd HH:mm");
+           return SuccessResult("", i > 0 ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
        }
          /// <summary>
        /// 修改
        /// </summary>
        public HttpResponseMessage PostMenuUpdate(MenuDto model)
        {
-           if (MenuService.Singles("  and Name=@Name and id<>@id", new { Name = model.Name,id=model.Id }) != null) return SuccessResult("填写的名称已存在", 500, "yyyy-MM-dd HH:mm");
+           if (MenuService.Singles("  and Name=@Name and id<>@id", new { Name = model.Name,id=model.Id }) != null) return SuccessResult("填写的名称已存在", ResultCode.Error, "yyyy-MM-dd HH:mm");
            var i = MenuService.UpdateAndButton(model);
 
-           return SuccessResult("", i > 0 ? 200 : 500, "yyyy-MM-dd HH:mm");
+           return SuccessResult("", i > 0 ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
        }
         /// <summary>
        /// 分页查询
@@ -71,7 +71,7 @@ namespace Calratec.Framework.WebApi
         m.pageMax = count % m.pageSize == 0 ? count / m.pageSize : (count / m.pageSize) + 1;
         m.pageTotal = count;
         m.where = string.Empty; m.orders = string.Empty;
-        return SuccessResult(m, 200, "yyyy-MM-dd HH:mm");
+        return SuccessResult(m, ResultCode.Success, "yyyy-MM-dd HH:mm");
       
        }
 
@@ -85,7 +85,7 @@ namespace Calratec.Framework.WebApi
        public HttpResponseMessage GetMenu(int id)
        {
            var model = MenuService.Single(id);
-           return SuccessResult(model, 200, "yyyy-MM-dd HH:mm");
+           return SuccessResult(model, ResultCode.Success, "yyyy-MM-dd HH:mm");
        }
 
            /// <summary>
@@ -98,7 +98,7 @@ namespace Calratec.Framework.WebApi
            string otherWhere="";
            if(tempId>0){otherWhere=" and id<>@id";}
            var model = MenuService.Query(otherWhere,new{id=tempId}).ToList().Select(item=>new{item.Id,item.ParentId,item.Name,item.NameEnglish});
-           return SuccessResult(model, 200, "yyyy-MM-dd HH:mm");
+           return SuccessResult(model, ResultCode.Success, "yyyy-MM-dd HH:mm");
        }
             /// <summary>
        /// 删除
@@ -106,9 +106,9 @@ namespace Calratec.Framework.WebApi
        [HttpPost]
        public HttpResponseMessage PostMenuDelete([FromBody] int id)
        {
-           if(MenuService.Query(" and ParentId=@ParentId",new{ParentId=id}).ToList().Count>0) return SuccessResult("请先删除子级数据", 500, "yyyy-MM-dd HH:mm");
+           if(MenuService.Query(" and ParentId=@ParentId",new{ParentId=id}).ToList().Count>0) return SuccessResult("请先删除子级数据", ResultCode.Error, "yyyy-MM-dd HH:mm");
            var i = MenuService.Delete(id);
-           return SuccessResult("", i > 0 ? 200 : 500, "yyyy-MM-dd HH:mm");
+           return SuccessResult("", i > 0 ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
        }
        /// <summary>
        /// 批量删除
@@ -123,12 +123,12 @@ namespace Calratec.Framework.WebApi
         {
             if (int.TryParse(item.Trim(), out parsedId)) idList.Add(parsedId);
         }
-        if (idList.Count == 0) return SuccessResult("", 500, "yyyy-MM-dd HH:mm");
+        if (idList.Count == 0) return SuccessResult("", ResultCode.Error, "yyyy-MM-dd HH:mm");
         var safeIds = string.Join(",", idList);
       
        var i = MenuService.DeleteWhere("  id in("+safeIds+")", null);
         i+= MenuService.DeleteWhere("  ParentId in(" + safeIds + ")", null);
-           return SuccessResult("", i > 0 ? 200 : 500, "yyyy-MM-dd HH:mm");
+           return SuccessResult("", i > 0 ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
        }
 
         /// <summary>
@@ -138,10 +138,10 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostMenuIsShow([FromBody] int id)
         {
             var model = MenuService.Single(id);
-            if (model == null) return SuccessResult("", 500, "yyyy-MM-dd HH:mm");
+            if (model == null) return SuccessResult("", ResultCode.Error, "yyyy-MM-dd HH:mm");
             model.IsShow =!model.IsShow;
              var i = MenuService.Update(model);
-           return SuccessResult("", i > 0 ? 200 : 500, "yyyy-MM-dd HH:mm");
+           return SuccessResult("", i > 0 ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
        }
 
        /// <summary>
@@ -151,10 +151,10 @@ namespace Calratec.Framework.WebApi
        public HttpResponseMessage PostMenuOrders([FromBody]PostOrdersViewModel models)
        {
            var model = MenuService.Single(models.id.ToInt(0));
-           if (model == null) return SuccessResult("", 500, "yyyy-MM-dd HH:mm");
+           if (model == null) return SuccessResult("", ResultCode.Error, "yyyy-MM-dd HH:mm");
            model.Orders = models.orders;
            var i = MenuService.Update(model);
-           return SuccessResult("", i > 0 ? 200 : 500, "yyyy-MM-dd HH:mm");
+           return SuccessResult("", i > 0 ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
        }
        #endregion
 
@@ -196,7 +196,7 @@ namespace Calratec.Framework.WebApi
              var result = NPOIHelper.ExportCommon(excelFileName, "", dt, path);
 
 			
-             return SuccessResult(excelFileName, result ? 200 : 500, "yyyy-MM-dd HH:mm");
+             return SuccessResult(excelFileName, result ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
 
        }
 
@@ -208,7 +208,7 @@ namespace Calratec.Framework.WebApi
        {
            
            var msg = MenuService.ExcelData(list, userId, "", null);
-                return SuccessResult("", msg.Length > 0 ? 500 : 200, "yyyy-MM-dd HH:mm");
+                return SuccessResult("", msg.Length > 0 ? ResultCode.Error : ResultCode.Success, "yyyy-MM-dd HH:mm");
        }
 
        #endregion

@@ -50,16 +50,16 @@ namespace Calratec.Framework.WebApi
 
             if (string.IsNullOrWhiteSpace(model.RecTel))
             {
-                return SuccessResult("地址信息不正确", 500);
+                return SuccessResult("地址信息不正确", ResultCode.Error);
             }
             var count = Count("select count(1) from orders where  userid=@userId and status=10 ", new { userId });
             if (count > 0)
             {
-                return SuccessResult("您有订单未支付", 500);
+                return SuccessResult("您有订单未支付", ResultCode.Error);
             }
             if (model.List==null||model.List.Count==0)
             {
-                return SuccessResult("没有商品要提交", 500);
+                return SuccessResult("没有商品要提交", ResultCode.Error);
             }
             var list = new List<OrderItemDto>();
             
@@ -68,15 +68,15 @@ namespace Calratec.Framework.WebApi
                 var singleSku = ProductSkuService.Singles(" and id=@SkuId ", new { item.SkuId });
                 if (singleSku == null)
                 {
-                    return SuccessResult(item.Title + ",商品没有找到", 500);
+                    return SuccessResult(item.Title + ",商品没有找到", ResultCode.Error);
                 }
                 if (!singleSku.IsShow)
                 {
-                    return SuccessResult(item.Title + ",商品已经下架", 500);
+                    return SuccessResult(item.Title + ",商品已经下架", ResultCode.Error);
                 }
                 if (singleSku.Stock < item.Quantity)
                 {
-                    return SuccessResult(item.Title + ",商品库存只有"+singleSku.Stock, 500);
+                    return SuccessResult(item.Title + ",商品库存只有"+singleSku.Stock, ResultCode.Error);
                 }
                 OrderItemDto itemDto = new OrderItemDto();
                 itemDto.OrderId = model.Id;
@@ -133,7 +133,7 @@ namespace Calratec.Framework.WebApi
                 RechargeService.Insert(recharge);
 
             }
-            return SuccessResult(model.Id, opResult > 0 ? 200 : 500);
+            return SuccessResult(model.Id, opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
         //更新订单
         public HttpResponseMessage PostOrdersUpdate(OrdersDto model)
@@ -141,13 +141,13 @@ namespace Calratec.Framework.WebApi
             var single = OrdersService.Single(model.Id);
             if (single == null)
             {
-                return SuccessResult("", 500);
+                return SuccessResult("", ResultCode.Error);
 
             }
 
             single = model.ToDtoMapper<OrdersDto, Orders>();
             var opResult = OrdersService.Update(single);
-            return SuccessResult("", opResult > 0 ? 200 : 500);
+            return SuccessResult("", opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpGet]
         //分页获取订单
@@ -193,8 +193,8 @@ namespace Calratec.Framework.WebApi
             page.pageTotal = count;
             page.where = string.Empty;
             page.orders = string.Empty;
-            if (platform == "h5") return SuccessResult(page, 200, "yyyy-MM-dd");
-            return SuccessResult(page, 200);
+            if (platform == "h5") return SuccessResult(page, ResultCode.Success, "yyyy-MM-dd");
+            return SuccessResult(page, ResultCode.Success);
         }
         [HttpGet]
         //获取订单
@@ -244,27 +244,27 @@ namespace Calratec.Framework.WebApi
                 model.NickName = user?.NickName ?? "";
                 model.Mobile = user?.Tel ?? "";
             }
-            return SuccessResult(model, 200);
+            return SuccessResult(model, ResultCode.Success);
         }
         [HttpGet]
         public HttpResponseMessage GetOrdersQuery()
         {
             var model = OrdersService.Query("");
-            return SuccessResult(model, 200);
+            return SuccessResult(model, ResultCode.Success);
         }
         [HttpGet]
         //获取全部Orders
         public HttpResponseMessage GetOrdersAll()
         {
             var model = OrdersService.Query("");
-            return SuccessResult(model, 200);
+            return SuccessResult(model, ResultCode.Success);
         }
         [HttpPost]
         //删除订单
         public HttpResponseMessage PostOrdersDelete([FromBody]string id)
         {
             var opResult = OrdersService.Delete(id);
-            return SuccessResult("", opResult > 0 ? 200 : 500);
+            return SuccessResult("", opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         //批量删除订单
@@ -272,7 +272,7 @@ namespace Calratec.Framework.WebApi
         {
             var headerIds = HttpContext.Current.Request.Headers["ids"];
             var opResult = OrdersService.DeleteWhere(" id in (" + GetStrs(headerIds) + ")");
-            return SuccessResult("", opResult > 0 ? 200 : 500);
+            return SuccessResult("", opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         //订单显示与不显示
@@ -281,12 +281,12 @@ namespace Calratec.Framework.WebApi
             var single = OrdersService.Single(id);
             if (single == null)
             {
-                return SuccessResult("", 500);
+                return SuccessResult("", ResultCode.Error);
 
             }
 
             var opResult = OrdersService.Update(single);
-            return SuccessResult("", opResult > 0 ? 200 : 500);
+            return SuccessResult("", opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         //订单排序
@@ -297,14 +297,14 @@ namespace Calratec.Framework.WebApi
                 id = models.id,
                 orders = models.orders,
             });
-            return SuccessResult("", opResult > 0 ? 200 : 500);
+            return SuccessResult("", opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         //填写快递号
         public HttpResponseMessage PostOrdersCodeext([FromBody]OrdersDto models)
         {
             var opResult = OrdersService.Execute(" update orders set codeext=@CodeExt where id=@Id", new { models.Id, models.CodeExt });
-            return SuccessResult("", opResult > 0 ? 200 : 500);
+            return SuccessResult("", opResult > 0 ? ResultCode.Success : ResultCode.Error);
 
         }
         [HttpGet]
@@ -334,7 +334,7 @@ namespace Calratec.Framework.WebApi
             var phypath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
 
             var b = NPOIHelper.ExportCommon(excelName, "", source, phypath);
-            return SuccessResult(excelName, b ? 200 : 500, "yyyy-MM-dd HH:mm");
+            return SuccessResult(excelName, b ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
         }
         [HttpPost]
         //Excel
@@ -342,7 +342,7 @@ namespace Calratec.Framework.WebApi
         {
             //调用导出excel的方法
             var msg = OrdersService.ExcelData(model, userId, "");
-            return SuccessResult(msg, 200);
+            return SuccessResult(msg, ResultCode.Success);
         }
         [HttpPost]
         //导出图片
@@ -355,7 +355,7 @@ namespace Calratec.Framework.WebApi
             //调用导出excel的方法
             var withImages = true;
             var b = NPOIHelper.ExportImg(name, "", source, phypath, headerLines, withImages);
-            return SuccessResult(name, b ? 200 : 500, "yyyy-MM-dd HH:mm");
+            return SuccessResult(name, b ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
         }
         [HttpPost]
         //订单管理中更新状态
@@ -364,7 +364,7 @@ namespace Calratec.Framework.WebApi
             var orderInfo = OrdersService.Single(model?.Id);
             if (orderInfo == null || orderInfo.Status == 100)
             {
-                return SuccessResult("订单状态发生改变", 500);
+                return SuccessResult("订单状态发生改变", ResultCode.Error);
             }
             string canceltime = string.Empty;
             if (model.Status == 100)
@@ -374,7 +374,7 @@ namespace Calratec.Framework.WebApi
                 OrdersService.Execute("update a set Stock=Stock+Quantity  from ProductSku a inner join OrderItem b on a.ID = b.SkuID  where orderId =@Id", new { model.Id });
             if (model.Status == 100)
                 OrdersService.Execute("delete from Recharge where unionid=@Id;delete from Balance where unionid=@Id;update UserCoupon set IsUse=0 where CouponId=@CouponId and userId=@UserId", new { orderInfo.Id, orderInfo.CouponId, orderInfo.UserId });
-            return SuccessResult("", opResult > 0 ? 200 : 500);
+            return SuccessResult("", opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpGet]
@@ -384,7 +384,7 @@ namespace Calratec.Framework.WebApi
             var single = OrdersService.Single(id);
             if (single == null || single.Status != 10)
             {
-                return SuccessResult("当前订单状态发生改变", 500);
+                return SuccessResult("当前订单状态发生改变", ResultCode.Error);
             }
             var buffer = Guid.NewGuid().ToByteArray();
             var iSeed = BitConverter.ToInt64(buffer, 0);
@@ -399,7 +399,7 @@ namespace Calratec.Framework.WebApi
             else
                 dict = PayAlipay(dict, "/api/Orders/PostOrdersAlipay");
             int opResult = OrdersService.Execute(" update top (1) orders set payNo=@payNo where Id=@id", new { id, payNo = paycode });
-            return SuccessResult(dict, opResult > 0 ? 200 : 500);
+            return SuccessResult(dict, opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpGet]
         public HttpResponseMessage GetOrdersPayitem(string id)
@@ -408,7 +408,7 @@ namespace Calratec.Framework.WebApi
             var single = OrdersService.Single(id);
             if (single == null || single.Status != 50)
             {
-                return SuccessResult("当前订单状态发生改变", 500);
+                return SuccessResult("当前订单状态发生改变", ResultCode.Error);
             }
             var orderitem = OrderItemService.Query(" and orderId=@Id", new { single.Id });
             BalanceService.DeleteWhere(" unionid=@Id and title='订单服务' ", new { single.Id });
@@ -435,7 +435,7 @@ namespace Calratec.Framework.WebApi
 
             if (way == "wechat")
                 dict = PayWeChat(dict, "/api/Orders/Callbackitem", TenPayV3Type.JSAPI);
-            return SuccessResult(dict, opResult > 0 ? 200 : 500);
+            return SuccessResult(dict, opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpGet]
         public HttpResponseMessage GetOrdersStatus(string id)
@@ -444,20 +444,20 @@ namespace Calratec.Framework.WebApi
             var status = "";
             if (list.Count() > 0) status = list[0];
 
-            return SuccessResult(status, 200);
+            return SuccessResult(status, ResultCode.Success);
         }
 
         [HttpPost]
         public HttpResponseMessage PostOrdersWay(OrdersAddDto model)
         {
-            if (model == null) return SuccessResult("请求参数有误", 500);
+            if (model == null) return SuccessResult("请求参数有误", ResultCode.Error);
             int opResult = OrdersService.Execute("update orders set wayName=@WayName,wayCode=@WayCode where id=@Id", model);
-            return SuccessResult("", opResult > 0 ? 200 : 500);
+            return SuccessResult("", opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         public HttpResponseMessage PostOrdersUnionId(OrdersAddDto model)
         {
-            if (model == null) return SuccessResult("请求参数有误", 500);
+            if (model == null) return SuccessResult("请求参数有误", ResultCode.Error);
             int opResult = OrdersService.Execute("update orders set status=30,UnionId=@UnionId where id=@Id", model);
             OrderNodeService.Insert(new OrderNode()
             {
@@ -469,15 +469,15 @@ namespace Calratec.Framework.WebApi
                 Title = "平台已经分配",
                 SubTitle = "商家正在安排师傅处理服务，请您耐心等待"
             });
-            return SuccessResult("", opResult > 0 ? 200 : 500);
+            return SuccessResult("", opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         public HttpResponseMessage PostOrdersRecTimee(OrdersAddDto model)
         {
             var orderInfo = OrdersService.Single(model?.Id);
-            if (model == null || orderInfo == null) return SuccessResult("请求参数有误", 500);
-            if (!string.IsNullOrEmpty(orderInfo.RecZip)) return SuccessResult("订单状态发生改变", 500);
-            if (string.IsNullOrEmpty(orderInfo.RecExt)) return SuccessResult("请选择预约时间", 500);
+            if (model == null || orderInfo == null) return SuccessResult("请求参数有误", ResultCode.Error);
+            if (!string.IsNullOrEmpty(orderInfo.RecZip)) return SuccessResult("订单状态发生改变", ResultCode.Error);
+            if (string.IsNullOrEmpty(orderInfo.RecExt)) return SuccessResult("请选择预约时间", ResultCode.Error);
             model.RecZip = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             int opResult = OrdersService.Execute("update orders set reczip=@RecZip, recTimee=@RecTimee,recExt=recExt+' '+@recExt where id=@Id", model);
             OrderNodeService.Insert(new OrderNode()
@@ -491,7 +491,7 @@ namespace Calratec.Framework.WebApi
                 SubTitle = "上门服务时间:" + model.RecTimee.ToString().Substring(0, 10) + " " + model.RecExt
             });
             BalanceService.Execute("update Balance set userId=@ExtFlag,CreateId=@UnionId where unionid=@Id", orderInfo);
-            return SuccessResult("", opResult > 0 ? 200 : 500);
+            return SuccessResult("", opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         public HttpResponseMessage PostOrdersNodeStart(OrderNodeDto model)
@@ -499,10 +499,10 @@ namespace Calratec.Framework.WebApi
             var orderInfo = OrdersService.Single(model?.OrderId);
             if (model == null || orderInfo == null)
             {
-                return SuccessResult("请求参数有误", 500);
+                return SuccessResult("请求参数有误", ResultCode.Error);
             }
-            if (orderInfo.ExtMore == "开始打卡") return SuccessResult("订单状态发生改变", 500);
-            if (string.IsNullOrEmpty(model.SubTitle)) return SuccessResult("请授权位置信息", 500);
+            if (orderInfo.ExtMore == "开始打卡") return SuccessResult("订单状态发生改变", ResultCode.Error);
+            if (string.IsNullOrEmpty(model.SubTitle)) return SuccessResult("请授权位置信息", ResultCode.Error);
             OrdersService.Execute("update orders set ExtMore='开始打卡' where id=@orderId and status=40", new { model.OrderId });
             var opResult = OrderNodeService.Insert(new OrderNode()
             {
@@ -514,7 +514,7 @@ namespace Calratec.Framework.WebApi
                 SubTitle = model.SubTitle,
                 Title = "开始打卡"
             });
-            return SuccessResult("", opResult > 0 ? 200 : 500);
+            return SuccessResult("", opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         public HttpResponseMessage PostOrdersNodeEnd(OrderNodeDto model)
@@ -522,7 +522,7 @@ namespace Calratec.Framework.WebApi
             var orderInfo = OrdersService.Single(model?.OrderId);
             if (model == null || orderInfo == null)
             {
-                return SuccessResult("请求参数有误", 500);
+                return SuccessResult("请求参数有误", ResultCode.Error);
             }
             var opResult = OrderNodeService.Insert(new OrderNode()
             {
@@ -544,12 +544,12 @@ namespace Calratec.Framework.WebApi
             {
                 OrdersService.Execute("update orders set status=60 where id=@OrderId", new { model.OrderId });
             }
-            return SuccessResult("", opResult > 0 ? 200 : 500);
+            return SuccessResult("", opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         public HttpResponseMessage PostOrdersItem(OrdersAddDto model)
         {
-            if (model == null) return SuccessResult("请求参数有误", 500);
+            if (model == null) return SuccessResult("请求参数有误", ResultCode.Error);
             var list = new List<OrderItemDto>();
             if (model.List != null)
             {
@@ -610,12 +610,12 @@ namespace Calratec.Framework.WebApi
             }
             model.Platform = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             int opResult = OrdersService.Execute("update orders set Platform=@Platform, ScoreCost=@ScoreCost,ExtMore=@ExtMore, status=@Status"+finish+" where id=@Id", model);
-            return SuccessResult("", opResult > 0 ? 200 : 500);
+            return SuccessResult("", opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         public HttpResponseMessage PostOrdersExtflag(OrdersAddDto model)
         {
-            if (model == null) return SuccessResult("请求参数有误", 500);
+            if (model == null) return SuccessResult("请求参数有误", ResultCode.Error);
             int opResult = OrdersService.Execute("update orders set status=40,Extflag=@Extflag,WayTime=getdate() where id=@Id", model);
             OrderNodeService.Insert(new OrderNode()
             {
@@ -627,17 +627,17 @@ namespace Calratec.Framework.WebApi
                 Title = "工程师已接单",
                 SubTitle = "正在预约上门服务时间，请您注意来电提醒"
             }); 
-            return SuccessResult("", opResult > 0 ? 200 : 500);
+            return SuccessResult("", opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         public HttpResponseMessage PostOrdersInvoice(OrdersAddDto model)
         {
-            if (model == null) return SuccessResult("请求参数有误", 500);
+            if (model == null) return SuccessResult("请求参数有误", ResultCode.Error);
             var single = UserInvoiceService.Single(model.InvoiceId);
-            if (single == null) return SuccessResult("没有发票信息", 500);
+            if (single == null) return SuccessResult("没有发票信息", ResultCode.Error);
             var json = JsonConvert.SerializeObject(single);
             int opResult = OrdersService.Execute("update orders set InvoiceId=@InvoiceId,Invoice=@str where id=@Id", new { model.Id, str = json, InvoiceId = single.Id });
-            return SuccessResult("", opResult > 0 ? 200 : 500);
+            return SuccessResult("", opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         [AllowAnonymous]
@@ -778,7 +778,7 @@ namespace Calratec.Framework.WebApi
             var single = OrdersService.Single(model.Id);
             if (single == null || single.AfterStatus > 0 || model.ItemList == null || model.ItemList.Count == 0)
             {
-                return SuccessResult("订单状态发生改变", 500);
+                return SuccessResult("订单状态发生改变", ResultCode.Error);
             }
             OrdersService.Execute("update Orders set types=10, AfterRemarks=@AfterRemarks,AfterTime=getdate(),AfterStatus=10 where id=@Id", new { model.Id, model.AfterRemarks });
 
@@ -786,13 +786,13 @@ namespace Calratec.Framework.WebApi
             {
                 if (item.AfterQuantity > item.Quantity)
                 {
-                    return SuccessResult(item.Title + ",售后数量有误", 200);
+                    return SuccessResult(item.Title + ",售后数量有误", ResultCode.Success);
                 }
                 item.AfterStatus = 10;
             }
             OrderItemService.Updates(model.ItemList);
 
-            return SuccessResult("", 200);
+            return SuccessResult("", ResultCode.Success);
         }
         [HttpPost]
         public HttpResponseMessage PostOrdersRefundResult(OrdersAddDto model)
@@ -801,24 +801,24 @@ namespace Calratec.Framework.WebApi
             var list = QueryList<string>("select sum(Quantity*Price) from orderitem  where OrderId=@Id", new { model.Id });
             if (single == null || list.Count == 0 || single.Status != 20)
             {
-                return SuccessResult("订单状态发生改变", 500);
+                return SuccessResult("订单状态发生改变", ResultCode.Error);
             }
             if (single.PayName == "微信支付")
             {
                 var result = RefundWeChat(single.PayCode, single.PayNo, (list[0].ToDecimal().ToDouble() * 100).ToInt());
                 if (result.result_code == "FAIL")
-                    return SuccessResult("微信退款失败", 500);
+                    return SuccessResult("微信退款失败", ResultCode.Error);
                 OrdersService.Execute("update orders set status=100 where id=@Id;delete from Recharge where unionid=@Id;delete from Balance where unionid=@Id;update UserCoupon set IsUse=0 where CouponId=@CouponId and userId=@UserId", new { single.Id, single.CouponId, single.UserId });
             }
             else
             {
                 var result = RefundAlipay(single.PayNo, single.PayCode, model.AfterRefund.ToString());
                 if (result.IsError)
-                    return SuccessResult("支付宝退款失败", 500);
+                    return SuccessResult("支付宝退款失败", ResultCode.Error);
             }
 
             OrdersService.Execute("update Orders set Status=100, AfterRefund=@AfterRefund,AfterMessage=@AfterMessage,AfterDate=getdate(),AfterStatus=@AfterStatus where id=@Id", model);
-            return SuccessResult("", 200);
+            return SuccessResult("", ResultCode.Success);
 
         }
         [HttpPost]
@@ -835,7 +835,7 @@ namespace Calratec.Framework.WebApi
                 items.No = item.FirstOrDefault(it => items.Id == it.SkuId)?.No??1;
             }
             list = list.OrderBy(items => items.No).ToList();
-            return SuccessResult(list, 200);
+            return SuccessResult(list, ResultCode.Success);
         }
 
         
@@ -872,7 +872,7 @@ namespace Calratec.Framework.WebApi
             var invoicing = Count(" select count(1) from orders  where 1=1 and status=60 and invoiceId is  not null  and codeext is null ", null);
             var news =Count(" select count(1) from article  where 1=1 and status=300 and types=0 ", null);
             var product= Count(" select count(1) from article  where 1=1 and status=200 and types=0 ", null);
-            return SuccessResult(new { userd, dand, invoicing, news, product }, 200);
+            return SuccessResult(new { userd, dand, invoicing, news, product }, ResultCode.Success);
         }
     }
 }

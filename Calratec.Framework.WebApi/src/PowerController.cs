@@ -7,6 +7,7 @@ using System.Net.Http;
 using System.Web.Http;
 using Calratec.Framework.Infrastructure;
 using Calratec.Framework.Infrastructure.Extension;
+using SS.WebApi.Models;
 
 namespace Calratec.Framework.WebApi
 {
@@ -89,7 +90,7 @@ namespace Calratec.Framework.WebApi
             dto.CreateId = userId;
             dto.CreateTime = DateTime.Now;
             var flag = PowerService.PostPowerSave(dto);
-            return SuccessResult("", flag > 0 ? 200 : 500);
+            return SuccessResult("", flag > 0 ? ResultCode.Success : ResultCode.Error);
         }
     }
 }

@@ -30,7 +30,7 @@ namespace Calratec.Framework.WebApi
             model.Id = Guid.NewGuid().ToString();
             if (model.SkuList.Count == 0)
             {
-                return SuccessResult("没有规格信息", 500);
+                return SuccessResult("没有规格信息", ResultCode.Error);
             }
             else
             {
@@ -46,14 +46,14 @@ namespace Calratec.Framework.WebApi
                 model.CreateTime = now;
                 int affected = ProductSpuService.Insert(model);
                 ProductSkuService.BatchAdd(model.SkuList);
-                return SuccessResult("", affected > 0 ? 200 : 500);
+                return SuccessResult("", affected > 0 ? ResultCode.Success : ResultCode.Error);
             }
         }
 
         public HttpResponseMessage PostProductSpuUpdate(ProductSpuDto model)
         {
             ProductSpu pp = ProductSpuService.Single(model.Id);
-            if (pp == null) return SuccessResult("", 500);
+            if (pp == null) return SuccessResult("", ResultCode.Error);
             pp = model.ToDtoMapper<ProductSpuDto, ProductSpu>();
             pp.PriceMax = model.SkuList.Max(item => item.Price);
             pp.PriceMin = model.SkuList.Min(item => item.Price);
@@ -76,7 +76,7 @@ namespace Calratec.Framework.WebApi
                 string sqlText = " update ProductSku set isdelete=1 , isshow=0 where id in(" + removedSkuIds + ")";
                 ProductSkuService.Execute(sqlText, null);
             }
-            return SuccessResult("", affected > 0 ? 200 : 500);
+            return SuccessResult("", affected > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpGet]
@@ -112,7 +112,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage GetProductSpu(string id)
         {
             ProductSpu spu = ProductSpuService.Single(id);
-            if (spu == null) return SuccessResult("", 500);
+            if (spu == null) return SuccessResult("", ResultCode.Error);
             ProductSpuDto pp = spu.ToDtoMapper<ProductSpu, ProductSpuDto>();
             string sqlText = "  and isdelete=0 and SpuId=@Id order by no ";
             pp.SkuList = ProductSkuService.Query(sqlText, new { Id = pp.Id }).ToDtoMapperList<ProductSku, ProductSkuDto>();
@@ -193,7 +193,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostProductSpuDelete([FromBody]string id)
         {
             int affected = ProductSpuService.Delete(id);
-            return SuccessResult("", affected > 0 ? 200 : 500);
+            return SuccessResult("", affected > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpPost]
@@ -201,24 +201,24 @@ namespace Calratec.Framework.WebApi
         {
             var strId = HttpContext.Current.Request.Headers["ids"];
             int affected = ProductSpuService.DeleteWhere(" id in (" + GetStrs(strId) + ")", null);
-            return SuccessResult("", affected > 0 ? 200 : 500);
+            return SuccessResult("", affected > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpPost]
         public HttpResponseMessage PostProductSpuIsShow([FromBody]string id)
         {
             ProductSpu model = ProductSpuService.Single(id);
-            if (model == null) return SuccessResult("", 500);
+            if (model == null) return SuccessResult("", ResultCode.Error);
             model.IsShow = !model.IsShow;
             int affected = ProductSpuService.Update(model);
-            return SuccessResult("", affected > 0 ? 200 : 500);
+            return SuccessResult("", affected > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpPost]
         public HttpResponseMessage PostProductSpuOrders([FromBody] PostOrdersViewModel models)
         {
             int affected = ProductSpuService.UpdateOrders(new { id = models.id, orders = models.orders });
-            return SuccessResult("", affected > 0 ? 200 : 500);
+            return SuccessResult("", affected > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpGet]
@@ -232,7 +232,7 @@ namespace Calratec.Framework.WebApi
             string fileName = GetExcelName();
             System.Data.DataTable dt = ProductSpuService.QueryExcelTable(string.Format("select top {0} {1} from ProductSpu where 1=1 {2} {3}", maxTable, table, model.where, model.orders), new { stime, etime });
             bool ok = NPOIHelper.ExportCommon(fileName, "", dt, System.Web.Hosting.HostingEnvironment.MapPath("~/"));
-            return SuccessResult(fileName, ok ? 200 : 500);
+            return SuccessResult(fileName, ok ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpPost]
@@ -255,7 +255,7 @@ namespace Calratec.Framework.WebApi
         {
             if (string.IsNullOrEmpty(str))
             {
-                return SuccessResult("", 500);
+                return SuccessResult("", ResultCode.Error);
             }
             str = str.TrimEnd('|');
             var list = str.Split(new char[] { '|' }).Select(x => x.TrimEnd(',').Split(',').ToList()).ToList();
@@ -267,7 +267,7 @@ namespace Calratec.Framework.WebApi
         {
             if (list == null || list.Count == 0)
             {
-                return SuccessResult("没有商品要提交", 500);
+                return SuccessResult("没有商品要提交", ResultCode.Error);
             }
             foreach (var items in list)
             {
@@ -275,20 +275,20 @@ namespace Calratec.Framework.WebApi
                 ProductSku sku = ProductSkuService.Singles(" and id=@SkuId ", new { SkuId = items.SkuId });
                 if (sku == null || spuIsShow.Count == 0)
                 {
-                    return SuccessResult(items.Title + ",商品没有找到", 500);
+                    return SuccessResult(items.Title + ",商品没有找到", ResultCode.Error);
                 }
                 if (!sku.IsShow || !spuIsShow[0])
                 {
-                    return SuccessResult(items.Title + ",商品已经下架", 500);
+                    return SuccessResult(items.Title + ",商品已经下架", ResultCode.Error);
                 }                
                 int resultSeat = Count("select count(1) from orderaddress where  skuid=@id  and islock=0 and Name is  null and status=0", new { id = items.SkuId });
                 if (resultSeat == 0)
                 {
-                    return SuccessResult(items.Title + ",商品没有座位", 500);
+                    return SuccessResult(items.Title + ",商品没有座位", ResultCode.Error);
                 }
             }
             int unpaidCount = Count("select count(1) from orders where groups=10 and userid=@userId and status=10 ", new { userId = userId });
-            if (unpaidCount > 0) return SuccessResult("您有订单未支付", 500);
+            if (unpaidCount > 0) return SuccessResult("您有订单未支付", ResultCode.Error);
             return SuccessResult();
         }
 
@@ -297,7 +297,7 @@ namespace Calratec.Framework.WebApi
         {
             if (list == null || list.Count == 0)
             {
-                return SuccessResult("没有商品要提交", 500);
+                return SuccessResult("没有商品要提交", ResultCode.Error);
             }
             foreach (var items in list)
             {
@@ -305,19 +305,19 @@ namespace Calratec.Framework.WebApi
                 ProductSku sku = ProductSkuService.Singles(" and id=@SkuId ", new { SkuId = items.SkuId });
                 if (sku == null || spuIsShow.Count == 0)
                 {
-                    return SuccessResult(items.Title + ",商品没有找到", 500);
+                    return SuccessResult(items.Title + ",商品没有找到", ResultCode.Error);
                 }
                 if (!sku.IsShow || !spuIsShow[0])
                 {
-                    return SuccessResult(items.Title + ",商品已经下架", 500);
+                    return SuccessResult(items.Title + ",商品已经下架", ResultCode.Error);
                 }
                 if (sku.Stock < items.Quantity)
                 {
-                    return SuccessResult(items.Title + ",商品库存只有" + sku.Stock.ToString(), 500);
+                    return SuccessResult(items.Title + ",商品库存只有" + sku.Stock.ToString(), ResultCode.Error);
                 }
             }
             int unpaidCount = Count("select count(1) from orders where groups=30 and userid=@userId and status=10 ", new { userId = userId });
-            if (unpaidCount > 0) return SuccessResult("您有订单未支付", 500);
+            if (unpaidCount > 0) return SuccessResult("您有订单未支付", ResultCode.Error);
             return SuccessResult();
         }
 

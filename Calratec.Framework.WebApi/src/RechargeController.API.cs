@@ -52,7 +52,7 @@ namespace Calratec.Framework.WebApi
                 di["ext"] = o.Ext;
                 di["price"] = o.Price.ToString();
                 di["id"] = o.Id;
-                return SuccessResult(di, 200, datetimeformat: "yyyy-MM-dd HH:mm");
+                return SuccessResult(di, ResultCode.Success, datetimeformat: "yyyy-MM-dd HH:mm");
             }
 
             //读取文章信息
@@ -74,7 +74,7 @@ namespace Calratec.Framework.WebApi
             d["ext"] = model.Ext;
             d["price"] = dto.Price.ToString();
             d["id"] = model.Id;
-            return SuccessResult(d, x > 0 ? 200 : 500, datetimeformat: "yyyy-MM-dd HH:mm");
+            return SuccessResult(d, x > 0 ? ResultCode.Success : ResultCode.Error, datetimeformat: "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Calratec.Framework.WebApi
             var dto = RechargeService.Single(id);
             if (dto == null || dto.Status != 10)
             {
-                return SuccessResult("当前订单状态发生改变", 500, datetimeformat: "yyyy-MM-dd HH:mm");
+                return SuccessResult("当前订单状态发生改变", ResultCode.Error, datetimeformat: "yyyy-MM-dd HH:mm");
             }
             //使用BitConverter.ToInt64函数将byte数组转换为int64格式                
             byte[] buffer = Guid.NewGuid().ToByteArray();
@@ -107,7 +107,7 @@ namespace Calratec.Framework.WebApi
                 //检查余额
                 if (user.Balance.ToDecimal() <= 0 || user.Balance.ToDecimal() < dto.Price)
                 {
-                    return SuccessResult("您的支付余额不足", 500, datetimeformat: "yyyy-MM-dd HH:mm");
+                    return SuccessResult("您的支付余额不足", ResultCode.Error, datetimeformat: "yyyy-MM-dd HH:mm");
                 }
                 else
                 {
@@ -117,7 +117,7 @@ namespace Calratec.Framework.WebApi
                     dto.Status = 20;
                     RechargeService.Update(dto);//修改状态
                     d["status"] = "20";
-                    return SuccessResult(d, 200, datetimeformat: "yyyy-MM-dd HH:mm");
+                    return SuccessResult(d, ResultCode.Success, datetimeformat: "yyyy-MM-dd HH:mm");
                 }
             }
             else
@@ -127,7 +127,7 @@ namespace Calratec.Framework.WebApi
                 else
                     d = PayAlipay(d, "/api/Recharge/PostRechargeAlipay");
                 x = RechargeService.Execute(" update top (1) recharge set payNo=@payNo where Id=@id", new { payNo = payNo, id = id });
-                return SuccessResult(d, x > 0 ? 200 : 500, datetimeformat: "yyyy-MM-dd HH:mm");
+                return SuccessResult(d, x > 0 ? ResultCode.Success : ResultCode.Error, datetimeformat: "yyyy-MM-dd HH:mm");
             }
         }
 
@@ -142,7 +142,7 @@ namespace Calratec.Framework.WebApi
             string str = "";
             if (lstr.Count() > 0)
                 str = lstr[0];
-            return SuccessResult(str, 200, datetimeformat: "yyyy-MM-dd HH:mm");
+            return SuccessResult(str, ResultCode.Success, datetimeformat: "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -155,10 +155,10 @@ namespace Calratec.Framework.WebApi
             //读取数据
             var dto = RechargeService.Single(model.Id);
             if (dto == null)
-                return SuccessResult("", 500, datetimeformat: "yyyy-MM-dd HH:mm");
+                return SuccessResult("", ResultCode.Error, datetimeformat: "yyyy-MM-dd HH:mm");
             dto = model.ToDtoMapper<RechargeDto, Recharge>();
             int x = RechargeService.Update(dto);
-            return SuccessResult("", x > 0 ? 200 : 500, datetimeformat: "yyyy-MM-dd HH:mm");
+            return SuccessResult("", x > 0 ? ResultCode.Success : ResultCode.Error, datetimeformat: "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -196,7 +196,7 @@ namespace Calratec.Framework.WebApi
             x.where = string.Empty;
             x.orders = string.Empty;
             #endregion
-            return SuccessResult(x, 200, datetimeformat: "yyyy-MM-dd HH:mm");
+            return SuccessResult(x, ResultCode.Success, datetimeformat: "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage GetRecharge(string id)
         {
             var dto = RechargeService.Single(id);
-            return SuccessResult(dto, 200, datetimeformat: "yyyy-MM-dd HH:mm");
+            return SuccessResult(dto, ResultCode.Success, datetimeformat: "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -231,7 +231,7 @@ namespace Calratec.Framework.WebApi
             }
             where += "  order by CreateTime desc";
             var l = RechargeService.Query(where, new { userId = this.userId, text = text });
-            return SuccessResult(l, 200, datetimeformat: "yyyy-MM-dd HH:mm");
+            return SuccessResult(l, ResultCode.Success, datetimeformat: "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -242,7 +242,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage GetRechargeAll()
         {
             var l = RechargeService.Query("", null);
-            return SuccessResult(l, 200, datetimeformat: "yyyy-MM-dd HH:mm");
+            return SuccessResult(l, ResultCode.Success, datetimeformat: "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -254,7 +254,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostRechargeDelete([FromBody]string id)
         {
             int x = RechargeService.Delete(id);
-            return SuccessResult("", x > 0 ? 200 : 500, datetimeformat: "yyyy-MM-dd HH:mm");
+            return SuccessResult("", x > 0 ? ResultCode.Success : ResultCode.Error, datetimeformat: "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -268,7 +268,7 @@ namespace Calratec.Framework.WebApi
             var ids = System.Web.HttpContext.Current.Request.Headers["ids"];
             var idList = (ids ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(c => c.Trim().Trim('\'')).ToArray();
             int x = RechargeService.DeleteWhere(" id in @ids", new { ids = idList });
-            return SuccessResult("", x > 0 ? 200 : 500, datetimeformat: "yyyy-MM-dd HH:mm");
+            return SuccessResult("", x > 0 ? ResultCode.Success : ResultCode.Error, datetimeformat: "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -281,9 +281,9 @@ namespace Calratec.Framework.WebApi
         {
             var dto = RechargeService.Single(id);
             if (dto == null)
-                return SuccessResult("", 500, datetimeformat: "yyyy-MM-dd HH:mm");
+                return SuccessResult("", ResultCode.Error, datetimeformat: "yyyy-MM-dd HH:mm");
             int x = RechargeService.Update(dto);
-            return SuccessResult("", x > 0 ? 200 : 500, datetimeformat: "yyyy-MM-dd HH:mm");
+            return SuccessResult("", x > 0 ? ResultCode.Success : ResultCode.Error, datetimeformat: "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostRechargeOrders([FromBody]PostOrdersViewModel models)
         {
             int x = RechargeService.UpdateOrders(new { Id = models.id, Orders = models.orders });
-            return SuccessResult("", x > 0 ? 200 : 500, datetimeformat: "yyyy-MM-dd HH:mm");
+            return SuccessResult("", x > 0 ? ResultCode.Success : ResultCode.Error, datetimeformat: "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace Calratec.Framework.WebApi
             var dt = RechargeService.QueryExcelTable($"select top {maxTable} {sql} from Recharge where 1=1 {x.where} {x.orders}", new { stime = stime, etime = etime });
             string rootPath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
             bool exported = NPOIHelper.ExportCommon(name, "", dt, rootPath);
-            return SuccessResult(name, exported ? 200 : 500, datetimeformat: "yyyy-MM-dd HH:mm");
+            return SuccessResult(name, exported ? ResultCode.Success : ResultCode.Error, datetimeformat: "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -326,7 +326,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostRechargeExcelList([FromBody]RechargeExcelDto model)
         {
             var x = RechargeService.ExcelData(model, userId, "");
-            return SuccessResult(x, 200, datetimeformat: "yyyy-MM-dd HH:mm");
+            return SuccessResult(x, ResultCode.Success, datetimeformat: "yyyy-MM-dd HH:mm");
         }
         /// <summary>
         /// 微信回调

@@ -31,7 +31,7 @@ namespace Calratec.Framework.WebApi
         {
             int code = QueryString("code").ToInt();
             var l = RegionService.Query(" and Parentcode=@code", new { code = code });
-            return SuccessResult(l, 200, datetimeformat: "yyyy-MM-dd HH:mm");
+            return SuccessResult(l, ResultCode.Success, datetimeformat: "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage GetRegionQueryTitle(string title)
         {
             var l = RegionService.Query(" and Parentcode=(select top 1  code from  Region where  title=@title)", new { title = title });
-            return SuccessResult(l, 200, datetimeformat: "yyyy-MM-dd HH:mm");
+            return SuccessResult(l, ResultCode.Success, datetimeformat: "yyyy-MM-dd HH:mm");
         }
 
         #endregion

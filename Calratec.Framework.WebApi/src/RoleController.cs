@@ -59,12 +59,12 @@ namespace Calratec.Framework.WebApi
         {
             var role = RoleService.Singles($@"   and Name=@Name and CreateId=@userId", new { model.Name, userId = userId });
             if (role != null)
-                return SuccessResult("填写的名称已存在", 500);
+                return SuccessResult("填写的名称已存在", ResultCode.Error);
 
             model.CreateTime = DateTime.Now;
             model.CreateId = userId;
             var data = RoleService.Insert(model);
-            return SuccessResult("", data > 0 ? 200 : 500);
+            return SuccessResult("", data > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
 
@@ -75,16 +75,16 @@ namespace Calratec.Framework.WebApi
         {
             var role = RoleService.Singles($@"  and Name=@Name and id<>@id and CreateId=@userId", new { model.Name, model.Id, userId = userId });
             if (role != null)
-                return SuccessResult("填写的名称已存在", 500);
+                return SuccessResult("填写的名称已存在", ResultCode.Error);
 
             Role roleEntity = RoleService.Single(model.Id);
             if (roleEntity == null)
-                return SuccessResult("", 500);
+                return SuccessResult("", ResultCode.Error);
 
             model.CreateTime = roleEntity.CreateTime;
             roleEntity = model.ToDtoMapper<RoleDto, Role>();
             var ret = RoleService.Update(roleEntity);
-            return SuccessResult("", ret > 0 ? 200 : 500);
+            return SuccessResult("", ret > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
 
@@ -96,11 +96,11 @@ namespace Calratec.Framework.WebApi
         {
             var role = RoleService.Single(id.ToInt()); ;
             if (role == null)
-                return SuccessResult("", 500);
+                return SuccessResult("", ResultCode.Error);
 
             role.IsShow = !role.IsShow;
             var data = RoleService.Update(role);
-            return SuccessResult("", data > 0 ? 200 : 500);
+            return SuccessResult("", data > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
 
@@ -143,16 +143,16 @@ namespace Calratec.Framework.WebApi
             var useCount = AccountService.Query(" and roleId=@roleId", new { roleId = id }).ToList().Count;
             if (useCount > 0)
             {
-                return SuccessResult("请先删除账户数据", 500);
+                return SuccessResult("请先删除账户数据", ResultCode.Error);
             }
 
             var childCount = RoleService.Query(" and ParentId=@ParentId", new { ParentId = id }).ToList().Count;
             if (childCount > 0)
             {
-                return SuccessResult("请先删除子级数据", 500);
+                return SuccessResult("请先删除子级数据", ResultCode.Error);
             }
             var data = RoleService.Delete(id);
-            return SuccessResult("", data > 0 ? 200 : 500);
+            return SuccessResult("", data > 0 ? ResultCode.Success : ResultCode.Error);
 
         }
 
@@ -165,7 +165,7 @@ namespace Calratec.Framework.WebApi
         {
             string ids = GetStrs(id);
             var data = RoleService.DeleteWhere($@" id in({ids})");
-            return SuccessResult("", data > 0 ? 200 : 500);
+            return SuccessResult("", data > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
 
@@ -177,7 +177,7 @@ namespace Calratec.Framework.WebApi
         {
             string ids = string.Join(",", (HttpContext.Current.Request.Headers["ids"] ?? string.Empty).Split(',').Select(p => p.Trim().ToInt()));
             var data = RoleService.DeleteWhere($@" id in({ids})");
-            return SuccessResult("", data > 0 ? 200 : 500);
+            return SuccessResult("", data > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace Calratec.Framework.WebApi
                 , new { stime, etime, name = name });
             string serverpath = HostingEnvironment.MapPath("~/");//获取应用根目录
             var flag = NPOIHelper.ExportCommon(ExcelName, "", dt, serverpath); ;
-            return SuccessResult(ExcelName, flag ? 200 : 500);
+            return SuccessResult(ExcelName, flag ? ResultCode.Success : ResultCode.Error);
         }
 
 
@@ -224,7 +224,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostRoleExcelList(RoleExcelDto list)
         { 
             var data = RoleService.ExcelData(list, userId, "", null);
-            return SuccessResult("", data.Length > 0 ? 500 : 200);
+            return SuccessResult("", data.Length > 0 ? ResultCode.Error : ResultCode.Success);
         }
     }
 }

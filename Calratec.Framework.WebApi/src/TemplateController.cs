@@ -34,7 +34,7 @@ namespace Calratec.Framework.WebApi
             model.Id = Guid.NewGuid().ToString();
             if (model.ColumnList.Count == 0)
             {
-                return SuccessResult("", 500);
+                return SuccessResult("", ResultCode.Error);
             }
             else
             {
@@ -47,7 +47,7 @@ namespace Calratec.Framework.WebApi
                 model.CreateTime = dt;
                 //插入数据
                 int retTemp = TemplateService.InsertAndTemplate(model);
-                return SuccessResult("", retTemp > 0 ? 200 : 500);
+                return SuccessResult("", retTemp > 0 ? ResultCode.Success : ResultCode.Error);
             }
         }
 
@@ -60,11 +60,11 @@ namespace Calratec.Framework.WebApi
             var entity = TemplateService.Single(model.Id);
 
             if (entity == null)
-                return SuccessResult("", 500);
+                return SuccessResult("", ResultCode.Error);
 
             entity = model.ToDtoMapper<TemplateDto, Template>();
             var ret = TemplateService.Update(entity);
-            return SuccessResult("", ret > 0 ? 200 : 500);
+            return SuccessResult("", ret > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
 
@@ -186,7 +186,7 @@ namespace Calratec.Framework.WebApi
             var ret = TemplateService.Delete(id);
 
             var ret1 = 0;
-            var flag = 500;
+            var flag = ResultCode.Error;
 
             if (ret > 0)
             {
@@ -194,7 +194,7 @@ namespace Calratec.Framework.WebApi
             }
             if (ret > 0 && ret1 > 0)
             {
-                flag = 200;
+                flag = ResultCode.Success;
             }
 
             return SuccessResult("", flag);
@@ -209,7 +209,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostTemplateIsShow([FromBody] string id)
         {
             var data = TemplateService.UpdateIsShow(id);
-            return SuccessResult("", data > 0 ? 200 : 500);
+            return SuccessResult("", data > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
 
@@ -221,7 +221,7 @@ namespace Calratec.Framework.WebApi
         {
             var data = TemplateService.UpdateOrders(new { id = models.id, orders = models.orders });
 
-            return SuccessResult("", data > 0 ? 200 : 500);
+            return SuccessResult("", data > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         /// <summary>
@@ -238,7 +238,7 @@ namespace Calratec.Framework.WebApi
             var exported = NPOIHelper.Export<Template>(serverpath + "/Excel/Template.xls", templatePath, templates);
 
 
-            return SuccessResult("/Excel/Template.xls", exported ? 200 : 500);
+            return SuccessResult("/Excel/Template.xls", exported ? ResultCode.Success : ResultCode.Error);
         }
 
 
@@ -249,7 +249,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostTemplateExcelList(List<Template> list)
         {
             var x = TemplateService.BatchAdd(list);
-            return SuccessResult("", x > 0 ? 200 : 500);
+            return SuccessResult("", x > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         /// <summary>

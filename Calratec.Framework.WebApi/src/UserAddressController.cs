@@ -52,7 +52,7 @@ namespace Calratec.Framework.WebApi
                 UserAddressService.Execute(" update UserAddress set status=0 where userId=@userId",new { userId = userId });
             }
             int result = UserAddressService.Insert(model);
-            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult("", (result > 0 ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
 
@@ -66,14 +66,14 @@ namespace Calratec.Framework.WebApi
         {
             var a = UserAddressService.Single(model.Id);
             if (a == null || a.UserId != userId)
-                return SuccessResult("", 500, "yyyy-MM-dd HH:mm");
+                return SuccessResult("", ResultCode.Error, "yyyy-MM-dd HH:mm");
             a = model.ToDtoMapper<UserAddressDto, UserAddress>();
             if (a.Status == 1)
             {
                 UserAddressService.Execute(" update UserAddress set status=0 where userId=@userId", new { userId = userId });
             }
             int result = UserAddressService.Update(a);
-            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult("", (result > 0 ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
 
@@ -104,7 +104,7 @@ namespace Calratec.Framework.WebApi
             returnData.pageTotal = totalCount;
             returnData.where = string.Empty;
             returnData.orders = string.Empty;
-            return SuccessResult(returnData, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(returnData, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
 
@@ -119,7 +119,7 @@ namespace Calratec.Framework.WebApi
         {
             var result = UserAddressService.Singles(" and Status=1 and userId=@userId",new { userId = userId });
 
-            return SuccessResult(result, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(result, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -132,9 +132,9 @@ namespace Calratec.Framework.WebApi
         {
             var result = UserAddressService.Single(id);
             if (result != null && result.UserId != userId)
-                return SuccessResult("", 500, "yyyy-MM-dd HH:mm");
+                return SuccessResult("", ResultCode.Error, "yyyy-MM-dd HH:mm");
 
-            return SuccessResult(result, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(result, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -150,7 +150,7 @@ namespace Calratec.Framework.WebApi
 
             var result = UserAddressService.Query(w,new { userId = userId });
 
-            return SuccessResult(result, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(result, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace Calratec.Framework.WebApi
         {
             var result = UserAddressService.Query("",null);
 
-            return SuccessResult(result, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(result, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -176,9 +176,9 @@ namespace Calratec.Framework.WebApi
         {
             var a = UserAddressService.Single(id);
             if (a == null || a.UserId != userId)
-                return SuccessResult("", 500, "yyyy-MM-dd HH:mm");
+                return SuccessResult("", ResultCode.Error, "yyyy-MM-dd HH:mm");
             int result = UserAddressService.Delete(id);
-            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult("", (result > 0 ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
 
@@ -193,7 +193,7 @@ namespace Calratec.Framework.WebApi
         {
             string str = HttpContext.Current.Request.Headers["ids"];
             int result = UserAddressService.DeleteWhere(" id in (" + GetStrs(str) + ")", null);
-            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult("", (result > 0 ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -207,9 +207,9 @@ namespace Calratec.Framework.WebApi
         {
             var model = UserAddressService.Single(id);
             if (model == null)
-                return SuccessResult("", 500, "yyyy-MM-dd HH:mm");
+                return SuccessResult("", ResultCode.Error, "yyyy-MM-dd HH:mm");
             int result = UserAddressService.Update(model);
-            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult("", (result > 0 ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
 
@@ -223,7 +223,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostUserAddressOrders([FromBody]PostOrdersViewModel models)
         {
             int result = UserAddressService.UpdateOrders(new { id = models.id, orders = models.orders });
-            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult("", (result > 0 ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -256,7 +256,7 @@ namespace Calratec.Framework.WebApi
             DataTable dt = UserAddressService.QueryExcelTable(string.Format("select top {0} {1} from UserAddress where 1=1 {2} {3}", maxTable, columns, where, orders),new { stime=stime,etime=etime});
             string filePath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
             bool b = NPOIHelper.ExportCommon(excelName, "", dt, filePath);
-            return SuccessResult(excelName, (b ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult(excelName, (b ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -269,7 +269,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostUserAddressExcelList([FromBody]UserAddressExcelDto model)
         {
             string error = UserAddressService.ExcelData(model, userId, "", null);
-            return SuccessResult(error, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(error, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
 

@@ -45,7 +45,7 @@ namespace Calratec.Framework.WebApi
             model.Id = Guid.NewGuid().ToString();
             model.CreateTime = dt;
             int result = UserCouponService.Insert(model);
-            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult("", (result > 0 ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
 
@@ -59,10 +59,10 @@ namespace Calratec.Framework.WebApi
         {
             var a = UserCouponService.Single(model.Id);
             if (a == null)
-                return SuccessResult("", 500, "yyyy-MM-dd HH:mm");
+                return SuccessResult("", ResultCode.Error, "yyyy-MM-dd HH:mm");
             a = model.ToDtoMapper<UserCouponDto, UserCoupon>();
             int result = UserCouponService.Update(a);
-            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult("", (result > 0 ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Calratec.Framework.WebApi
             returnData.pageTotal = totalCount;
             returnData.where = string.Empty;
             returnData.orders = string.Empty;
-            return SuccessResult(returnData, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(returnData, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace Calratec.Framework.WebApi
         {
             var result = UserCouponService.Single(id);
 
-            return SuccessResult(result, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(result, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -114,7 +114,7 @@ namespace Calratec.Framework.WebApi
         {
             var result = UserCouponService.Query("",null);
 
-            return SuccessResult(result, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(result, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace Calratec.Framework.WebApi
         {
             var result = UserCouponService.Query("",null);
 
-            return SuccessResult(result, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(result, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostUserCouponDelete([FromBody]string id)
         {
             int result = UserCouponService.Delete(id);
-            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult("", (result > 0 ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostUserCouponIsShow([FromBody]string id)
         {
             int result = UserCouponService.UpdateIsShow(id);
-            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult("", (result > 0 ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
 
@@ -165,7 +165,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostUserCouponOrders([FromBody]PostOrdersViewModel models)
         {
             int result = UserCouponService.UpdateOrders(new { id = models.id, orders = models.orders });
-            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult("", (result > 0 ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -190,7 +190,7 @@ namespace Calratec.Framework.WebApi
             DataTable dt = UserCouponService.QueryExcelTable("select " + columns + " from UserCoupon where 1=1  " + orders, null);
             string filePath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
             bool b = NPOIHelper.ExportCommon(excelName, "", dt, filePath);
-            return SuccessResult(excelName, (b ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult(excelName, (b ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostUserCouponExcelList([FromBody]UserCouponExcelDto model)
         {
             string error =UserCouponService.ExcelData(model, userId, "", null);
-            return SuccessResult(error, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(error, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
 

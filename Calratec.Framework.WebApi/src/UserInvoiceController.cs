@@ -52,7 +52,7 @@ namespace Calratec.Framework.WebApi
                 UserInvoiceService.Execute(" update UserInvoice set status=0 where userId=@userId", new { userId = userId });
             }
             int result = UserInvoiceService.Insert(model);
-            return SuccessResult(model.Id, (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult(model.Id, (result > 0 ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
 
@@ -66,14 +66,14 @@ namespace Calratec.Framework.WebApi
         {
             var a = UserInvoiceService.Single(model.Id);
             if (a == null)
-                return SuccessResult("", 500, "yyyy-MM-dd HH:mm");
+                return SuccessResult("", ResultCode.Error, "yyyy-MM-dd HH:mm");
             a = model.ToDtoMapper<UserInvoiceDto, UserInvoice>();
             if (a.Status == 1)
             {
                 UserInvoiceService.Execute(" update UserInvoice set status=0 where userId=@userId", new { userId = userId });
             }
             int result = UserInvoiceService.Update(a);
-            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult("", (result > 0 ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -103,7 +103,7 @@ namespace Calratec.Framework.WebApi
             returnData.pageTotal = totalCount;
             returnData.where = string.Empty;
             returnData.orders = string.Empty;
-            return SuccessResult(returnData, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(returnData, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace Calratec.Framework.WebApi
         {
             var result = UserInvoiceService.Single(id);
 
-            return SuccessResult(result, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(result, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace Calratec.Framework.WebApi
                 w += " and userId=@userId order by status desc,CreateTime desc";
             var result = UserInvoiceService.Query(w,new { userId = userId });
 
-            return SuccessResult(result, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(result, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace Calratec.Framework.WebApi
         {
             var result = UserInvoiceService.Query("",null);
 
-            return SuccessResult(result, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(result, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostUserInvoiceDelete([FromBody]string id)
         {
             int result = UserInvoiceService.Delete(id);
-            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult("", (result > 0 ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostUserInvoiceIsShow([FromBody]string id)
         {
             int result = UserInvoiceService.UpdateIsShow(id);
-            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult("", (result > 0 ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
 
@@ -182,7 +182,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostUserInvoiceOrders([FromBody]PostOrdersViewModel models)
         {
             int result = UserInvoiceService.UpdateOrders(new { id = models.id, orders = models.orders });
-            return SuccessResult("", (result > 0 ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult("", (result > 0 ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace Calratec.Framework.WebApi
             DataTable dt = UserInvoiceService.QueryExcelTable("select " + columns + " from UserInvoice where 1=1  " + orders, null);
             string filePath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
             bool b = NPOIHelper.ExportCommon(excelName, "", dt, filePath);
-            return SuccessResult(excelName, (b ? 200 : 500), "yyyy-MM-dd HH:mm");
+            return SuccessResult(excelName, (b ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -220,7 +220,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostUserInvoiceExcelList([FromBody]UserInvoiceExcelDto model)
         {
             string error = UserInvoiceService.ExcelData(model, userId, "", null);
-            return SuccessResult(error, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(error, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
 

@@ -29,7 +29,7 @@ namespace Calratec.Framework.WebApi
             model.UserId = this.userId;
             model.CreateTime = createTime;
             int rs = UserLikeService.Insert(model);
-            return SuccessResult("", rs > 0 ? 200 : 500, "yyyy-MM-dd HH:mm");
+            return SuccessResult("", rs > 0 ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -41,12 +41,12 @@ namespace Calratec.Framework.WebApi
         {
             var EntityModel = UserLikeService.Single(model.Id);
 
-            if (EntityModel == null) return SuccessResult("", 500, "yyyy-MM-dd HH:mm");
+            if (EntityModel == null) return SuccessResult("", ResultCode.Error, "yyyy-MM-dd HH:mm");
 
             EntityModel = model.ToDtoMapper<UserLikeDto, UserLike>();
 
             int rs = UserLikeService.Update(EntityModel);
-            return SuccessResult("", rs > 0 ? 200 : 500, "yyyy-MM-dd HH:mm");
+            return SuccessResult("", rs > 0 ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace Calratec.Framework.WebApi
             pageParam.where = string.Empty;
             pageParam.orders = string.Empty;
 
-            return SuccessResult(pageParam, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(pageParam, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace Calratec.Framework.WebApi
         {
             var model = UserLikeService.Single(id);
 
-            return SuccessResult(model, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(model, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace Calratec.Framework.WebApi
             string sql = string.Empty;
             if(platform== "h5") sql += " and a.userId=@userId";
             var ls = UserLikeService.QueryProductSpu(sql, new { userId= userId }); 
-            return SuccessResult(ls, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(ls, ResultCode.Success, "yyyy-MM-dd HH:mm");
 
         }
 
@@ -119,7 +119,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage GetUserLikeAll()
         {        
             var ls = UserLikeService.Query(""); 
-            return SuccessResult(ls, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(ls, ResultCode.Success, "yyyy-MM-dd HH:mm");
 
         }
 
@@ -134,14 +134,14 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostUserLikeDelete([FromBody]int id)
         {
             int rs = UserLikeService.Delete(id);
-            return SuccessResult("", rs > 0 ? 200 : 500, "yyyy-MM-dd HH:mm");
+            return SuccessResult("", rs > 0 ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
         }
 
         [HttpGet]
         public HttpResponseMessage GetUserLikeDeleteWhere(string id)
         {
             int rs = UserLikeService.DeleteWhere("  tagId=@id and userId=@userId ", new { id = id ,userId= this.userId });
-            return SuccessResult("", rs > 0 ? 200 : 500, "yyyy-MM-dd HH:mm");
+            return SuccessResult("", rs > 0 ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
         }
 
         [HttpPost]
@@ -150,7 +150,7 @@ namespace Calratec.Framework.WebApi
             string ids = HttpContext.Current.Request.Headers["ids"];
             ids = string.Join(",", (ids ?? string.Empty).Split(',').Select(s => s.Trim()).Where(s => { int n; return int.TryParse(s, out n); }));
             int rs = UserLikeService.DeleteWhere(" id in ("+ GetStrs(ids) +")",null );
-            return SuccessResult("", rs > 0 ? 200 : 500, "yyyy-MM-dd HH:mm");
+            return SuccessResult("", rs > 0 ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
         }
           
         [HttpPost]
@@ -158,10 +158,10 @@ namespace Calratec.Framework.WebApi
         {
             var EntityModel = UserLikeService.Single(id);
 
-            if (EntityModel == null) return SuccessResult("", 500, "yyyy-MM-dd HH:mm");
+            if (EntityModel == null) return SuccessResult("", ResultCode.Error, "yyyy-MM-dd HH:mm");
              
             int rs =  UserLikeService.Update(EntityModel);
-            return SuccessResult("", rs > 0 ? 200 : 500, "yyyy-MM-dd HH:mm");
+            return SuccessResult("", rs > 0 ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
         }
         /// <summary>
         /// 排序
@@ -172,7 +172,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostUserLikeOrders([FromBody]PostOrdersViewModel models)
         {
             int rs = UserLikeService.UpdateOrders(new { id = models.id.ToInt(), orders = models.orders });
-            return SuccessResult("", rs > 0 ? 200 : 500, "yyyy-MM-dd HH:mm");
+            return SuccessResult("", rs > 0 ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
         }
 
        /// <summary>
@@ -194,7 +194,7 @@ namespace Calratec.Framework.WebApi
             var dtTable = UserLikeService.QueryExcelTable(string.Format("select top {0} {1} from UserLike where 1=1 {2} {3}",maxTable, columns, pageParam.where, pageParam.orders), new { stime = stime, etime = etime});
             string strPath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
             bool success = NPOIHelper.ExportCommon(excelName,"", dtTable, strPath);
-            return SuccessResult(excelName, success ? 200 : 500, "yyyy-MM-dd HH:mm");
+            return SuccessResult(excelName, success ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
         }
 
        
@@ -203,7 +203,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostUserLikeExcelList([FromBody] UserLikeExcelDto model)
         {
             string error = UserLikeService.ExcelData(model, userId, "");
-            return SuccessResult(error, 200, "yyyy-MM-dd HH:mm");
+            return SuccessResult(error, ResultCode.Success, "yyyy-MM-dd HH:mm");
         }
 
     }

@@ -35,17 +35,17 @@ namespace Calratec.Framework.WebApi
             model.LoginTime = nowDate;
             model.CreateTime = nowDate;
             var result = UsersService.Insert(model);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         public HttpResponseMessage PostUsersUpdate(UsersDto model)
         {
             var usersModel = UsersService.Single(model.Id);
             if (usersModel == null)
-                return SuccessResult("", 500);
+                return SuccessResult("", ResultCode.Error);
             usersModel = model.ToDtoMapper<UsersDto, Users>();
             var result = UsersService.Update(usersModel);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpGet]
         public HttpResponseMessage GetUsersPage()
@@ -136,7 +136,7 @@ namespace Calratec.Framework.WebApi
         public HttpResponseMessage PostUsersDelete([FromBody] string id)
         {
             var result = UsersService.Delete(id);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
  
         [HttpPost]
@@ -146,23 +146,23 @@ namespace Calratec.Framework.WebApi
             var idList = (ids ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(x => x.Trim().Trim('\'')).ToArray();
             var result = UsersService.DeleteWhere(" id in @ids", new { ids = idList });
             UsersService.Execute(" update Users set ExtFlag='',status=0 where ExtFlag in @ids", new { ids = idList });
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         public HttpResponseMessage PostUsersIsShow([FromBody] string id)
         {
             var model = UsersService.Single(id);
             if (model == null)
-                return SuccessResult("", 500);
+                return SuccessResult("", ResultCode.Error);
             model.IsShow = !model.IsShow;
             var result = UsersService.Update(model);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         public HttpResponseMessage PostUsersOrders([FromBody] PostOrdersViewModel models)
         {
             var result = UsersService.UpdateOrders(new { id = models.id, orders = models.orders });
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
 
@@ -190,7 +190,7 @@ namespace Calratec.Framework.WebApi
             var appPath = System.Web.Hosting.HostingEnvironment.MapPath("~/");
             var result = NPOIHelper.ExportCommon(fileName, "", dt, appPath);
 
-            return SuccessResult(fileName, result ? 200 : 500);
+            return SuccessResult(fileName, result ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         public HttpResponseMessage PostUsersExcelList([FromBody]UsersExcelDto model)
@@ -350,14 +350,14 @@ namespace Calratec.Framework.WebApi
         {
             model.Id = userId;
             var result = UsersService.Execute($" update users set AvatarUrl=@AvatarUrl,NickName=@NickName,Content=@Content,Gender=@Gender,Birthday=@Birthday,ext=@Ext where id=@Id", model);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         public HttpResponseMessage PostUsersTel(UsersDto model)
         {
             model.Id = userId;
             var result = UsersService.Execute($" update users set tel=@Tel where id=@Id", model);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         //手机号注册登录
@@ -378,22 +378,22 @@ namespace Calratec.Framework.WebApi
             int i = BitConverter.ToInt32(b, 0);
             var user = GetUserInfo(" and tel=@Tel", new { Tel = model.Tel });
             if (user != null)
-                return SuccessResult("手机号已经注册", 500);
+                return SuccessResult("手机号已经注册", ResultCode.Error);
             if (model.Password!= model.OkPassword)
-                return SuccessResult("新密码与确认密码不一致",500);
+                return SuccessResult("新密码与确认密码不一致",ResultCode.Error);
             using (CSRedis.RedisClient redis = new CSRedis.RedisClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 6379)))
             {
                 redis.Select(0);
                 var cachedCode = redis.Get(model.Tel);
                 if (string.IsNullOrEmpty(cachedCode) || cachedCode != model.Code)
                 {
-                    return SuccessResult("验证码不确认", 500);
+                    return SuccessResult("验证码不确认", ResultCode.Error);
                 }
             }
 
             model.Code = Math.Abs(i).ToString();
             var result = UsersService.Insert(model);
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
 
@@ -410,7 +410,7 @@ namespace Calratec.Framework.WebApi
             dict.Add("password", model.Password);
             var owinToken = await GetOwinToken(dict,new OpenTokenViewModel { Platform  = "pc密码登录", OpenType = "pc" });
 
-            if (string.IsNullOrEmpty(owinToken.access_token)) return SuccessResult(owinToken.error ?? "账号密码不匹配", 500);
+            if (string.IsNullOrEmpty(owinToken.access_token)) return SuccessResult(owinToken.error ?? "账号密码不匹配", ResultCode.Error);
             return SuccessResult(new { owinToken = owinToken, usersDto = GetUserInfo(" and tel=@newstr", new { newstr = model.Tel }) });
         }
 
@@ -424,7 +424,7 @@ namespace Calratec.Framework.WebApi
                 redis.Select(0);
                 var cachedCode = redis.Get(model.Tel);
                 if (string.IsNullOrEmpty(cachedCode) || cachedCode != model.Code)
-                    return SuccessResult("验证码不确认", 500);
+                    return SuccessResult("验证码不确认", ResultCode.Error);
 
                 var u_model = UsersService.Singles(" and tel=@Tel", new { Tel = model.Tel });
                 if (u_model == null)
@@ -454,7 +454,7 @@ namespace Calratec.Framework.WebApi
             dict.Add("password", model.Code);
 
             var owinToken = await GetOwinToken(dict, new OpenTokenViewModel { Platform = "pc验证码登录", OpenType = "pc" });
-            if (string.IsNullOrEmpty(owinToken.access_token)) return SuccessResult(owinToken.error ?? "验证码不确认", 500);
+            if (string.IsNullOrEmpty(owinToken.access_token)) return SuccessResult(owinToken.error ?? "验证码不确认", ResultCode.Error);
             return SuccessResult(new { owinToken = owinToken, usersDto = GetUserInfo(" and tel=@newstr", new { newstr = model.Tel }) });
         }
         [HttpGet]
@@ -463,7 +463,7 @@ namespace Calratec.Framework.WebApi
         {
 
             var result = await PostUsersToken(new OpenTokenViewModel { Platform= platform, OpenId = openId, OpenType = "mini" });
-            return SuccessResult(result, 200);
+            return SuccessResult(result, ResultCode.Success);
         }
 
         private async System.Threading.Tasks.Task<OwinTokenViewModel> PostUsersToken([FromBody] OpenTokenViewModel model)
@@ -562,7 +562,7 @@ namespace Calratec.Framework.WebApi
                     var owinToken = await PostUsersToken(new OpenTokenViewModel { OpenId = OAuthAccessToken.openid, OpenType = "mini" });
                     if (owinToken == null)
                     {
-                        return SuccessResult("token授权失败",500);
+                        return SuccessResult("token授权失败",ResultCode.Error);
                     }
                     return SuccessResult(new
                     {
@@ -580,7 +580,7 @@ namespace Calratec.Framework.WebApi
                     });
                 }
             }
-            return SuccessResult("", 500);
+            return SuccessResult("", ResultCode.Error);
         }
 
 
@@ -591,7 +591,7 @@ namespace Calratec.Framework.WebApi
            
             var s = string.IsNullOrEmpty(extFlag) ? ",status=0" : ",status=40";
             var result = UsersService.Execute($" update Users set ExtFlag=@extFlag"+ s + " where id=@userId", new { extFlag = extFlag, userId = QueryString("unionId")??userId });
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpPost]
@@ -599,7 +599,7 @@ namespace Calratec.Framework.WebApi
         {
             var u = UsersService.Single(model.Id);
             if (u == null)
-                return SuccessResult("", 500);
+                return SuccessResult("", ResultCode.Error);
             var result = UsersService.Execute(" update Users set Status=@Status" + " where id=@Id", new { Id = model.Id, Status = model.Status });
             //变禁止解除ExtFlag
             if (u.Status == 30 && model.Status != 30)
@@ -607,7 +607,7 @@ namespace Calratec.Framework.WebApi
                 UsersService.Execute($" update Users set ExtFlag='',status=0 where ExtFlag=@Id", new { Id = model.Id });
              
             }
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
 
@@ -617,13 +617,13 @@ namespace Calratec.Framework.WebApi
             var json = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string,string>>(model.Ext);
             model.RealName = json["myName"];
             var result = UsersService.Execute(" update Users set ext=@Ext,RealName=@RealName, Status=10 where id=@userId", new { Ext = model.Ext,RealName=model.RealName,userId= userId });
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
         public HttpResponseMessage PostUsersExtMore(UsersDto model)
         {
             var result = UsersService.Execute(" update Users set ExtMore=@ExtMore" + " where id=@Id", new { Id = model.Id, ExtMore = model.ExtMore });
-            return SuccessResult("", result > 0 ? 200 : 500);
+            return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 
         [HttpGet]

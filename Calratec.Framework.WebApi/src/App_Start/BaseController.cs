@@ -54,7 +54,7 @@ namespace Calratec.Framework.WebApi
 
         protected string domain => StringExtension.ValueOfAppSetting("domain");
 
-        protected HttpResponseMessage SuccessResult(object data = null, int code = 200, string datetimeformat = "yyyy-MM-dd HH:mm:ss")
+        protected HttpResponseMessage SuccessResult(object data = null, int code = ResultCode.Success, string datetimeformat = "yyyy-MM-dd HH:mm:ss")
         {
             var json = JsonConvert.SerializeObject(new { code, data }, new IsoDateTimeConverter { DateTimeFormat = datetimeformat });
             return new HttpResponseMessage { Content = new StringContent(json, Encoding.UTF8, "application/json") };

@@ -91,13 +91,13 @@ namespace Calratec.Framework.WebApi.Controllers
                     {
                         r.Select(0);
                         r.Set(tel, smss.Info, 300);
-                        return SuccessResult("", code: 200);
+                        return SuccessResult("", code: ResultCode.Success);
                     }
                 }
             }
 
 
-            return SuccessResult("手机号格式不正确", 500);
+            return SuccessResult("手机号格式不正确", ResultCode.Error);
         }
 
         [EnableThrottling(PerMinute = 2)]
@@ -119,13 +119,13 @@ namespace Calratec.Framework.WebApi.Controllers
                     {
                         r.Select(0);
                         r.Set(tel, smss.Info, 300);
-                        return SuccessResult("", code: 200);
+                        return SuccessResult("", code: ResultCode.Success);
                     }
                 }
             }
 
 
-            return SuccessResult("手机号格式不正确", 500);
+            return SuccessResult("手机号格式不正确", ResultCode.Error);
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using System.Net.Http;
 using System.Web;
 using System.Web.Http;
 using System.Web.Http.Cors;
+using SS.WebApi.Models;
 
 namespace Calratec.Framework.WebApi.Controllers
 {
@@ -48,10 +49,10 @@ namespace Calratec.Framework.WebApi.Controllers
 
                     var path1 = path + "/" + guid + extension;
                     cur.SaveAs(path1);
-                    return SuccessResult(new { Path = "/File/" + date + "/" + guid + extension, name = guid + extension }, code: 200);
+                    return SuccessResult(new { Path = "/File/" + date + "/" + guid + extension, name = guid + extension }, code: ResultCode.Success);
                 }
             }
-            return SuccessResult("", code: 500);
+            return SuccessResult("", code: ResultCode.Error);
         }
 
         /// <summary>
@@ -90,10 +91,10 @@ namespace Calratec.Framework.WebApi.Controllers
 
                     var path1 = path + "/" + guid + extension;
                     cur.SaveAs(path1);
-                    return SuccessResult(new { Path = "/File/" + date + "/" + guid + extension, name = guid + extension }, code: 200);
+                    return SuccessResult(new { Path = "/File/" + date + "/" + guid + extension, name = guid + extension }, code: ResultCode.Success);
                 }
             }
-            return SuccessResult("", code: 500);
+            return SuccessResult("", code: ResultCode.Error);
         }
 
         /// <summary>
@@ -132,11 +133,11 @@ namespace Calratec.Framework.WebApi.Controllers
 
                         var path1 = path + "/" + guid + extension;//c:\demo\gdsfds.jpg
                         var result = Compress(image, path1, 90);
-                        return SuccessResult(new { Path = "/File/" + date + "/" + guid + extension, name = guid + extension, result = result }, code: 200);
+                        return SuccessResult(new { Path = "/File/" + date + "/" + guid + extension, name = guid + extension, result = result }, code: ResultCode.Success);
                     }
                 }
             }
-            return SuccessResult("", code: 500);
+            return SuccessResult("", code: ResultCode.Error);
         }
 
         /// <summary>
