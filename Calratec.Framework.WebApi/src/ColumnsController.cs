@@ -84,7 +84,7 @@ namespace Calratec.Framework.WebApi
             int total_count;
             // Skips page_index * page_size rows and takes the next page_size; e.g. pageIndex 2
             // with pageSize 20 returns rows 41 to 60, so pageIndex counts from zero.
-            var datalist = ColumnsService.QueryPage("", string.Format(" OFFSET {0} ROWS FETCH NEXT {1} ROWS ONLY", page_index * page_size, page_size), defOrder, out total_count);
+            var datalist = ColumnsService.QueryPage(string.IsNullOrWhiteSpace(where) ? "" : " and charindex(@name,name)>0", string.Format(" OFFSET {0} ROWS FETCH NEXT {1} ROWS ONLY", page_index * page_size, page_size), defOrder, out total_count, new { name = where });
             // Rounds the page count up: 45 rows at 20 per page gives 3 pages, 40 rows gives 2, and
             // fewer rows than one page gives 0.
             int page_count = total_count / page_size == 0 ? total_count / page_size : (total_count % page_size == 0 ? total_count / page_size : total_count / page_size + 1);//计算总页数

@@ -197,7 +197,7 @@ namespace Calratec.Framework.WebApi
             var model = CommentService.Single(id);
             if (model == null) return SuccessResult("", ResultCode.Error);
 
-            int result = CommentService.Update(model);
+            int result = CommentService.UpdateIsShow(id);
             return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 

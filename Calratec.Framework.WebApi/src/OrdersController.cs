@@ -99,9 +99,18 @@ namespace Calratec.Framework.WebApi
             model.ImgurlArray = string.Join(",", list.Select(item => item.Imgurl).ToArray());
 
             model.CostPrice = list.Sum(item => item.Quantity * item.Price);
-            var single = CouponService.Singles(" and id=@CouponId", new { model.CouponId });
+            var single = CouponService.Singles(" and id=@CouponId and id in(select CouponId from UserCoupon where UserId=@userId and isnull(IsUse,0)=0)", new { model.CouponId, userId });
+            if (!string.IsNullOrEmpty(model.CouponId) && single == null)
+            {
+                return SuccessResult("优惠券不可用", ResultCode.Error);
+            }
             model.CouponTitle = single?.Title ?? "";
             model.CouponCost = single?.CouponVal ?? 0;
+            var points = QueryList<decimal?>(" select sum(Price) from Recharge where CreateId=@userId", new { userId }).FirstOrDefault() ?? 0;
+            if (model.ScoreCost > model.Score || model.Score > points)
+            {
+                return SuccessResult("积分不足", ResultCode.Error);
+            }
             model.Discount = model.ScoreCost;
             model.ScoreCost = 0;
             model.TolCost = Math.Abs(model.CostPrice - model.CouponCost - model.Discount);
@@ -179,7 +188,7 @@ namespace Calratec.Framework.WebApi
             if (!string.IsNullOrWhiteSpace(recName))
                 page.where += "  and charindex(@recName,recName)>0";
 
-            if (platform == "h5" && my == 1) page.where += "  and userId=@userId ";
+            if (platform == "h5" && my != 0) page.where += "  and userId=@userId ";
 
             if (platform == "h5" && my == 0) page.where += "  and (Extflag=@userId or unionId=@userId)";
 
@@ -285,7 +294,7 @@ namespace Calratec.Framework.WebApi
 
             }
 
-            var opResult = OrdersService.Update(single);
+            var opResult = OrdersService.UpdateIsShow(id);
             return SuccessResult("", opResult > 0 ? ResultCode.Success : ResultCode.Error);
         }
         [HttpPost]
@@ -644,18 +653,18 @@ namespace Calratec.Framework.WebApi
         public async Task<HttpResponseMessage> Callback()
         {
             ResponseHandler resHandler = new ResponseHandler(null);
-
+            resHandler.SetKey(StringExtension.ValueOfAppSetting("TenPayV3_Key"));
             string result_code = resHandler.GetParameter("result_code");
             string transaction_id = resHandler.GetParameter("transaction_id");
             string out_trade_no = resHandler.GetParameter("out_trade_no");
             Log4NetHelper.WriteDebug(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType, out_trade_no);
-            if (result_code == "SUCCESS")
+            if (result_code == "SUCCESS" && resHandler.IsTenpaySign())
             {
-                var orderInfo = OrdersService.Singles(" and payno=@out_trade_no", new { out_trade_no });
+                var orderInfo = OrdersService.Singles(" and payno=@out_trade_no and status=10", new { out_trade_no });
                 Log4NetHelper.WriteDebug(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType,JsonConvert.SerializeObject(orderInfo));
                     
 
-                if (orderInfo != null)
+                if (orderInfo != null && resHandler.GetParameter("total_fee") == ((int)Math.Round(orderInfo.TolCost * 100)).ToString())
                 {
                     orderInfo.PayCode = transaction_id;
                     orderInfo.PayTime = DateTime.Now;
@@ -717,14 +726,14 @@ namespace Calratec.Framework.WebApi
         public async Task<HttpResponseMessage> Callbackitem()
         {
             ResponseHandler resHandler = new ResponseHandler(null);
-
+            resHandler.SetKey(StringExtension.ValueOfAppSetting("TenPayV3_Key"));
             string result_code = resHandler.GetParameter("result_code");
             string transaction_id = resHandler.GetParameter("transaction_id");
             string out_trade_no = resHandler.GetParameter("out_trade_no");
             Log4NetHelper.WriteDebug(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType, out_trade_no);
-            if (result_code == "SUCCESS")
+            if (result_code == "SUCCESS" && resHandler.IsTenpaySign())
             {
-                var balanceInfo = BalanceService.Singles(" and payno=@out_trade_no", new { out_trade_no });
+                var balanceInfo = BalanceService.Singles(" and payno=@out_trade_no and isnull(status,0)<>20", new { out_trade_no });
                 var orderInfo = balanceInfo == null ? null : OrdersService.Single(balanceInfo.UnionId);
 
 
@@ -847,9 +856,9 @@ namespace Calratec.Framework.WebApi
             var outTradeNo = HttpContext.Current.Request.Form["out_trade_no"];
             var alipayTradeNo= HttpContext.Current.Request.Form["trade_no"];
             Log4NetHelper.WriteDebug(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType, outTradeNo);
-            if (HttpContext.Current.Request.Form["trade_status"]== "TRADE_SUCCESS"&&!string.IsNullOrEmpty(outTradeNo))
+            if (HttpContext.Current.Request.Form["trade_status"]== "TRADE_SUCCESS"&&!string.IsNullOrEmpty(outTradeNo) && AlipayNotifySigned())
             {
-                var orderInfo = OrdersService.Singles(" and payno=@out_trade_no", new { out_trade_no = outTradeNo });
+                var orderInfo = OrdersService.Singles(" and payno=@out_trade_no and status=10", new { out_trade_no = outTradeNo });
                 if (orderInfo != null)
                 {
                     orderInfo.PayCode = alipayTradeNo;

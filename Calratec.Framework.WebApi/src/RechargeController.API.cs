@@ -282,7 +282,7 @@ namespace Calratec.Framework.WebApi
             var dto = RechargeService.Single(id);
             if (dto == null)
                 return SuccessResult("", ResultCode.Error, datetimeformat: "yyyy-MM-dd HH:mm");
-            int x = RechargeService.Update(dto);
+            int x = RechargeService.UpdateIsShow(id);
             return SuccessResult("", x > 0 ? ResultCode.Success : ResultCode.Error, datetimeformat: "yyyy-MM-dd HH:mm");
         }
 
@@ -337,11 +337,12 @@ namespace Calratec.Framework.WebApi
         public async Task<HttpResponseMessage> Callback()
         {
             Senparc.Weixin.TenPay.V3.ResponseHandler resHandler = new Senparc.Weixin.TenPay.V3.ResponseHandler(null);
+            resHandler.SetKey(StringExtension.ValueOfAppSetting("TenPayV3_Key"));
             string result_code = resHandler.GetParameter("result_code");
             string transaction_id = resHandler.GetParameter("transaction_id");
             string out_trade_no = resHandler.GetParameter("out_trade_no");
             Log4NetHelper.WriteDebug(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType, out_trade_no);
-            if (result_code == "SUCCESS" && PaidRecharge(out_trade_no, transaction_id, "微信支付"))
+            if (result_code == "SUCCESS" && resHandler.IsTenpaySign() && PaidRecharge(out_trade_no, transaction_id, "微信支付"))
                 return TextResult("<xml><return_code><![CDATA[SUCCESS]]></return_code><return_msg><![CDATA[OK]]></return_msg></xml>", "text/xml");
             return TextResult("", "text/xml");
         }
@@ -357,7 +358,7 @@ namespace Calratec.Framework.WebApi
             var outTradeNo = HttpContext.Current.Request.Form["out_trade_no"];
             var alipayTradeNo = HttpContext.Current.Request.Form["trade_no"];
             Log4NetHelper.WriteDebug(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType, outTradeNo);
-            if (HttpContext.Current.Request.Form["trade_status"] == "TRADE_SUCCESS" && !string.IsNullOrEmpty(outTradeNo) && PaidRecharge(outTradeNo, alipayTradeNo, "支付宝支付"))
+            if (HttpContext.Current.Request.Form["trade_status"] == "TRADE_SUCCESS" && !string.IsNullOrEmpty(outTradeNo) && AlipayNotifySigned() && PaidRecharge(outTradeNo, alipayTradeNo, "支付宝支付"))
                 return TextResult("success");
             return TextResult("");
         }

@@ -89,7 +89,7 @@ namespace Calratec.Framework.WebApi
             }
 
             var total = 0;
-            var pageData = TemplateService.QueryPage("", $@" OFFSET {pageIndex * pageSize} ROWS FETCH NEXT {pageSize} ROWS ONLY", orders, out total);
+            var pageData = TemplateService.QueryPage(string.IsNullOrWhiteSpace(name) ? "" : " and charindex(@name,name)>0", $@" OFFSET {pageIndex * pageSize} ROWS FETCH NEXT {pageSize} ROWS ONLY", orders, out total, new { name });
 
 
             var pageMax = total % pageSize == 0 ? total / pageSize : total / pageSize + 1;  // 总页数

@@ -208,7 +208,7 @@ namespace Calratec.Framework.WebApi
             var model = UserAddressService.Single(id);
             if (model == null)
                 return SuccessResult("", ResultCode.Error, "yyyy-MM-dd HH:mm");
-            int result = UserAddressService.Update(model);
+            int result = UserAddressService.UpdateIsShow(id);
             return SuccessResult("", (result > 0 ? ResultCode.Success : ResultCode.Error), "yyyy-MM-dd HH:mm");
         }
 

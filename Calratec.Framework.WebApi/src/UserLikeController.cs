@@ -160,7 +160,7 @@ namespace Calratec.Framework.WebApi
 
             if (EntityModel == null) return SuccessResult("", ResultCode.Error, "yyyy-MM-dd HH:mm");
              
-            int rs =  UserLikeService.Update(EntityModel);
+            int rs =  UserLikeService.UpdateIsShow(id);
             return SuccessResult("", rs > 0 ? ResultCode.Success : ResultCode.Error, "yyyy-MM-dd HH:mm");
         }
         /// <summary>

@@ -590,7 +590,7 @@ namespace Calratec.Framework.WebApi
             var extFlag = QueryString("extFlag");
            
             var s = string.IsNullOrEmpty(extFlag) ? ",status=0" : ",status=40";
-            var result = UsersService.Execute($" update Users set ExtFlag=@extFlag"+ s + " where id=@userId", new { extFlag = extFlag, userId = QueryString("unionId")??userId });
+            var result = UsersService.Execute($" update Users set ExtFlag=@extFlag"+ s + " where id=@unionId and (id=@userId or ExtFlag=@userId)", new { extFlag = extFlag, unionId = QueryString("unionId")??userId, userId });
             return SuccessResult("", result > 0 ? ResultCode.Success : ResultCode.Error);
         }
 

@@ -202,6 +202,7 @@ namespace Calratec.Tests
             var column = (JObject)Site.Get("/api/Columns/GetColumns?id=" + id, token)["data"];
             column["Name"] = "列2";
             Assert.Equal(200, (int)Site.Post("/api/Columns/PostColumnsUpdate", column, token)["code"]);
+            Assert.Equal(id, (string)Site.Get("/api/Columns/GetColumnsPage?name=" + Uri.EscapeDataString("列2"), token)["data"]["Users"].Single()["Id"]);
             Assert.Equal(200, (int)Site.Post("/api/Columns/PostColumnsIsShow", id, token)["code"]);
             Assert.Equal(200, (int)Site.Post("/api/Columns/PostColumnsOrders", new { id, orders = 5 }, token)["code"]);
             Assert.Equal(5, Site.Scalar<int>("select Orders from Columns where Id=@id and IsShow=0 and Name='列2'", new { id }));
@@ -226,6 +227,8 @@ namespace Calratec.Tests
 
             saved["Name"] = name + "b";
             Assert.Equal(200, (int)Site.Post("/api/Template/PostTemplateUpdate", saved, staff.Token)["code"]);
+            Assert.Equal(id, (string)Site.Get("/api/Template/GetTemplatePage?name=" + name + "b", staff.Token)["data"]["pageData"].Single()["Id"]);
+            Assert.Empty(Site.Get("/api/Template/GetTemplatePage?name=" + name + "c", staff.Token)["data"]["pageData"]);
             Assert.Equal(200, (int)Site.Post("/api/Template/PostTemplateIsShow", id, staff.Token)["code"]);
             Assert.Equal(name + "b", Site.Scalar<string>("select Name from Template where Id=@id", new { id }));
 

@@ -82,7 +82,7 @@ namespace Calratec.Tests
             Assert.Equal("edited", (string)Site.Get("/api/Comment/GetComment?id=" + today, staff)["data"]["Content"]);
             Assert.Equal(200, (int)Site.Post("/api/Comment/PostCommentIsShow", today, staff)["code"]);
             Site.Post("/api/Comment/PostCommentOrders", new { id = today, orders = 7 }, staff);
-            Assert.Equal(7, Site.Scalar<int>("select Orders from Comment where Id = @today", new { today }));
+            Assert.Equal(7, Site.Scalar<int>("select Orders from Comment where Id = @today and IsShow=0", new { today }));
             Assert.Contains(earlier, Ids(Site.Get("/api/Comment/GetCommentAll", staff)["data"]));
 
             Site.Post("/api/Comment/PostCommentDelete", earlier, staff);
@@ -204,7 +204,7 @@ namespace Calratec.Tests
 
             Assert.Equal(200, (int)Site.Post("/api/UserAddress/PostUserAddressIsShow", first, user.Token)["code"]);
             Site.Post("/api/UserAddress/PostUserAddressOrders", new { id = first, orders = 4 }, user.Token);
-            Assert.Equal(4, Site.Scalar<int>("select Orders from UserAddress where Id = @first", new { first }));
+            Assert.Equal(4, Site.Scalar<int>("select Orders from UserAddress where Id = @first and IsShow=0", new { first }));
             Site.Post("/api/UserAddress/PostUserAddressDelete", first, user.Token);
             Assert.Equal(new[] { second }, Ids(Site.Get("/api/UserAddress/GetUserAddressQuery", user.Token, H5)["data"]));
             Site.Post("/api/UserAddress/PostUserAddressDeleteWhere", "", Site.StaffToken, new Dictionary<string, string> { ["ids"] = second });
@@ -274,7 +274,7 @@ namespace Calratec.Tests
 
             Assert.Equal(200, (int)Site.Post("/api/UserLike/PostUserLikeIsShow", first, staff)["code"]);
             Site.Post("/api/UserLike/PostUserLikeOrders", new { id = first.ToString(), orders = 6 }, staff);
-            Assert.Equal(6, Site.Scalar<int>("select Orders from UserLike where Id = @first", new { first }));
+            Assert.Equal(6, Site.Scalar<int>("select Orders from UserLike where Id = @first and IsShow=0", new { first }));
             Site.Post("/api/UserLike/PostUserLikeDelete", first, staff);
             Site.Post("/api/UserLike/PostUserLikeDeleteWhere", "", staff, new Dictionary<string, string> { ["ids"] = second.ToString() });
             Assert.Equal(0, Site.Scalar<int>("select count(1) from UserLike where UserId = @uid", new { uid = user.Id }));

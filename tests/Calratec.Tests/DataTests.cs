@@ -36,6 +36,19 @@ namespace Calratec.Tests
         }
 
         [Fact]
+        public void ProductPagesListAProductOnceWithTheCallersMultiple()
+        {
+            var id = Guid.NewGuid().ToString();
+            var account = Guid.NewGuid().ToString();
+            Site.Execute("insert into ProductSpu (Id, Title, IsShow, CreateTime) values (@id, 'spu', 1, getdate())", new { id });
+            Site.Execute("insert into ProductMultiple (Id, SpuId, AccountId, Multiple) values (@m1, @id, @account, 2), (@m2, @id, 'another', 3)",
+                new { m1 = Guid.NewGuid().ToString(), m2 = Guid.NewGuid().ToString(), id, account });
+            var list = new ProductSpuService().QueryPages(" and a.id=@id", "", " order by a.id", out var count, new { id, userId = account }).ToList();
+            Assert.Equal(1, count);
+            Assert.Equal(2m, list.Single().Multiple);
+        }
+
+        [Fact]
         public void SinglesTakesTheFirstRowWithItsSubqueryColumns()
         {
             var tel = Site.Tel();

@@ -39,6 +39,8 @@ namespace Calratec.Tests
             }
             // a file with no extension is saved as .png
             Assert.EndsWith(".png", (string)Upload("PostUploadmini", bytes, "noext", null)["data"]["name"]);
+            // a page the site would run is not saved
+            Assert.Equal(500, (int)Upload("PostUploadmini", bytes, "page.aspx", null)["code"]);
         }
 
         [Fact]

@@ -34,12 +34,7 @@ namespace Calratec.Tests
             return id;
         }
 
-        private static JObject Notify(string path, string xml) =>
-            new JObject { ["body"] = Site.Send(HttpMethod.Post, path, new StringContent(xml, Encoding.UTF8, "text/xml")).Body };
-
-        private static string WeChatNotify(string payNo, string transactionId) =>
-            "<xml><return_code><![CDATA[SUCCESS]]></return_code><result_code><![CDATA[SUCCESS]]></result_code>" +
-            $"<out_trade_no><![CDATA[{payNo}]]></out_trade_no><transaction_id><![CDATA[{transactionId}]]></transaction_id></xml>";
+        private static string Notify(string path, HttpContent notification) => Site.Send(HttpMethod.Post, path, notification).Body;
 
         [Fact]
         public void CartCheckReturnsTheShownSkusInCartOrder()
@@ -77,6 +72,13 @@ namespace Calratec.Tests
             Site.Execute("insert into UserCoupon (Id, UserId, CouponId, IsUse, CreateTime) values (@id, @uid, @couponId, 0, getdate())", new { id = Guid.NewGuid().ToString(), uid = user.Id, couponId });
             var order = new { List = new[] { new { SkuId = sku, Quantity = 2 } }, RecName = "Rec", RecTel = user.Tel, CouponId = couponId, ScoreCost = 5, Score = 500 };
 
+            Assert.Equal("积分不足", (string)Site.Post("/api/Orders/PostOrdersAppend", order, user.Token)["data"]);
+            Site.Execute("insert into Recharge (Id, CreateId, Price, Title, CreateTime) values (@id, @uid, 600, '用户订单', getdate())", new { id = Guid.NewGuid().ToString(), uid = user.Id });
+            System.Threading.Thread.Sleep(1100); // the action is throttled to 1/s
+            var notMine = new { order.List, order.RecName, order.RecTel, CouponId = Guid.NewGuid().ToString(), order.ScoreCost, order.Score };
+            Assert.Equal("优惠券不可用", (string)Site.Post("/api/Orders/PostOrdersAppend", notMine, user.Token)["data"]);
+            System.Threading.Thread.Sleep(1100);
+
             var answer = Site.Post("/api/Orders/PostOrdersAppend", order, user.Token);
             Assert.Equal(200, (int)answer["code"]);
             var id = (string)answer["data"];
@@ -105,13 +107,21 @@ namespace Calratec.Tests
             Assert.False(string.IsNullOrEmpty(payNo));
             Assert.Equal("10", (string)Site.Get("/api/Orders/GetOrdersStatus?id=" + id, user.Token)["data"]);
 
-            var reply = Notify("/api/Orders/Callback", WeChatNotify(payNo, "wx-tx-1"))["body"].ToString();
+            var unsigned = $"<xml><result_code>SUCCESS</result_code><out_trade_no>{payNo}</out_trade_no><total_fee>10000</total_fee></xml>";
+            Assert.Equal("", Notify("/api/Orders/Callback", new StringContent(unsigned, Encoding.UTF8, "text/xml")));
+            Assert.Equal("10", (string)Site.Get("/api/Orders/GetOrdersStatus?id=" + id, user.Token)["data"]);
+
+            var reply = Notify("/api/Orders/Callback", Site.WeChatNotify(payNo, "wx-tx-1", 10000));
             Assert.StartsWith("<xml><return_code><![CDATA[SUCCESS]]>", reply);
             Assert.Equal("20", (string)Site.Get("/api/Orders/GetOrdersStatus?id=" + id, user.Token)["data"]);
             Assert.Equal("wx-tx-1", Site.Scalar<string>("select PayCode from Orders where Id=@id and PayName='微信支付'", new { id }));
             Assert.Equal(100m, Site.Scalar<decimal>("select Price from Recharge where UnionId=@id and CreateId=@u", new { id, u = user.Id }));
             Assert.Equal(200m, Site.Scalar<decimal>("select Price from Recharge where UnionId=@id and CreateId=@i", new { id, i = introducer.Id }));
             Assert.Equal(80m, Site.Scalar<decimal>("select Price from Balance where UnionId=@id", new { id }));
+
+            Notify("/api/Orders/Callback", Site.WeChatNotify(payNo, "wx-tx-1", 10000)); // WeChat Pay sends a notification again
+            Assert.Equal(2, Site.Scalar<int>("select count(1) from Recharge where UnionId=@id", new { id }));
+            Assert.Equal(1, Site.Scalar<int>("select count(1) from Balance where UnionId=@id", new { id }));
             Assert.Equal(1, Site.Scalar<int>("select count(1) from OrderNode where OrderId=@id and Title='待接单'", new { id }));
         }
 
@@ -124,8 +134,9 @@ namespace Calratec.Tests
             Assert.Contains(Uri.EscapeDataString(Site.Url + "/api/Orders/PostOrdersAlipay"), body);
             var payNo = Site.Scalar<string>("select PayNo from Orders where Id=@id", new { id });
 
-            var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["out_trade_no"] = payNo, ["trade_no"] = "ali-1", ["trade_status"] = "TRADE_SUCCESS" });
-            Assert.Equal("success", Site.Send(HttpMethod.Post, "/api/Orders/PostOrdersAlipay", form).Body);
+            var unsigned = new FormUrlEncodedContent(new Dictionary<string, string> { ["out_trade_no"] = payNo, ["trade_no"] = "ali-1", ["trade_status"] = "TRADE_SUCCESS" });
+            Assert.Equal("", Notify("/api/Orders/PostOrdersAlipay", unsigned));
+            Assert.Equal("success", Notify("/api/Orders/PostOrdersAlipay", Site.AlipayNotify(payNo, "ali-1")));
             Assert.Equal(20, Site.Scalar<int>("select Status from Orders where Id=@id and PayName='支付宝支付' and PayCode='ali-1'", new { id }));
         }
 
@@ -143,6 +154,7 @@ namespace Calratec.Tests
             var my = Site.Get("/api/Orders/GetOrdersPage?pageIndex=0&pageSize=10&my=1", user.Token, H5)["data"];
             Assert.Equal(2, (int)my["pageTotal"]);
             Assert.Equal(1, (int)my["pageMax"]);
+            Assert.Equal(2, (int)Site.Get("/api/Orders/GetOrdersPage?pageIndex=0&pageSize=10&my=2", user.Token, H5)["data"]["pageTotal"]);
             var assigned = (JArray)Site.Get("/api/Orders/GetOrdersPage?pageIndex=0&pageSize=10&my=0", tech.Token, H5)["data"]["pageData"];
             Assert.Equal(other, (string)assigned.Single()["Id"]);
             var code = Site.Scalar<string>("select Code from Orders where Id=@mine", new { mine });
@@ -168,7 +180,7 @@ namespace Calratec.Tests
             Assert.Contains(a, ((JArray)Site.Get("/api/Orders/GetOrdersAll", Site.StaffToken)["data"]).Select(x => (string)x["Id"]));
             Assert.Equal(200, (int)Site.Post("/api/Orders/PostOrdersIsShow", a, Site.StaffToken)["code"]);
             Assert.Equal(200, (int)Site.Post("/api/Orders/PostOrdersOrders", new { id = a, orders = 7 }, Site.StaffToken)["code"]);
-            Assert.Equal(7, Site.Scalar<int>("select Orders from Orders where Id=@a", new { a }));
+            Assert.Equal(7, Site.Scalar<int>("select Orders from Orders where Id=@a and IsShow=0", new { a }));
 
             Assert.Equal(200, (int)Site.Post("/api/Orders/PostOrdersDelete", a, Site.StaffToken)["code"]);
             Assert.Equal(200, (int)Site.Post("/api/Orders/PostOrdersDeleteWhere", "", Site.StaffToken, new Dictionary<string, string> { ["ids"] = b + "," + c })["code"]);
@@ -268,7 +280,7 @@ namespace Calratec.Tests
             var payNo = Site.Scalar<string>("select PayNo from Balance where UnionId=@id and Title='订单服务' and Price=32 and UserId=@t", new { id, t = tech.Id });
             Assert.Equal(0, Site.Scalar<int>("select Status from Balance where PayNo=@payNo", new { payNo }));
 
-            Assert.StartsWith("<xml><return_code><![CDATA[SUCCESS]]>", Notify("/api/Orders/Callbackitem", WeChatNotify(payNo, "wx-item"))["body"].ToString());
+            Assert.StartsWith("<xml><return_code><![CDATA[SUCCESS]]>", Notify("/api/Orders/Callbackitem", Site.WeChatNotify(payNo, "wx-item", 4000)));
             Assert.Equal(20, Site.Scalar<int>("select Status from Balance where PayNo=@payNo", new { payNo }));
             Assert.Equal(140m, Site.Scalar<decimal>("select CostPrice from Orders where Id=@id and FinishTime is not null", new { id }));
             Assert.Equal(40m, Site.Scalar<decimal>("select Price from Recharge where UnionId=@id and Title='服务项目'", new { id }));

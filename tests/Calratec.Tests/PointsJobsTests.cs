@@ -70,9 +70,7 @@ namespace Calratec.Tests
             var payNo = Site.Scalar<string>("select PayNo from Recharge where Id=@byWeChat", new { byWeChat });
             Assert.False(string.IsNullOrEmpty(payNo));
             Assert.Equal("10", (string)Site.Get("/api/Recharge/GetRechargeStatus?id=" + byWeChat, buyer.Token)["data"]);
-            var xml = "<xml><result_code><![CDATA[SUCCESS]]></result_code>" +
-                      $"<out_trade_no><![CDATA[{payNo}]]></out_trade_no><transaction_id><![CDATA[wx-r]]></transaction_id></xml>";
-            Assert.StartsWith("<xml><return_code><![CDATA[SUCCESS]]>", Site.Send(HttpMethod.Post, "/api/Recharge/Callback", new StringContent(xml, Encoding.UTF8, "text/xml")).Body);
+            Assert.StartsWith("<xml><return_code><![CDATA[SUCCESS]]>", Site.Send(HttpMethod.Post, "/api/Recharge/Callback", Site.WeChatNotify(payNo, "wx-r", 1200)).Body);
             Assert.Equal("20", (string)Site.Get("/api/Recharge/GetRechargeStatus?id=" + byWeChat, buyer.Token)["data"]);
             Assert.Equal(12m, Site.Scalar<decimal>("select Price from Balance where Id=@byWeChat and CreateId=@a", new { byWeChat, a = author.Id }));
 
@@ -81,8 +79,7 @@ namespace Calratec.Tests
             Assert.Contains(Uri.EscapeDataString(Site.Url + "/api/Recharge/PostRechargeAlipay"), body);
             Assert.Equal("10", (string)Site.Get("/api/Recharge/GetRechargeStatus?id=" + byAlipay, buyer.Token)["data"]);
             payNo = Site.Scalar<string>("select PayNo from Recharge where Id=@byAlipay", new { byAlipay });
-            var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["out_trade_no"] = payNo, ["trade_no"] = "ali-r", ["trade_status"] = "TRADE_SUCCESS" });
-            Assert.Equal("success", Site.Send(HttpMethod.Post, "/api/Recharge/PostRechargeAlipay", form).Body);
+            Assert.Equal("success", Site.Send(HttpMethod.Post, "/api/Recharge/PostRechargeAlipay", Site.AlipayNotify(payNo, "ali-r")).Body);
             Assert.Equal(20, Site.Scalar<int>("select Status from Recharge where Id=@byAlipay and PayName='支付宝支付' and PayCode='ali-r'", new { byAlipay }));
             Assert.Equal(8m, Site.Scalar<decimal>("select Price from Balance where Id=@byAlipay and CreateId=@a", new { byAlipay, a = author.Id }));
         }
@@ -123,7 +120,7 @@ namespace Calratec.Tests
             Assert.Contains(b, ((JArray)Site.Get("/api/Recharge/GetRechargeAll", staff)["data"]).Select(x => (string)x["Id"]));
             Assert.Equal(200, (int)Site.Post("/api/Recharge/PostRechargeIsShow", a, staff)["code"]);
             Assert.Equal(200, (int)Site.Post("/api/Recharge/PostRechargeOrders", new { id = a, orders = 4 }, staff)["code"]);
-            Assert.Equal(4, Site.Scalar<int>("select Orders from Recharge where Id=@a", new { a }));
+            Assert.Equal(4, Site.Scalar<int>("select Orders from Recharge where Id=@a and IsShow=0", new { a }));
             Assert.Equal(200, (int)Site.Post("/api/Recharge/PostRechargeDelete", a, staff)["code"]);
             Assert.Equal(200, (int)Site.Post("/api/Recharge/PostRechargeDeleteWhere", "", staff, new Dictionary<string, string> { ["ids"] = b + "," + c })["code"]);
             Assert.Equal(0, Site.Scalar<int>("select count(1) from Recharge where Id in (@a, @b, @c)", new { a, b, c }));

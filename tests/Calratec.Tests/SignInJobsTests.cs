@@ -264,6 +264,9 @@ namespace Calratec.Tests
 
             Assert.Equal(new[] { tech.Id }, Site.Get("/api/Users/GetUsersextFlag?my=1", merchant.Token)["data"].Select(x => (string)x["Id"]).ToArray());
             Assert.Equal(new[] { merchant.Id, tech.Id }.OrderBy(x => x), Site.Get("/api/Users/GetUsersextFlag", merchant.Token)["data"].Select(x => (string)x["Id"]).OrderBy(x => x));
+            // someone outside the team cannot change the technician's team
+            Assert.Equal(500, (int)Site.Get("/api/Users/GetUsersextFlagid?unionId=" + tech.Id, Site.NewUser().Token)["code"]);
+            Assert.Equal(40, Site.Scalar<int>("select Status from Users where Id=@id", new { id = tech.Id }));
 
             Assert.Equal(200, (int)Site.Get("/api/Users/GetUsersextFlagid", tech.Token)["code"]);
             Assert.Empty(Site.Get("/api/Users/GetUsersextFlag?my=1", merchant.Token)["data"]);

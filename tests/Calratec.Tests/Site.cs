@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net.Http;
+using System.Security.Cryptography;
 using System.Text;
 using Dapper;
 using MySql.Data.MySqlClient;
@@ -67,6 +69,36 @@ namespace Calratec.Tests
         {
             if (r.Status != 200) throw new Exception($"HTTP {r.Status}: {r.Body}");
             return JObject.Parse(r.Body);
+        }
+
+        /// <summary>A WeChat Pay notification (XML) of a paid trade, signed with the site's merchant key (Web.config TenPayV3_Key).</summary>
+        public static StringContent WeChatNotify(string payNo, string transactionId, int totalFee)
+        {
+            var fields = new SortedDictionary<string, string>(StringComparer.Ordinal)
+            {
+                ["return_code"] = "SUCCESS", ["result_code"] = "SUCCESS", ["out_trade_no"] = payNo, ["transaction_id"] = transactionId, ["total_fee"] = totalFee.ToString(),
+            };
+            using (var md5 = MD5.Create())
+                fields["sign"] = BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(string.Join("&", fields.Select(f => f.Key + "=" + f.Value)) + "&key=tenpay-local-key-0123456789abcdef"))).Replace("-", "");
+            return new StringContent("<xml>" + string.Concat(fields.Select(f => $"<{f.Key}><![CDATA[{f.Value}]]></{f.Key}>")) + "</xml>", Encoding.UTF8, "text/xml");
+        }
+
+        /// <summary>An Alipay notification (form) of a paid trade, signed (RSA2) with the key whose public half is Web.config's Alipay_PublicKey.</summary>
+        public static FormUrlEncodedContent AlipayNotify(string payNo, string tradeNo)
+        {
+            var fields = new SortedDictionary<string, string>(StringComparer.Ordinal) { ["out_trade_no"] = payNo, ["trade_no"] = tradeNo, ["trade_status"] = "TRADE_SUCCESS" };
+            using (var rsa = RSA.Create())
+            {
+                rsa.FromXmlString("<RSAKeyValue><Modulus>qim9wDi4hjSZbET9w4DSP9tHM5HhCWyvGdJy74SRb/qfly6rgD/S9seYwtgC35+tJJE+xNdhDQU0TxwZp7Ot5ugEJlvC66THvKGXrYZC0LioDLCVUZDNv3Tm7vuPGIPvacFbgYdJYeyXHXccdw++EwnqGc9HlR2g2IS1ERSDdk0=</Modulus><Exponent>AQAB</Exponent>" +
+                    "<P>08o2DFzNarDGyovdq22uPpyGphg3gsldWYlD1r7wDJFoUFN8GtrT6+KIn7zYEDwuLFfwbJG6/ex4XfVRyzCugw==</P><Q>za8LKyKm9Vs83iF5c20fNBtD4cb4zKK+U41aR3w6SHZpXm82vTyAgIPcgkGXFKskhJx8yN/VS3Jj4QjbJGcu7w==</Q>" +
+                    "<DP>gUEu3TqiD1QV7rWPsrj8l6+1qZasAkDcnPFeGqhrHnB7xlI9MrKMlbCqizqYbsgbsep1i/0grynriARZR/XM+w==</DP><DQ>Q3a+uw9Ko/+hH1rrcyi/q1+mDFAvGy/mLZGXowrkMxBjz027LqbBn2Wg1jidTXI1MCoD4/9G/tAuYol9F5ugkQ==</DQ>" +
+                    "<InverseQ>Jx0EueKSa41URJH2+Fp6ohA3TV1KUdNTmB8ycCaczW2knWL1PxEn9d+6JCN53b5dkJljv/IWe8HYewbNryRSSg==</InverseQ>" +
+                    "<D>C2amjwV934gQq39n3Tx5WcvwVlU01bPRe5JtHv0r3WvWW4PF+97K3Lv80Tk14BPLvwJ4SSoBF6U8nvxL/797LDxwu++VEZ2qUjdjRAzDnEyIT3Z41XuS9i1CGNjrca7012yPjnGQkfT/zqntTCyA3PxY4YqhG0u5bBSjr1+F5YU=</D></RSAKeyValue>");
+                var content = Encoding.UTF8.GetBytes(string.Join("&", fields.Select(f => f.Key + "=" + f.Value)));
+                fields["sign"] = Convert.ToBase64String(rsa.SignData(content, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1));
+            }
+            fields["sign_type"] = "RSA2";
+            return new FormUrlEncodedContent(fields);
         }
 
         /// <summary>A back-office token, shared (the login action is throttled).</summary>

@@ -212,7 +212,7 @@ namespace Calratec.Framework.Domain.Dao
 				a.Orders,a.IsShow,a.Recommend,	Multiple,b.id MultipleId,	a.Id,MediaUrl,MediaImage,ClassId,ClassIds,ClassMore,ClassExt,Types,Groups,b.Orders RightOrders,Status,Title,SubTitle,Tag,CodeExt,Code,b.Recommend RightRecommend,b.IsShow RightIsShow,StartTime,EndTime,Tags,Dict,Attr,AttrParams,Params,Brief,ImgurlArray,Imgurl,Imgurls,FileName,FileUrl,Content,HitsTrue,Hits,Ext,HashExt,ExtFlag,ExtMore,CreateName,a.CreateId,a.CreateTime,Price,PriceSelling,PriceMembershi,PriceBuying,PriceTrade,PriceImport,PriceSpecial,PriceExt,PriceExts,Limit,Unit,UnitGroup,UnitExt,Brand,Make,Model,Specs,PriceMin,PriceMax
 						FROM ProductSpu  a
 						left join ProductMultiple b
-						on a.id=b.spuid
+						on a.id=b.spuid and b.AccountId=@userId
 						WHERE 1=1 " + query + order + pages;
                 list = conn.Query<ProductSpuDto>(sql, parameters);
                 conn.Close();

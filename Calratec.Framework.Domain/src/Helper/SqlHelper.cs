@@ -253,7 +253,7 @@ namespace Calratec.Framework.Domain.Helper
 
         #region 获取某些列的数据
 
-        public static DataTable GetDataByColumns(string conn, string[] columns, string tableName, string where)
+        public static DataTable GetDataByColumns(string conn, string[] columns, string tableName, string where, params SqlParameter[] commandParameters)
         {
             if (columns == null || columns.Length == 0)
             {
@@ -276,9 +276,9 @@ namespace Calratec.Framework.Domain.Helper
 
             cols = cols.Substring(0, cols.Length - 1);
 
-            string strSql = "select" + cols + " from " + tableName + " where " + where;
+            string strSql = "select" + cols + " from [" + tableName.Replace("]", "]]") + "] where " + where;
 
-            return ExecuteGetTable(conn, CommandType.Text, strSql, null);
+            return ExecuteGetTable(conn, CommandType.Text, strSql, commandParameters);
         }
 
         public static DataTable GetDataByColumns(string conn, string column, string tableName, string where)

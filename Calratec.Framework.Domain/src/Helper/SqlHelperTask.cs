@@ -1,9 +1,11 @@
+using System;
 using System.Text;
 using System.Collections.Generic;
 using System.Collections;
 using System.Data.SqlClient;
 using System.Data;
 using System.Threading;
+using Calratec.Framework.Infrastructure.Helper;
 
 namespace Calratec.Framework.Domain.Helper
 {
@@ -210,8 +212,9 @@ namespace Calratec.Framework.Domain.Helper
                 SqlHelper.ExecuteNonQuery(sqlCon, CommandType.Text, sql, null);
                 return;
             }
-            catch
+            catch (Exception ex)
             {
+                Log4NetHelper.WriteError(typeof(SqlHelperTask), ex);
             }
         }
     }

@@ -214,6 +214,15 @@ namespace Calratec.Framework.WebApi
             return d;
         }
 
+        /// <summary>
+        /// 支付宝异步通知验签（RSA2，支付宝公钥）
+        /// </summary>
+        protected bool AlipayNotifySigned()
+        {
+            var form = HttpContext.Current.Request.Form;
+            return AlipaySignature.RSACheckV1(form.AllKeys.ToDictionary(k => k, k => form[k]), StringExtension.ValueOfAppSetting("Alipay_PublicKey"), "utf-8", "RSA2");
+        }
+
         protected RefundResult RefundWeChat(string transactionId, string outTradeNo, int totalFee)
         {
             var data = new TenPayV3RefundRequestData(StringExtension.ValueOfAppSetting("appid"), StringExtension.ValueOfAppSetting("TenPayV3_MchId"),

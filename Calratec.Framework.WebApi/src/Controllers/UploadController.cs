@@ -15,6 +15,11 @@ namespace Calratec.Framework.WebApi.Controllers
     public class UploadController : BaseController
     {
         /// <summary>
+        /// 网站会当作程序执行的文件类型（按前缀比较），不保存
+        /// </summary>
+        private static readonly string[] ScriptExtensions = { ".asp", ".asa", ".ascx", ".ashx", ".asmx", ".axd", ".cer", ".cdx", ".config", ".cshtml", ".vbhtml", ".svc", ".soap", ".rem", ".shtm", ".stm", ".exe", ".dll", ".bat", ".cmd" };
+
+        /// <summary>
         /// 上传文件
         /// </summary>
         /// <returns></returns>
@@ -45,6 +50,10 @@ namespace Calratec.Framework.WebApi.Controllers
                     if (string.IsNullOrEmpty(extension) || extension == ".")
                     {
                         extension = ".png";
+                    }
+                    if (ScriptExtensions.Any(item => extension.StartsWith(item, StringComparison.Ordinal)))
+                    {
+                        return SuccessResult("文件格式不正确", ResultCode.Error);
                     }
 
                     var path1 = path + "/" + guid + extension;
@@ -88,6 +97,10 @@ namespace Calratec.Framework.WebApi.Controllers
                     {
                         extension = ".png";
                     }
+                    if (ScriptExtensions.Any(item => extension.StartsWith(item, StringComparison.Ordinal)))
+                    {
+                        return SuccessResult("文件格式不正确", ResultCode.Error);
+                    }
 
                     var path1 = path + "/" + guid + extension;
                     cur.SaveAs(path1);
@@ -130,6 +143,10 @@ namespace Calratec.Framework.WebApi.Controllers
                             Directory.CreateDirectory(path);//当路径不存时，创建路径                 
                         }
                         var extension = extensionIndex >= 0 ? pic.FileName.Substring(extensionIndex) : "";
+                        if (ScriptExtensions.Any(item => extension.ToLower().StartsWith(item, StringComparison.Ordinal)))
+                        {
+                            return SuccessResult("文件格式不正确", ResultCode.Error);
+                        }
 
                         var path1 = path + "/" + guid + extension;//c:\demo\gdsfds.jpg
                         var result = Compress(image, path1, 90);

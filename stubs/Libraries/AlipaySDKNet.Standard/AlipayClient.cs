@@ -1,11 +1,14 @@
 // Stand-in for AlipaySDKNet.Standard (Alipay's SDK), which NuGet does not serve here. Billing cannot be had here,
 // so this is a plain stand-in: AppPay only builds the (unsigned) order string an app would hand to the Alipay app
 // and never marks anything paid; Refund refuses unless a test in the same process set AlipayClient.AcceptRefunds.
+// AlipaySignature really checks a notification's RSA signature with Alipay's public key (through BouncyCastle).
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Text;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using Org.BouncyCastle.Security;
 
 namespace AlipaySDKNet.Standard
 {
@@ -16,6 +19,31 @@ namespace AlipaySDKNet.Standard
         public string Msg { get; set; }
         /// <summary>The answer as JSON text.</summary>
         public string Body { get; set; }
+    }
+
+    public static class AlipaySignature
+    {
+        /// <summary>True when the fields' sign is the RSA signature (RSA2: SHA256withRSA, else SHA1withRSA) of the other
+        /// non-empty fields but sign_type, as k=v in ASCII order joined by &amp;; publicKey is Alipay's, base64 DER.</summary>
+        public static bool RSACheckV1(IDictionary<string, string> parameters, string publicKey, string charset, string signType)
+        {
+            if (parameters == null || !parameters.TryGetValue("sign", out var sign) || string.IsNullOrEmpty(sign) || string.IsNullOrEmpty(publicKey))
+                return false;
+            var content = Encoding.GetEncoding(charset).GetBytes(string.Join("&", parameters
+                .Where(p => p.Key != "sign" && p.Key != "sign_type" && !string.IsNullOrEmpty(p.Value))
+                .OrderBy(p => p.Key, StringComparer.Ordinal).Select(p => p.Key + "=" + p.Value)));
+            try
+            {
+                var signer = SignerUtilities.GetSigner(signType == "RSA2" ? "SHA256withRSA" : "SHA1withRSA");
+                signer.Init(false, PublicKeyFactory.CreateKey(Convert.FromBase64String(publicKey)));
+                signer.BlockUpdate(content, 0, content.Length);
+                return signer.VerifySignature(Convert.FromBase64String(sign));
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
+        }
     }
 
     public class AlipayClient

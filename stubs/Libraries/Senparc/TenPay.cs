@@ -1,10 +1,13 @@
 // Stand-in for Senparc.Weixin.TenPay (WeChat Pay V3 in the Senparc SDK), which NuGet does not serve here.
-// ResponseHandler really reads the payment notification WeChat Pay posts (XML) from the current request.
+// ResponseHandler really reads the payment notification WeChat Pay posts (XML) from the current request
+// and checks its MD5 signature with the merchant key.
 // Billing cannot be had here, so TenPayV3 is a plain stand-in: Unifiedorder only hands out an unpaid prepay id
 // (it never marks anything paid), and Refund refuses unless a test in the same process set TenPayV3.AcceptRefunds.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
 using System.Text;
 using System.Web;
 using System.Xml;
@@ -45,6 +48,25 @@ namespace Senparc.Weixin.TenPay.V3
 
         /// <summary>All fields, as read.</summary>
         public IDictionary<string, string> GetAllParameters() => new Dictionary<string, string>(_parameters);
+
+        private string _key = "";
+
+        /// <summary>The merchant key (API key) the notification is signed with.</summary>
+        public void SetKey(string key)
+        {
+            _key = key ?? "";
+        }
+
+        /// <summary>True when sign is the MD5 signature of the other non-empty fields: k=v in ASCII order joined
+        /// by &amp;, then &amp;key= and the merchant key, as upper-case hex.</summary>
+        public bool IsTenpaySign()
+        {
+            var text = string.Join("&", _parameters.Where(p => p.Key != "sign" && p.Value != "")
+                .OrderBy(p => p.Key, StringComparer.Ordinal).Select(p => p.Key + "=" + p.Value)) + "&key=" + _key;
+            using (var md5 = MD5.Create())
+                return string.Equals(BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(text))).Replace("-", ""),
+                    GetParameter("sign"), StringComparison.OrdinalIgnoreCase);
+        }
 
         private static string ReadAll(Stream stream)
         {
