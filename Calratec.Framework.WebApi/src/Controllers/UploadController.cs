@@ -19,6 +19,11 @@ namespace Calratec.Framework.WebApi.Controllers
         /// </summary>
         private static readonly string[] ScriptExtensions = { ".asp", ".asa", ".ascx", ".ashx", ".asmx", ".axd", ".cer", ".cdx", ".config", ".cshtml", ".vbhtml", ".svc", ".soap", ".rem", ".shtm", ".stm", ".exe", ".dll", ".bat", ".cmd" };
 
+        private static bool IsScriptExtension(string extension)
+        {
+            return ScriptExtensions.Any(item => extension.ToLower().StartsWith(item, StringComparison.Ordinal));
+        }
+
         /// <summary>
         /// 上传文件
         /// </summary>
@@ -51,7 +56,7 @@ namespace Calratec.Framework.WebApi.Controllers
                     {
                         extension = ".png";
                     }
-                    if (ScriptExtensions.Any(item => extension.StartsWith(item, StringComparison.Ordinal)))
+                    if (IsScriptExtension(extension))
                     {
                         return SuccessResult("文件格式不正确", ResultCode.Error);
                     }
@@ -97,7 +102,7 @@ namespace Calratec.Framework.WebApi.Controllers
                     {
                         extension = ".png";
                     }
-                    if (ScriptExtensions.Any(item => extension.StartsWith(item, StringComparison.Ordinal)))
+                    if (IsScriptExtension(extension))
                     {
                         return SuccessResult("文件格式不正确", ResultCode.Error);
                     }
@@ -143,7 +148,7 @@ namespace Calratec.Framework.WebApi.Controllers
                             Directory.CreateDirectory(path);//当路径不存时，创建路径                 
                         }
                         var extension = extensionIndex >= 0 ? pic.FileName.Substring(extensionIndex) : "";
-                        if (ScriptExtensions.Any(item => extension.ToLower().StartsWith(item, StringComparison.Ordinal)))
+                        if (IsScriptExtension(extension))
                         {
                             return SuccessResult("文件格式不正确", ResultCode.Error);
                         }
