@@ -55,7 +55,8 @@ namespace Calratec.Framework.WebApi
         {
             var curr = CommentService.Single(model.Id);
             if (curr == null) return SuccessResult("", ResultCode.Error);
-
+            model.CreateId = curr.CreateId;
+            model.CreateTime = curr.CreateTime;
             curr = model.ToDtoMapper<Domain.Entities.Model.Dto.CommentDto, Comment>();
 
             int result = CommentService.Update(curr);

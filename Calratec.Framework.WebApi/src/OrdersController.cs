@@ -113,7 +113,7 @@ namespace Calratec.Framework.WebApi
             }
             model.Discount = model.ScoreCost;
             model.ScoreCost = 0;
-            model.TolCost = Math.Abs(model.CostPrice - model.CouponCost - model.Discount);
+            model.TolCost = Math.Max(0, model.CostPrice - model.CouponCost - model.Discount);
 
             model.Ext=JsonConvert.SerializeObject(list);
 

@@ -78,8 +78,9 @@ namespace Calratec.Tests
             Assert.Equal(150000m, Score(7));
             Assert.Equal(threeDaysAgo.Month == DateTime.Now.Month ? 150000m : 120000m, Score(30));
 
-            Site.Post("/api/Comment/PostCommentUpdate", new { Id = today, CreateId = tech.Id, Content = "edited", Ext = 1 }, staff);
+            Site.Post("/api/Comment/PostCommentUpdate", new { Id = today, Content = "edited", Ext = 1 }, staff);
             Assert.Equal("edited", (string)Site.Get("/api/Comment/GetComment?id=" + today, staff)["data"]["Content"]);
+            Assert.Equal(tech.Id, Site.Scalar<string>("select CreateId from Comment where Id = @today and CreateTime is not null", new { today }));
             Assert.Equal(200, (int)Site.Post("/api/Comment/PostCommentIsShow", today, staff)["code"]);
             Site.Post("/api/Comment/PostCommentOrders", new { id = today, orders = 7 }, staff);
             Assert.Equal(7, Site.Scalar<int>("select Orders from Comment where Id = @today and IsShow=0", new { today }));

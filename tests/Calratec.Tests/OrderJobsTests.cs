@@ -92,6 +92,13 @@ namespace Calratec.Tests
             var again = Site.Post("/api/Orders/PostOrdersAppend", order, user.Token);
             Assert.Equal(500, (int)again["code"]);
             Assert.Equal("您有订单未支付", (string)again["data"]);
+
+            var other = Site.NewUser(); // a coupon worth more than the items leaves nothing to pay
+            Site.Execute("insert into UserCoupon (Id, UserId, CouponId, IsUse, CreateTime) values (@id, @uid, @couponId, 0, getdate())", new { id = Guid.NewGuid().ToString(), uid = other.Id, couponId });
+            var small = new { List = new[] { new { SkuId = NewSku(4, 10), Quantity = 1 } }, RecName = "Rec", RecTel = other.Tel, CouponId = couponId, ScoreCost = 0, Score = 0 };
+            System.Threading.Thread.Sleep(1100);
+            var free = (string)Site.Post("/api/Orders/PostOrdersAppend", small, other.Token)["data"];
+            Assert.Equal(0m, Site.Scalar<decimal>("select TolCost from Orders where Id=@free and CostPrice=4", new { free }));
         }
 
         [Fact]
@@ -284,6 +291,9 @@ namespace Calratec.Tests
             Assert.Equal(20, Site.Scalar<int>("select Status from Balance where PayNo=@payNo", new { payNo }));
             Assert.Equal(140m, Site.Scalar<decimal>("select CostPrice from Orders where Id=@id and FinishTime is not null", new { id }));
             Assert.Equal(40m, Site.Scalar<decimal>("select Price from Recharge where UnionId=@id and Title='服务项目'", new { id }));
+            Assert.Equal("", Notify("/api/Orders/Callbackitem", Site.WeChatNotify(payNo, "wx-item", 4000))); // a resend pays nothing again
+            Assert.Equal(140m, Site.Scalar<decimal>("select CostPrice from Orders where Id=@id", new { id }));
+            Assert.Equal(1, Site.Scalar<int>("select count(1) from Recharge where UnionId=@id", new { id }));
         }
 
         [Fact]
